@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+using System.Management;
+
+namespace BulkEmail.Classes
+{
+    class usbkey
+    {
+     
+    
+    }
+}

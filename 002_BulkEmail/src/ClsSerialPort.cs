@@ -1,0 +1,94 @@
+using System;
+using System.Windows.Forms;
+using System.IO.Ports;
+using System.Threading;
+using System.Text;
+
+namespace BulkEmail
+{
+    class ClsSerialPort
+    {
+        /// <summary>
+        /// Static, so every instance shares one port, and opening again replaces it.
+        /// </summary>
+        static SerialPort port;
+        static AutoResetEvent readNow = new AutoResetEvent(false);
+        public bool OpenSerialPort(string Portname)
+        {
+            bool isValid = true;
+            try
+            {
+                port = new SerialPort();
+                port.PortName = Portname;
+                port.BaudRate = 115200;
+                port.DataBits = 8;
+                port.StopBits = StopBits.One;
+                port.Parity = Parity.None;
+                port.ReadTimeout = 300;
+                port.WriteTimeout = 300;
+                port.Encoding = Encoding.GetEncoding("iso-8859-1");
+                port.DataReceived += new SerialDataReceivedEventHandler(this.OnCom4Receive);
+                port.Open();
+                port.DtrEnable = true;
+                port.RtsEnable = true;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+                isValid = false;
+            }
+            return isValid;
+
+        }
+
+        public void OnCom4Receive(object sender, SerialDataReceivedEventArgs e)
+        {
+
+            if (e.EventType == SerialData.Chars)
+                readNow.Set();
+
+        }
+
+        public void SendMSG(string content, string MobileNo)
+        {
+
+            // Each call blocks for at least 5000 ms (4000 before, 1000 after), pacing the sends.
+            System.Threading.Thread.Sleep(4000);
+            port.DiscardInBuffer();
+            port.DiscardOutBuffer();
+            readNow.Reset();
+            port.WriteLine("AT\r");
+
+            port.WriteLine("AT+CMGF=1\r");
+            // Quotes and line breaks are stripped so the number cannot end the quoted argument or
+            // start another command.
+            string safeMobileNo = (MobileNo ?? "").Replace("\"", "").Replace("\r", "").Replace("\n", "");
+            port.WriteLine("AT+CMGS=\"" + safeMobileNo + "\"\r");
+            // Character 26 (Ctrl+Z) ends the message text in text mode.
+            port.WriteLine(content + (char)26);
+            Thread.Sleep(1000);
+            
+         }
+
+        /// <summary>
+        /// Close serial port communication
+        /// </summary>
+        public bool PortClose()
+        {
+            try
+            {
+                Thread.Sleep(1000);
+                port.Close();
+                port.DataReceived -= new SerialDataReceivedEventHandler(OnCom4Receive);
+                // After this, OpenSerialPort must run again before SendMSG.
+                port = null;
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+        }
+    }
+}
