@@ -58,7 +58,7 @@ namespace BulkEmail
                     // Columns are taken by position, 0 to 12. Column 7 must parse as Int16,
                     // otherwise the exception ends the loop with earlier rows already inserted.
                     // Each row is queued with the flag "N".
-                    objdatastore.insertMsgDetails(id, dts.Rows[i][0].ToString(), dts.Rows[i][1].ToString(), dts.Rows[i][2].ToString(), dts.Rows[i][3].ToString(), dts.Rows[i][4].ToString(), dts.Rows[i][5].ToString(), dts.Rows[i][6].ToString(), Convert.ToInt16(dts.Rows[i][7].ToString()), dts.Rows[i][8].ToString(), dts.Rows[i][9].ToString(), dts.Rows[i][10].ToString(), dts.Rows[i][11].ToString(), dts.Rows[i][12].ToString(), "N");
+                    objdatastore.insertMsgDetails(id, dts.Rows[i][0].ToString(), dts.Rows[i][1].ToString(), dts.Rows[i][2].ToString(), dts.Rows[i][3].ToString(), dts.Rows[i][4].ToString(), dts.Rows[i][5].ToString(), dts.Rows[i][6].ToString(), Convert.ToInt16(dts.Rows[i][7].ToString()), dts.Rows[i][8].ToString(), dts.Rows[i][9].ToString(), dts.Rows[i][10].ToString(), dts.Rows[i][11].ToString(), dts.Rows[i][12].ToString(), "N", TableName);
                 }
             }
             catch (Exception ex)

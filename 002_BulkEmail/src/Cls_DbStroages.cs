@@ -158,7 +158,7 @@ namespace BulkEmail
             }
 
         }
-        public void insertMsgDetails(int id, string UserName, string Password, string FromName, string ReplyToAddress, string ToName, string ToAddress, string ServerName, int PortNo, string SSL, string Subject, string Body, string Html, string Attachments, string Status)
+        public void insertMsgDetails(int id, string UserName, string Password, string FromName, string ReplyToAddress, string ToName, string ToAddress, string ServerName, int PortNo, string SSL, string Subject, string Body, string Html, string Attachments, string Status, string TaskName)
         {
             try
             {
@@ -167,7 +167,7 @@ namespace BulkEmail
                     // Positional insert into MailQueue: id first, then five bound values, then the
                     // port, then six more bound values. The AddText calls below must keep that
                     // order. The port is written as a quoted literal.
-                    OleDbCommand cmd = new OleDbCommand("insert into MailQueue values(" + id + ",?,?,?,?,?,'" + PortNo + "',?,?,?,?,?,?)", connection);
+                    OleDbCommand cmd = new OleDbCommand("insert into MailQueue values(" + id + ",?,?,?,?,?,'" + PortNo + "',?,?,?,?,?,?,?,?)", connection);
                     AddText(cmd, UserName);
                     AddText(cmd, Password);
                     AddText(cmd, ReplyToAddress);
@@ -179,6 +179,8 @@ namespace BulkEmail
                     AddText(cmd, Html);
                     AddText(cmd, Attachments);
                     AddText(cmd, Status);
+                    AddText(cmd, FromName);
+                    AddText(cmd, TaskName);
                     connection.Open();
                     cmd.ExecuteNonQuery();
 
