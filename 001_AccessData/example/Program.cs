@@ -14,7 +14,7 @@ namespace AccessDataExample
     static class Program
     {
         [STAThread]
-        static int Main(string[] args)
+        public static int Main(string[] args)
         {
             string dir = args.Length > 0 ? args[0] : "AccessDataExample";
             Directory.CreateDirectory(dir);

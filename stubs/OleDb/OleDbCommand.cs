@@ -202,7 +202,7 @@ namespace System.Data.OleDb
             if (type == typeof(DateTime))
                 return JetSql.ParseDate(v.ToString());
             if (type == typeof(bool))
-                return v is string ? (object)bool.Parse((string)v) : Convert.ToInt64(v) != 0;
+                return v is string ? Array.IndexOf(new string[] { "true", "yes", "on", "1", "-1" }, ((string)v).ToLowerInvariant()) >= 0 : Convert.ToInt64(v) != 0;
             if (type == typeof(int) && v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue)
                 return (int)(long)v;
             if (type == typeof(double) && !(v is string))
