@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using LumiSoft.Net;
 using System.Net.Mail;
 using System.Management;
 using System.Windows.Forms;
@@ -13,9 +12,9 @@ namespace BulkEmail
     /// </summary>
     class ClsWorkers
     {
-        public static Workers _Instance;
+        public static ClsWorkers _Instance;
 
-        public static Workers Instance
+        public static ClsWorkers Instance
         {
             get
             {
@@ -28,9 +27,9 @@ namespace BulkEmail
             set { _Instance = value; }
         }
 
-        private static Workers GetObject()
+        private static ClsWorkers GetObject()
         {
-            return new Workers();
+            return new ClsWorkers();
         }
 
         private static void SetObject()

@@ -92,7 +92,7 @@ namespace BulkEmail
                 query = "UPDATE Login SET Login.[Password] = ? WHERE (((Login.Password)=?))";
                 oledbcmd = new OleDbCommand(query, oledbcon);
                 oledbcmd.Parameters.AddWithValue("@NewPassword", Password ?? "");
-                oledbcmd.Parameters.AddWithValue("@OldPassword", GlobalFields.clsGlobalFields.loginPassword ?? "");
+                oledbcmd.Parameters.AddWithValue("@OldPassword", clsGlobalFields.loginPassword ?? "");
                 oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
             }
@@ -151,7 +151,7 @@ namespace BulkEmail
             }
             else
             {
-                if (GlobalFields.clsGlobalFields.loginRole == 1)
+                if (clsGlobalFields.loginRole == 1)
                 {
                     str= "";
                     insertUser(role);

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
-using LumiSoft.Net.IMAP.Server;
-using BulkEmail.Log;
 namespace  BulkEmail.EmailExtracter
 {
 	internal class ClsXtracterDB

@@ -199,12 +199,12 @@ namespace ImporterAndExporter
                             // returned.
                             long point = 0;
 
-                            DataTable dtaccount = objaccounts.GetZenrevoAccount();
+                            DataTable dtaccount = objaccounts.GetSmsterAccount();
                             if (dtaccount.Rows.Count > 0)
                             {
                                 if (Convert.ToBoolean(dtaccount.Rows[0]["IsWithName"]) == true)
                                 {
-                                    point = ObjSiteAccount.GetWithNamePoints(dtaccount.Rows[0]["ZenrevoUserName"].ToString(), dtaccount.Rows[0]["ZenrevoPassword"].ToString(), dtaccount.Rows[0]["SenderId"].ToString());
+                                    point = ObjSiteAccount.GetWithNamePoints(dtaccount.Rows[0]["SmsterUserName"].ToString(), dtaccount.Rows[0]["SmsterPassword"].ToString(), dtaccount.Rows[0]["SenderId"].ToString());
                                     // The count includes rows whose name, address and number were
                                     // all rejected, since every source row with a non-empty first
                                     // cell is added.

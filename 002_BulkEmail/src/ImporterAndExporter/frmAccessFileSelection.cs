@@ -446,7 +446,7 @@ namespace ImporterAndExporter
             if ((cboTableName.SelectedIndex != -1))
             {
                 lstUpLoadInvalid.Items.Clear();
-                BulkEmail.Importer Ctlr_ImporterExport = new BulkEmail.Importer();
+                ImporterAndExporter.Importer Ctlr_ImporterExport = new ImporterAndExporter.Importer();
                 //========= when target control is datagridview =============
                 if (GlobalClass.TargetControl is DataGridView)
                 {
