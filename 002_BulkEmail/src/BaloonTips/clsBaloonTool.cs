@@ -74,8 +74,11 @@ namespace BaloonTips
                     notifyIcon.Icon = System.Drawing.SystemIcons.Information;
                     notifyIcon.Text = clssoftwarename.softwarename;
                 }
+                notifyIcon.BalloonTipTitle = title;
+                notifyIcon.BalloonTipText = text;
+                notifyIcon.BalloonTipIcon = (ToolTipIcon)icon;
                 notifyIcon.Visible = true;
-                notifyIcon.ShowBalloonTip(5000, title, text, (ToolTipIcon)icon);
+                notifyIcon.ShowBalloonTip(5000);
             }
             catch (Exception ex)
             {

@@ -1,0 +1,121 @@
+using System;
+using System.Windows.Forms;
+using BaloonTips;
+using Xunit;
+
+namespace BulkEmail.Tests
+{
+    /// <summary>
+    /// The start path behind the licence gate: login, users, the MDI main window, the balloon host.
+    /// </summary>
+    public class StartPathTests
+    {
+        static T Ctl<T>(Control frm, string name) where T : Control
+        {
+            return (T)frm.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Logs in through a new frmLogin; the message boxes it shows are closed at once.</summary>
+        static frmMain LogIn(string user, string pwd)
+        {
+            clsGlobalFields.loginRole = 0;
+            FormStack.MdiForm = null;
+            frmLogin frm = new frmLogin();
+            frm.Show();
+            Ctl<TextBox>(frm, "txtUserName").Text = user;
+            Ctl<TextBox>(frm, "txtPassword").Text = pwd;
+            Click(Ctl<Button>(frm, "btnLogin"));
+            frm.Dispose();
+            return (frmMain)FormStack.MdiForm;
+        }
+
+        static void Click(Button btn)
+        {
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
+            };
+            t.Start();
+            btn.PerformClick();
+            t.Dispose();
+        }
+
+        static ToolStripItem Menu(frmMain mdi, string name)
+        {
+            return ((ToolStripMenuItem)mdi.MainMenuStrip.Items["tsmFile"]).DropDownItems[name];
+        }
+
+        static void NoUsers()
+        {
+            new Login("", "").checkuser("delete * from Login");
+        }
+
+        [Fact]
+        public void FirstAdministratorIsCreatedAndOnlyTheRightPasswordOpensTheMainWindow()
+        {
+            NoUsers();
+            frmMain mdi = LogIn("admin", "secret");
+            Assert.NotNull(mdi);
+            Assert.True(mdi.IsMdiContainer);
+            Assert.Equal(1, clsGlobalFields.loginRole);
+            Assert.NotNull(Menu(mdi, "tsmUsers"));
+            mdi.Dispose();
+            Assert.Null(LogIn("admin", "wrong"));
+            Assert.Null(LogIn("intruder", "secret"));
+            mdi = LogIn("admin", "secret");
+            Assert.Equal("admin", clsGlobalFields.loginUserName);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void AdministratorAddsAUserWhoLogsInChangesThePasswordAndMayNotAddUsers()
+        {
+            NoUsers();
+            frmMain mdi = LogIn("admin", "secret");
+            Menu(mdi, "tsmUsers").PerformClick();
+            frmUsers users = (frmUsers)mdi.MdiChildren[0];
+            Ctl<TextBox>(users, "txtUserName").Text = "clerk";
+            Ctl<TextBox>(users, "txtPassword").Text = "pw1";
+            Click(Ctl<Button>(users, "btnAddUser"));
+            mdi.Dispose();
+
+            mdi = LogIn("clerk", "pw1");
+            Assert.Equal(2, clsGlobalFields.loginRole);
+            Menu(mdi, "tsmUsers").PerformClick();
+            users = (frmUsers)mdi.MdiChildren[0];
+            Ctl<TextBox>(users, "txtNewPassword").Text = "pw2";
+            Click(Ctl<Button>(users, "btnChangePassword"));
+            Ctl<TextBox>(users, "txtUserName").Text = "other";
+            Ctl<TextBox>(users, "txtPassword").Text = "pw";
+            Click(Ctl<Button>(users, "btnAddUser"));
+            users.Dispose();
+            mdi.Dispose();
+
+            Assert.Null(LogIn("clerk", "pw1"));
+            Assert.Null(LogIn("other", "pw"));
+            mdi = LogIn("clerk", "pw2");
+            Assert.NotNull(mdi);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void BalloonReachesTheHostedNotifierOverTcp()
+        {
+            frmMain mdi = new frmMain();
+            mdi.Show();
+            clsBaloonTool.Host();
+            clsBaloonTool ui = (clsBaloonTool)Activator.GetObject(typeof(clsBaloonTool), "tcp://127.0.0.1:63999/clsBaloonTool");
+            ui.Messageboxs("To : a@example.com", "From : b@example.com", 2);
+            for (int i = 0; i < 50 && clsBaloonTool.notifyIcon == null; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.Equal("From : b@example.com", clsBaloonTool.notifyIcon.BalloonTipText);
+            mdi.Dispose();
+        }
+    }
+}
