@@ -1125,7 +1125,7 @@ namespace SMS_Library
                             if (result >= 0)
                             {
                                 message.refNo = (result);
-                                message.dispatchDate = default(DateTime);
+                                message.dispatchDate = DateTime.Now;
                                 deviceInfo.Statistics.TotalOut++;
                                 statusResult = true;
                                 CService.TotalSentMessages++;
@@ -1422,7 +1422,7 @@ namespace SMS_Library
                             if (result >= 0)
                             {
                                 message.refNo = (result);
-                                message.dispatchDate = default(DateTime);
+                                message.dispatchDate = DateTime.Now;
                                 deviceInfo.Statistics.TotalOut++;
                                 statusResult = true;
                                 CService.TotalSentMessages++;

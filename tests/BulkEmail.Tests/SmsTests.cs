@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using SMS_Library;
+using Xunit;
+
+namespace BulkEmail.Tests
+{
+    /// <summary>
+    /// SMS_Library: PDU encoding/decoding, and CService against the GSM modem stand-in
+    /// (stubs/servers/modem, started by .ci/run on /tmp/gsm-modem/COM7, with ptyshim.so preloaded).
+    /// </summary>
+    public class SmsTests
+    {
+        const string ModemDir = "/tmp/gsm-modem/";
+
+        /// <summary>SMS-SUBMIT -> SMS-DELIVER (drop TP-MR and TP-VP, add a time stamp), decoded by CIncomingMessage.</summary>
+        static CIncomingMessage Deliver(string submit)
+        {
+            int p = 2 + Convert.ToInt32(submit.Substring(0, 2), 16) * 2;
+            int first = Convert.ToInt32(submit.Substring(p, 2), 16);
+            int addr = 4 + (Convert.ToInt32(submit.Substring(p + 4, 2), 16) + 1) / 2 * 2;
+            string ud = submit.Substring(p + 8 + addr + ((first & 0x18) == 0x10 ? 2 : 0));
+            return new CIncomingMessage("00" + (first & 0x40).ToString("X2") + submit.Substring(p + 4, addr + 4) + "62213121623300" + ud, 1, "SM");
+        }
+
+        [Fact]
+        public void Pdu7BitRoundTrip()
+        {
+            string pdu = new COutgoingMessage("+491234567", "hellohello").GetPDU("+15550100000", 0, 0);
+            Assert.Equal("07915155100000F00100099194214365F700000AE8329BFD4697D9EC37", pdu);
+            CIncomingMessage m = Deliver(new COutgoingMessage("+491234567", "Price: 5€ [ok] {x} ~ ^ | \\ @£$ äöü").GetPDU("", 0, 0));
+            Assert.Equal("Price: 5€ [ok] {x} ~ ^ | \\ @£$ äöü", m.text);
+            Assert.Equal("+491234567", m.originator);
+            Assert.Equal(new DateTime(2026, 12, 13, 12, 26, 33), m.date);
+            Assert.Equal(0, m.mpRefNo);
+        }
+
+        [Fact]
+        public void PduUcs2RoundTrip()
+        {
+            COutgoingMessage o = new COutgoingMessage("0301234567", "Привет, नमस्ते, 你好");
+            o.Encoding = CMessage.MessageEncoding.EncUcs2;
+            CIncomingMessage m = Deliver(o.GetPDU("", 0, 0));
+            Assert.Equal(CMessage.MessageEncoding.EncUcs2, m.Encoding);
+            Assert.Equal(o.text, m.text);
+            Assert.Equal("0301234567", m.originator);
+        }
+
+        [Fact]
+        public void PduConcatenatedRoundTrip()
+        {
+            foreach (CMessage.MessageEncoding enc in new[] { CMessage.MessageEncoding.Enc7Bit, CMessage.MessageEncoding.EncUcs2 })
+            {
+                COutgoingMessage o = new COutgoingMessage("+15551234567", string.Concat(Enumerable.Repeat("0123456789[]", 14)));
+                o.Encoding = enc;
+                o.ValidityPeriod = 8;
+                Assert.True(o.IsBig());
+                int parts = o.GetNoOfParts();
+                Assert.Equal(enc == CMessage.MessageEncoding.Enc7Bit ? 2 : 3, parts);
+                string text = "";
+                for (int i = 1; i <= parts; i++)
+                {
+                    CIncomingMessage m = Deliver(o.GetPDU("", 4660, i));
+                    Assert.Equal(new[] { 4660, i, parts }, new[] { m.mpRefNo, m.mpSeqNo, m.mpMaxNo });
+                    text += m.text;
+                }
+                Assert.Equal(o.text, text);
+            }
+        }
+
+        static CService Connect()
+        {
+            Assert.True(File.Exists(ModemDir + "COM7"), "GSM modem stand-in is not running");
+            CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
+            ManualResetEvent ready = new ManualResetEvent(false);
+            srv.ReceivingEnabled += delegate { ready.Set(); };
+            srv.Connect(true, false);
+            Assert.True(ready.WaitOne(60000), "could not connect to the modem stand-in");
+            return srv;
+        }
+
+        [Fact]
+        public void ServiceSendsListThroughModem()
+        {
+            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            CService srv = Connect();
+            List<bool> processed = new List<bool>();
+            srv.MessageProcessed += delegate(CService s, MessageProcessedEventArgs e) { processed.Add(e.Status); };
+            List<COutgoingMessage> list = new List<COutgoingMessage>();
+            list.Add(new COutgoingMessage("+15551230001", "Short one"));
+            list.Add(new COutgoingMessage("+15551230002", string.Concat(Enumerable.Repeat("Long message text. ", 12))));
+            try
+            {
+                srv.SendMessage(list);
+            }
+            finally
+            {
+                srv.Disconnect();
+            }
+            Assert.Equal(new[] { true, true }, processed);
+            Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
+            string[][] sent;
+            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
+            {
+                fs.Seek(start, SeekOrigin.Begin);
+                sent = new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
+            }
+            Assert.Equal(3, sent.Length);
+            Assert.Equal(new[] { "+15551230001", "0", "0", "0", "Short one" }, sent[0]);
+            Assert.Equal(new[] { "1", "2" }, sent.Skip(1).Select(l => l[2]));
+            Assert.Equal(list[1].text, sent[1][4] + sent[2][4]);
+        }
+
+        [Fact]
+        public void IncomingSmsFiresReceivedAndStorage()
+        {
+            CService srv = Connect();
+            CIncomingMessage got = null;
+            ManualResetEvent received = new ManualResetEvent(false);
+            srv.MessageReceived += delegate(CService s, MessageReceivedEventArgs e) { got = e.Message; received.Set(); };
+            try
+            {
+                string number = "+1555" + DateTime.Now.Ticks % 10000000;
+                File.WriteAllText(ModemDir + "inject/test-sms", "sms " + number + " Hello from the stand-in\n");
+                Assert.True(received.WaitOne(30000), "no MessageReceived");
+                Assert.Equal(number, got.originator);
+                Assert.Equal("Hello from the stand-in", got.text);
+                Thread.Sleep(500);
+                Assert.Contains(ReceivedMessagesStorage.GetReceivedMessages().Rows.Cast<System.Data.DataRow>(), r => (string)r["From"] == number);
+            }
+            finally
+            {
+                srv.Disconnect();
+            }
+        }
+    }
+}
