@@ -87,6 +87,8 @@ namespace BulkEmail.Tests
         {
             long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
             CService srv = Connect();
+            // With an SMSC number the AT+CMGS length leaves out its header; the stand-in checks it.
+            srv.SmscNumber = "+15550100000";
             List<bool> processed = new List<bool>();
             srv.MessageProcessed += delegate(CService s, MessageProcessedEventArgs e) { processed.Add(e.Status); };
             List<COutgoingMessage> list = new List<COutgoingMessage>();
@@ -128,8 +130,10 @@ namespace BulkEmail.Tests
                 Assert.True(received.WaitOne(30000), "no MessageReceived");
                 Assert.Equal(number, got.originator);
                 Assert.Equal("Hello from the stand-in", got.text);
-                Thread.Sleep(500);
-                Assert.Contains(ReceivedMessagesStorage.GetReceivedMessages().Rows.Cast<System.Data.DataRow>(), r => (string)r["From"] == number);
+                // The keep-alive stores the message after raising the event.
+                for (int i = 0; i < 100 && !ReceivedMessagesStorage.GetReceivedMessages().Select().Any(r => (string)r["From"] == number); i++)
+                    Thread.Sleep(100);
+                Assert.Contains(ReceivedMessagesStorage.GetReceivedMessages().Select(), r => (string)r["From"] == number);
             }
             finally
             {
