@@ -1,0 +1,75 @@
+using System;
+using System.Data;
+using System.IO;
+using AccessData;
+using BulkEmail;
+using Xunit;
+
+namespace BulkEmail.Tests
+{
+    /// <summary>The database jobs through the product's classes, on a database made from the schema script.</summary>
+    [Collection("Database")]
+    public class DatabaseTests
+    {
+        [Fact]
+        public void LoginLogAndSiteAccountRoundTrip()
+        {
+            // The test host's base directory has no trailing separator: the path the product
+            // builds with a leading "\\" (Login's) is the one that holds there.
+            SiteIntegration.ClsSiteDB.ConnString = Login.ConnString;
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WindowsService/DataBase/BulkEmail.mdb"));
+            Login admin = new Login("admin", "secret");
+            Assert.Equal("", admin.insertLoginDetails(1));
+            Assert.Equal(1, new Login("ADMIN", "secret").checkingLoginDetails().Rows.Count);
+            Assert.Equal(0, new Login("admin", "wrong").checkingLoginDetails().Rows.Count);
+            Assert.NotEqual("", admin.insertLoginDetails(1));
+
+            new Log().WriteLog("Info", "Login", "signed in");
+            DataRow log = new Log().getlog().Rows[0];
+            Assert.Equal("signed in", log["Description"]);
+            Assert.Equal(DateTime.Today, ((DateTime)log["Dtime"]).Date);
+
+            Assert.True(new SiteIntegration.ClsSiteDB().AddUserInfo("user", "pw", true, false, true, false, true, "SENDER"));
+            DataRow site = new SiteIntegration.ClsSiteDB().ReadAllAccountInfo("user").Rows[0];
+            Assert.Equal(true, site["Authendication"]);
+            Assert.Equal(false, site["IsUnsubscripe"]);
+        }
+
+        [Fact]
+        public void ServiceQueueAndOnceTaskRoundTrip()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase/BulkEmail.mdb"));
+            BulkEmailService.ClsDbStroages db = new BulkEmailService.ClsDbStroages();
+            Assert.Equal("", db.getqueueid());
+            db.insertMsgDetails(1, "a@example.org", "pw", "Asha", "r@example.org", "Ravi", "b@example.org", "smtp.example.org", 587, "True", "Subject", "Body", "<b>Body</b>", "", "N", "Task1");
+            DataRow queued = db.getallparametervalues().Rows[0];
+            Assert.Equal(new object[] { "b@example.org", 587, "Asha", "Task1" }, new object[] { queued["ToAddress"], queued["PortNo"], queued["FromName"], queued["TaskName"] });
+            Assert.Equal("1", db.getqueueid());
+            db.deletemsgdetails(1, "B@example.org");
+            Assert.Equal(0, db.getallparametervalues().Rows.Count);
+
+            DateTime at = DateTime.Today.AddHours(9);
+            Assert.Equal(1, db.Inserttask(1, at, "Task1", "Once", "", 0, 0));
+            Assert.Equal(at, db.gettasks().Rows[0]["Datetime"]);
+            db.deleteOncetask(at, 1);
+            Assert.Equal(0, db.gettasks().Rows.Count);
+        }
+
+        [Fact]
+        public void AccessDataExampleWritesTheGridToAccessExcelAndText()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "AccessDataExample" + Guid.NewGuid().ToString("N"));
+            Assert.Equal(0, AccessDataExample.Program.Main(new string[] { dir }));
+            Assert.Equal(new string[] { "Asha", "9840012345", "Ravi", "9840067890", "Meena", "9840054321" }, File.ReadAllLines(Path.Combine(dir, "Contacts.txt")));
+            DataTable access = new ClsAccess().DataRetrieve(Path.Combine(dir, "Contacts.mdb"), "Contacts");
+            DataTable excel = new ClsData().Data("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(dir, "Contacts.xls") + ";Extended Properties=Excel 8.0;", "[Sheet1$]", new string[] { "Name", "PhoneNo" });
+            foreach (DataTable table in new DataTable[] { access, excel })
+            {
+                Assert.Equal(3, table.Rows.Count);
+                Assert.Equal("Meena", table.Rows[2]["Name"]);
+                Assert.Equal("9840054321", table.Rows[2]["PhoneNo"]);
+            }
+            Directory.Delete(dir, true);
+        }
+    }
+}
