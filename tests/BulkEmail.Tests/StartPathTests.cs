@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using BaloonTips;
 using Xunit;
@@ -8,6 +7,7 @@ namespace BulkEmail.Tests
     /// <summary>
     /// The start path behind the licence gate: login, users, the MDI main window, the balloon host.
     /// </summary>
+    [Collection("Database")]
     public class StartPathTests
     {
         static T Ctl<T>(Control frm, string name) where T : Control
@@ -107,8 +107,7 @@ namespace BulkEmail.Tests
             frmMain mdi = new frmMain();
             mdi.Show();
             clsBaloonTool.Host();
-            clsBaloonTool ui = (clsBaloonTool)Activator.GetObject(typeof(clsBaloonTool), "tcp://127.0.0.1:63999/clsBaloonTool");
-            ui.Messageboxs("To : a@example.com", "From : b@example.com", 2);
+            ImporterAndExporter.GlobalClass.ui.Messageboxs("To : a@example.com", "From : b@example.com", 2);
             for (int i = 0; i < 50 && clsBaloonTool.notifyIcon == null; i++)
             {
                 Application.DoEvents();

@@ -22,7 +22,8 @@ namespace BaloonTips
 
         /// <summary>
         /// Registers the TCP channel and the well-known type; a second copy of the program finds the
-        /// port taken, which is only logged.
+        /// port taken, which is only logged. The channel has its own name, so a client channel that
+        /// remoting registered by itself for an earlier proxy (GlobalClass.ui) does not clash with it.
         /// </summary>
         public static void Host()
         {
@@ -31,6 +32,7 @@ namespace BaloonTips
                 Hashtable props = new Hashtable();
                 props["port"] = 63999;
                 props["bindTo"] = "127.0.0.1";
+                props["name"] = "clsBaloonTool";
                 ChannelServices.RegisterChannel(new TcpChannel(props, null, null), false);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(clsBaloonTool), "clsBaloonTool", WellKnownObjectMode.Singleton);
             }
