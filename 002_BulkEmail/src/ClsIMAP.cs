@@ -290,7 +290,7 @@ namespace BulkEmail
         {
             // Makes the base end in exactly one backslash, so "C:\Out" gives "C:\Out\", and
             // "C:\Outbox\a" does not count as inside it.
-            string baseFull = Path.GetFullPath(folder + "\\").TrimEnd('\\') + "\\";
+            string baseFull = Path.GetFullPath(folder + "\\").TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
             string targetFull = Path.GetFullPath(path);
             // The length check rejects a target equal to the folder itself, which an empty file
             // name would produce. Windows paths ignore case, hence OrdinalIgnoreCase.

@@ -17,8 +17,10 @@ echo 'test:{PLAIN}secret::::::' > "$DIR/users"
 chown -R nobody:nogroup "$DIR/home"
 chmod -R a+rwX "$DIR/home"
 sed -e "s#@DIR@#$DIR#g" -e "s#@UID@#$(id -u nobody)#g" -e "s#@GID@#$(id -g nobody)#g" "$HERE/dovecot.conf" > "$DIR/dovecot.conf"
-[ -f "$DIR/run/master.pid" ] && kill "$(cat "$DIR/run/master.pid")" 2>/dev/null && sleep 1
-[ -f "$DIR/smtp.pid" ] && kill "$(cat "$DIR/smtp.pid")" 2>/dev/null && sleep 1
+# Stops a server this script started before, if its pid file still names it.
+stop() { [ -f "$1" ] && grep -q "$2" "/proc/$(cat "$1")/cmdline" 2>/dev/null && kill "$(cat "$1")" && sleep 1; }
+stop "$DIR/run/master.pid" dovecot || true
+stop "$DIR/smtp.pid" smtp_sink || true
 dovecot -c "$DIR/dovecot.conf"
 nohup /usr/bin/python3 "$HERE/smtp_sink.py" --port 10025 --user test@localhost.com --password secret \
   --maildir "$DIR/smtp" --cert "$DIR/cert.pem" --key "$DIR/key.pem" > "$DIR/smtp.log" 2>&1 &
