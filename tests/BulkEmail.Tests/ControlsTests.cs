@@ -1,34 +1,23 @@
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
-using System.Resources;
 using System.Windows.Forms;
 using Xunit;
 
 namespace BulkEmail.Tests
 {
-    /// <summary>The HTML editor and toolbar images as the mail forms' designers set them up, and grid
-    /// printing as ClsPrinter drives it (needs a default printer: .ci/run adds the stand-in queue).</summary>
+    /// <summary>The HTML editor on the mail forms, and grid printing as ClsPrinter drives it (needs a
+    /// default printer: .ci/run adds the stand-in queue).</summary>
     public class ControlsTests
     {
         [Fact]
         public void MailEditorPastesFormatsAndReadsBack()
         {
-            // frmemergencyEmail and Preview wait for missing forms: their toolbar and editor are built here as their designers do.
-            ResourceManager res = new ResourceManager("BulkEmail.frmemergencyEmail", typeof(ClsPrinter).Assembly);
-            ToolStrip bar = new ToolStrip();
-            foreach (string key in new[] { "btncut", "btncopy", "btnpaste", "btncolor", "ToolbtnInsertImage", "Tsbpreview", "TsbFullView" })
-                bar.Items.Add(new ToolStripButton(key, (Image)res.GetObject(key + ".Image")));
             Assert.NotNull(Properties.Resources.Remove);
-            onlyconnect.HtmlEditor editor = new onlyconnect.HtmlEditor();
-            editor.DataBindings.Add(new Binding("IsContextMenuEnabled", Properties.Settings.Default, "test3", true, DataSourceUpdateMode.OnPropertyChanged));
-            editor.SelectionFont = null;
-            editor.Dock = DockStyle.Fill;
-            using (Form form = new Form())
+            using (frmemergencyEmail form = new frmemergencyEmail())
             {
-                form.Controls.Add(editor);
-                form.Controls.Add(bar);
                 form.Show();
+                onlyconnect.HtmlEditor editor = (onlyconnect.HtmlEditor)form.Controls.Find("rtbbody", true)[0];
                 TextBox box = (TextBox)editor.Controls[0];
                 box.AppendText("Dear friend &amp; all");
                 box.Select(0, 0);
@@ -44,6 +33,12 @@ namespace BulkEmail.Tests
                 body.innerHTML = body.innerHTML + "<DIV><IMG src=\"/tmp/a b.jpg\"/></DIV>";
                 body.innerHTML = editor.GetDocumentSource();
                 Assert.Equal("[UserName] Dear <B>friend</B> &amp; all<DIV><IMG src=\"file:////tmp/a%20b.jpg\"/></DIV>", body.innerHTML);
+                Assert.Equal("\\tmp\\a b.jpg", form.Loadingimages(editor.GetDocumentSource()).Rows[0]["imagepath"]);
+
+                using (Preview preview = new Preview(editor.GetDocumentSource()))
+                {
+                    Assert.Equal(editor.GetDocumentSource(), preview.rtbbody.GetDocumentSource());
+                }
             }
         }
 
