@@ -36,6 +36,22 @@ namespace BulkEmail.Tests
         }
 
         [Fact]
+        public void AccountAndMailReportRoundTrip()
+        {
+            ClsAccounts.ConnString = Login.ConnString;
+            ClsAccounts accounts = new ClsAccounts();
+            Assert.Equal(1, accounts.insertAccountDetails("sender@example.org", "pw", 0, "Asha", "reply@example.org", "10", "5"));
+            DataRow account = accounts.getAccountDetails().Select("Username = 'sender@example.org'")[0];
+            Assert.Equal(new object[] { "Asha", 10, 5000 }, new object[] { account["FromName"], Convert.ToInt32(account["NOFMails"]), Convert.ToInt32(account["Delay"]) });
+
+            Assert.Equal(1, accounts.insertReport("sender@example.org", "to@example.org", "Offer", new string('x', 300), "Sent"));
+            DataTable today = accounts.getReport(DateTime.Today, DateTime.Today.AddDays(1));
+            DataRow report = today.Select("Subject = 'Offer'")[0];
+            Assert.Equal(255, report["MailMessage"].ToString().Length);
+            Assert.Equal(0, accounts.getReport(DateTime.Today.AddDays(-2), DateTime.Today.AddDays(-1)).Select("Subject = 'Offer'").Length);
+        }
+
+        [Fact]
         public void ServiceQueueAndOnceTaskRoundTrip()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase/BulkEmail.mdb"));
