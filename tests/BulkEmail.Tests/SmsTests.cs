@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using SMS_Library;
 using Xunit;
+using static BulkEmail.Tests.FormDriver;
 
 namespace BulkEmail.Tests
 {
@@ -14,8 +15,6 @@ namespace BulkEmail.Tests
     /// </summary>
     public class SmsTests
     {
-        const string ModemDir = "/tmp/gsm-modem/";
-
         /// <summary>SMS-SUBMIT -> SMS-DELIVER (drop TP-MR and TP-VP, add a time stamp), decoded by CIncomingMessage.</summary>
         static CIncomingMessage Deliver(string submit)
         {

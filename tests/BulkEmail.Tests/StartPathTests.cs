@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using BaloonTips;
 using Xunit;
+using static BulkEmail.Tests.FormDriver;
 
 namespace BulkEmail.Tests
 {
@@ -10,44 +11,6 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class StartPathTests
     {
-        static T Ctl<T>(Control frm, string name) where T : Control
-        {
-            return (T)frm.Controls.Find(name, true)[0];
-        }
-
-        /// <summary>Logs in through a new frmLogin; the message boxes it shows are closed at once.</summary>
-        static frmMain LogIn(string user, string pwd)
-        {
-            clsGlobalFields.loginRole = 0;
-            FormStack.MdiForm = null;
-            frmLogin frm = new frmLogin();
-            frm.Show();
-            Ctl<TextBox>(frm, "txtUserName").Text = user;
-            Ctl<TextBox>(frm, "txtPassword").Text = pwd;
-            Click(Ctl<Button>(frm, "btnLogin"));
-            frm.Dispose();
-            return (frmMain)FormStack.MdiForm;
-        }
-
-        static void Click(Button btn)
-        {
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm") { f.Close(); break; }
-            };
-            t.Start();
-            btn.PerformClick();
-            t.Dispose();
-        }
-
-        static ToolStripItem Menu(frmMain mdi, string name)
-        {
-            return ((ToolStripMenuItem)mdi.MainMenuStrip.Items["tsmFile"]).DropDownItems[name];
-        }
-
         static void NoUsers()
         {
             new Login("", "").checkuser("delete * from Login");

@@ -1,0 +1,86 @@
+using System;
+using System.Windows.Forms;
+
+namespace BulkEmail.Tests
+{
+    /// <summary>
+    /// Drives the program's forms as a user would: log in behind the licence gate, open a menu
+    /// item of the MDI main window, find a control by name, press a button closing the message
+    /// boxes it shows. The stand-in servers' folders come from the environment as .ci/run sets it.
+    /// </summary>
+    static class FormDriver
+    {
+        public static readonly string ModemDir = Environment.GetEnvironmentVariable("GSM_MODEM_DIR") ?? "/tmp/gsm-modem/";
+
+        public static T Ctl<T>(Control frm, string name) where T : Control
+        {
+            return (T)frm.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>Logs in through a new frmLogin; returns the MDI main window, or null when refused.</summary>
+        public static frmMain LogIn(string user, string pwd)
+        {
+            clsGlobalFields.loginRole = 0;
+            FormStack.MdiForm = null;
+            frmLogin frm = new frmLogin();
+            frm.Show();
+            Ctl<TextBox>(frm, "txtUserName").Text = user;
+            Ctl<TextBox>(frm, "txtPassword").Text = pwd;
+            Click(Ctl<Button>(frm, "btnLogin"));
+            frm.Dispose();
+            return (frmMain)FormStack.MdiForm;
+        }
+
+        /// <summary>Presses the button; each message box it shows is closed and its text kept.</summary>
+        public static string Click(Button btn)
+        {
+            string shown = "";
+            Timer t = new Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        foreach (Control c in f.Controls)
+                            if (!(c is Button)) shown += c.Text;
+                        shown += "\n";
+                        f.Close();
+                        break;
+                    }
+            };
+            t.Start();
+            btn.PerformClick();
+            t.Dispose();
+            return shown;
+        }
+
+        /// <summary>The menu item of that name anywhere in the main window's menu.</summary>
+        public static ToolStripMenuItem Menu(frmMain mdi, string name)
+        {
+            return Find(mdi.MainMenuStrip.Items, name);
+        }
+
+        static ToolStripMenuItem Find(ToolStripItemCollection items, string name)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                ToolStripMenuItem menu = item as ToolStripMenuItem;
+                if (menu == null) continue;
+                if (menu.Name == name) return menu;
+                ToolStripMenuItem found = Find(menu.DropDownItems, name);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        /// <summary>Clicks the menu item and returns the form it opened in the main window.</summary>
+        public static T Open<T>(frmMain mdi, string name) where T : Form
+        {
+            Menu(mdi, name).PerformClick();
+            foreach (Form f in mdi.MdiChildren)
+                if (f is T) return (T)f;
+            return null;
+        }
+    }
+}
