@@ -21,13 +21,16 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +52,19 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmTools
+            // 
+            this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmExtracter});
+            this.tsmTools.Name = "tsmTools";
+            this.tsmTools.Text = "&Tools";
+            // 
+            // tsmExtracter
+            // 
+            this.tsmExtracter.Name = "tsmExtracter";
+            this.tsmExtracter.Text = "E-mail &extractor";
+            this.tsmExtracter.Click += new System.EventHandler(this.tsmExtracter_Click);
             // 
             // frmMain
             // 
@@ -72,5 +88,7 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmTools;
+        private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
     }
 }

@@ -26,6 +26,11 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmExtracter_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new EmailExtracter.frmEmailExtracter());
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();

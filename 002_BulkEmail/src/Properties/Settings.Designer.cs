@@ -107,5 +107,14 @@ namespace BulkEmail.Properties {
                 return ((string)(this["Advanced_Email_All_WithNameService_WithNameSMSService"]));
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://www.google.com/search?q=")]
+        public string SearchEngin {
+            get {
+                return ((string)(this["SearchEngin"]));
+            }
+        }
     }
 }
