@@ -21,7 +21,12 @@ namespace BulkEmail.Tests
                 System.Threading.Thread.Sleep(50);
             }
             Assert.True(ClsGlobalExtracter.IsSearchComplete, "the crawl did not finish");
-            Application.DoEvents();
+            // The status timer (500 ms) shows the result.
+            for (int i = 0; i < 12; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         [Fact]

@@ -174,6 +174,7 @@ namespace BulkEmail.EmailExtracter
             // 
             // dgvExtracted
             // 
+            this.dgvExtracted.AllowUserToAddRows = false;
             this.dgvExtracted.Location = new System.Drawing.Point(10, 165);
             this.dgvExtracted.Name = "dgvExtracted";
             this.dgvExtracted.ReadOnly = true;
