@@ -63,9 +63,9 @@ namespace BulkEmail.EmailExtracter
             ClsXtracterDB db = new ClsXtracterDB();
             try
             {
+                string site = new Uri(url).Host;
                 if (!ClsGlobalExtracter.IsPendingSearch && db.CheckPendingLinks(url, url, search).Rows.Count == 0)
                     db.insertPendingLinks(url, url, "Y", "Y", DateTime.Now, search);
-                string site = new Uri(url).Host;
                 DataTable dt;
                 while (!ClsGlobalExtracter.IsStop && (dt = db.getPendingLinks(url, search, "Y")).Rows.Count > 0)
                 {
