@@ -21,13 +21,16 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmMail});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +52,19 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmBulkMail});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmBulkMail
+            // 
+            this.tsmBulkMail.Name = "tsmBulkMail";
+            this.tsmBulkMail.Text = "&Bulk mail";
+            this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
             // 
             // frmMain
             // 
@@ -72,5 +88,7 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
     }
 }

@@ -26,6 +26,16 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        /// <summary>
+        /// The one bulk mail form, clsGlobalFields.frmmail; a new one once it was closed.
+        /// </summary>
+        private void tsmBulkMail_Click(object sender, EventArgs e)
+        {
+            if (clsGlobalFields.frmmail.IsDisposed)
+                clsGlobalFields.frmmail = new frmemail();
+            FormShower.ShowForm(clsGlobalFields.frmmail);
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();

@@ -23,4 +23,4 @@ CREATE TABLE Smster (SmsterUserName Text(255), SmsterPassword Text(255), Authend
 CREATE TABLE PendingLinks (LinkName Memo, FromURL Memo, [DateTime] DateTime, SearchInfo Text(255), IsLinks Text(10), IsMailID Text(10));
 CREATE TABLE ExtractedEmails (EmailID Text(255), FromURL Memo, [DateTime] DateTime, SearchInfo Text(255));
 CREATE TABLE Baloon (Address Memo);
-CREATE TABLE ToAddress (Name Text(255), ToAddress Text(255), MobileNo Text(50));
+CREATE VIEW ToAddress AS SELECT PendingName AS Name, PendingMailids AS ToAddress, PendingMobileNo AS MobileNo FROM PendingList;
