@@ -43,6 +43,9 @@ namespace BulkEmail
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The modem's keep-alive thread would keep the program running.
+            if (frmemail.srv != null)
+                frmemail.srv.Disconnect();
             Application.Exit();
         }
 

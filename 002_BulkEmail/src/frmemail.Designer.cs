@@ -377,9 +377,9 @@ namespace BulkEmail
             // 
             // txtMobileMessage
             // 
-            this.txtMobileMessage.Location = new System.Drawing.Point(100, 268);
+            this.txtMobileMessage.Location = new System.Drawing.Point(110, 268);
             this.txtMobileMessage.Name = "txtMobileMessage";
-            this.txtMobileMessage.Size = new System.Drawing.Size(370, 20);
+            this.txtMobileMessage.Size = new System.Drawing.Size(360, 20);
             // 
             // grpSend
             // 
