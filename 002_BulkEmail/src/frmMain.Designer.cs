@@ -23,6 +23,8 @@ namespace BulkEmail
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -30,6 +32,7 @@ namespace BulkEmail
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmFile,
+            this.tsmMail,
             this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
@@ -66,6 +69,19 @@ namespace BulkEmail
             this.tsmExtracter.Text = "E-mail &extractor";
             this.tsmExtracter.Click += new System.EventHandler(this.tsmExtracter_Click);
             // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmBulkMail});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmBulkMail
+            // 
+            this.tsmBulkMail.Name = "tsmBulkMail";
+            this.tsmBulkMail.Text = "&Bulk mail";
+            this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
+            // 
             // frmMain
             // 
             this.ClientSize = new System.Drawing.Size(900, 600);
@@ -90,5 +106,7 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
+        private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
     }
 }

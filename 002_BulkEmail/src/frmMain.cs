@@ -31,6 +31,16 @@ namespace BulkEmail
             FormShower.ShowForm(new EmailExtracter.frmEmailExtracter());
         }
 
+        /// <summary>
+        /// The one bulk mail form, clsGlobalFields.frmmail; a new one once it was closed.
+        /// </summary>
+        private void tsmBulkMail_Click(object sender, EventArgs e)
+        {
+            if (clsGlobalFields.frmmail.IsDisposed)
+                clsGlobalFields.frmmail = new frmemail();
+            FormShower.ShowForm(clsGlobalFields.frmmail);
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -38,6 +48,9 @@ namespace BulkEmail
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            // The modem's keep-alive thread would keep the program running.
+            if (frmemail.srv != null)
+                frmemail.srv.Disconnect();
             Application.Exit();
         }
 
