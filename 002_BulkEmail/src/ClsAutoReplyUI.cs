@@ -20,6 +20,8 @@ namespace BulkEmail
         ClsAutoReply ObjAuto = new ClsAutoReply();
         Cls_DbStroages ObjDb = new Cls_DbStroages();
         ClsIMAP ObjImap = new ClsIMAP();
+        ClsAccounts ObjAccount = new ClsAccounts();
+        clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", 0);
 
 
         /// <summary>
@@ -62,7 +64,7 @@ namespace BulkEmail
         }
 
         /// <summary>
-        /// When several rows match the keyword, the last row's column 1 ends up in the box.
+        /// When several rows match the keyword, the last row's column 2 (the reply text) ends up in the box.
         /// </summary>
         public void ReadReplyMsg(KryptonTextBox txtReply,string Received)
         {
@@ -72,7 +74,7 @@ namespace BulkEmail
             {
                 foreach (DataRow row in dt.Rows)
                 {
-                   txtReply.Text=row[1].ToString();
+                   txtReply.Text=row[2].ToString();
                 }
             }
         }
@@ -239,6 +241,7 @@ namespace BulkEmail
             StartDate = DtpStart.Value;
             EndDate = DtpEnd.Value;
             strChoice = Option(rtbsubject, rtbContent, rtbBoth);
+            ObjAuto.ChangeAutoReply(UserName, txtPassword.Text, txtserver.Text, nmrimap.Value.ToString(), Imap, txtsmtpServer.Text, nmrSmtp.Value.ToString(), smtp, CboxReceived.Text, txtReply.Text, txtSubject.Text, StartDate, strChoice, Date);
             dgvAutoreply.DataSource = ObjAuto.ReadAll();
         }
 
@@ -250,6 +253,102 @@ namespace BulkEmail
             cmbReceived.Text = "";
             dgvAutoreply.DataSource = ObjAuto.ReadAll();
         }
+
+        #region AutoReply Process
+        /// <summary>
+        /// One cycle of the main window's auto-reply timer. Each rule switched on reads its account's
+        /// mail dated after its EOFD (and not after its EndDate, if any); a mail holding the keyword
+        /// in its subject ("1"), body ("2") or either ("3") is replied to with the rule's subject and
+        /// text ("1"), forwarded to ToAddress ("2") or its sender blocked ("3"), as MainOptions says.
+        /// EOFD then moves to the newest mail read, so the next cycle skips it.
+        /// </summary>
+        public void ProcessAutoReply()
+        {
+            foreach (string Account in ObjAuto.GetAccountName("Working", true))
+            {
+                foreach (DataRow dr in ObjAuto.ReadAll("UserName", Account).Rows)
+                {
+                    if (dr["Working"].ToString() != "True")
+                    {
+                        continue;
+                    }
+                    try
+                    {
+                        strUname = Account;
+                        strPwd = dr["Passward"].ToString();
+                        strIServer = dr["ServerName"].ToString();
+                        Iport = Convert.ToInt32(dr["IPortNo"].ToString());
+                        SSLI = dr["SSLI"].ToString() == "True";
+                        strSServer = dr["SmtpServer"].ToString();
+                        SPort = Convert.ToInt32(dr["SPortNo"].ToString());
+                        SSLS = dr["SSLS"].ToString() == "True";
+                        strReceived = dr["Keywords"].ToString().ToLower();
+                        strReply = dr["ReplyMessage"].ToString();
+                        strChoice = dr["Options"].ToString().Trim();
+                        DateTime EOFD = Convert.ToDateTime(dr["EOFD"].ToString());
+                        MailDate = EOFD;
+                        bool IsImap = dr["Imap"].ToString() == "True";
+                        ClsPOP ObjPop = new ClsPOP();
+                        DataTable dtMails;
+                        if (IsImap)
+                        {
+                            ObjImap.ServerConnect(strIServer, Iport, strUname, strPwd, SSLI);
+                            dtMails = ObjImap.ReadAllMaills();
+                        }
+                        else
+                        {
+                            ObjPop.ConnectServer(strIServer, Iport, strUname, strPwd, SSLI);
+                            dtMails = ObjPop.ReadAllMaills();
+                        }
+                        for (int i = 0; i < dtMails.Rows.Count; i++)
+                        {
+                            DateTime Date = Convert.ToDateTime(dtMails.Rows[i]["Date"].ToString());
+                            if (Date <= EOFD || (dr["EndDate"].ToString() != "" && Date > Convert.ToDateTime(dr["EndDate"].ToString())))
+                            {
+                                continue;
+                            }
+                            if (Date > MailDate)
+                            {
+                                MailDate = Date;
+                            }
+                            // Rows come in sequence order, so the message number is the row's place.
+                            string From = dtMails.Rows[i]["From"].ToString(), Subject = dtMails.Rows[i]["Subject"].ToString();
+                            string Body = IsImap ? ObjImap.ReadTEXTBody(i + 1) : ObjPop.ReadTEXTBody(i + 1);
+                            if (!((strChoice != "2" && Subject.ToLower().Contains(strReceived)) || (strChoice != "1" && Body.ToLower().Contains(strReceived))))
+                            {
+                                continue;
+                            }
+                            switch (dr["MainOptions"].ToString().Trim())
+                            {
+                                case "1":
+                                    ObjDb.sendingmail(strUname, strPwd, "", From, strSServer, SPort, dr["Subject"].ToString(), strReply, strReply, SSLS, "");
+                                    break;
+                                case "2":
+                                    ObjDb.sendingmail(strUname, strPwd, From, dr["ToAddress"].ToString(), strSServer, SPort, Subject, Body, Body, SSLS, "");
+                                    break;
+                                case "3":
+                                    ObjAccount.insertBlockedList(From);
+                                    break;
+                            }
+                        }
+                        if (IsImap)
+                        {
+                            ObjImap.DisConnect();
+                        }
+                        else
+                        {
+                            ObjPop.DisConnect();
+                        }
+                        ObjAuto.UpdateLastAccessTime(strUname, dr["Keywords"].ToString(), MailDate);
+                    }
+                    catch (Exception ex)
+                    {
+                        ObjLog.Write(ex);
+                    }
+                }
+            }
+        }
+        #endregion
 
         private string Option(RadioButton rtbsubject, RadioButton rtbContent, RadioButton rtbBoth)
         {

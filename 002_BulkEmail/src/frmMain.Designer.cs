@@ -17,17 +17,22 @@ namespace BulkEmail
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.mnsMain = new System.Windows.Forms.MenuStrip();
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmrAutoReply = new System.Windows.Forms.Timer(this.components);
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmMail});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +54,25 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmAutoReply});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmAutoReply
+            // 
+            this.tsmAutoReply.Name = "tsmAutoReply";
+            this.tsmAutoReply.Text = "&Auto-reply";
+            this.tsmAutoReply.Click += new System.EventHandler(this.tsmAutoReply_Click);
+            // 
+            // tmrAutoReply
+            // 
+            this.tmrAutoReply.Enabled = true;
+            this.tmrAutoReply.Interval = 60000;
+            this.tmrAutoReply.Tick += new System.EventHandler(this.tmrAutoReply_Tick);
             // 
             // frmMain
             // 
@@ -72,5 +96,8 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
+        private System.Windows.Forms.Timer tmrAutoReply;
     }
 }

@@ -26,6 +26,19 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmAutoReply_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmAutoReply());
+        }
+
+        /// <summary>
+        /// Once a minute the auto-reply rules that are on act on the mail that came since.
+        /// </summary>
+        private void tmrAutoReply_Tick(object sender, EventArgs e)
+        {
+            new ClsAutoReplyUI().ProcessAutoReply();
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
