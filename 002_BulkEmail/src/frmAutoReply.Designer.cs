@@ -278,6 +278,7 @@ namespace BulkEmail
             this.DtpStart.Location = new System.Drawing.Point(170, 233);
             this.DtpStart.Name = "DtpStart";
             this.DtpStart.Size = new System.Drawing.Size(150, 20);
+            this.DtpStart.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
             // lblEnd
             // 
@@ -291,6 +292,7 @@ namespace BulkEmail
             this.DtpEnd.Location = new System.Drawing.Point(360, 233);
             this.DtpEnd.Name = "DtpEnd";
             this.DtpEnd.Size = new System.Drawing.Size(150, 20);
+            this.DtpEnd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             // 
             // cboxStart
             // 
