@@ -17,14 +17,17 @@ namespace BulkEmail
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.mnsMain = new System.Windows.Forms.MenuStrip();
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmrAutoReply = new System.Windows.Forms.Timer(this.components);
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -56,6 +59,26 @@ namespace BulkEmail
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
             // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmBulkMail,
+            this.tsmAutoReply});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmBulkMail
+            // 
+            this.tsmBulkMail.Name = "tsmBulkMail";
+            this.tsmBulkMail.Text = "&Bulk mail";
+            this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
+            // 
+            // tsmAutoReply
+            // 
+            this.tsmAutoReply.Name = "tsmAutoReply";
+            this.tsmAutoReply.Text = "&Auto-reply";
+            this.tsmAutoReply.Click += new System.EventHandler(this.tsmAutoReply_Click);
+            // 
             // tsmTools
             // 
             this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -69,18 +92,11 @@ namespace BulkEmail
             this.tsmExtracter.Text = "E-mail &extractor";
             this.tsmExtracter.Click += new System.EventHandler(this.tsmExtracter_Click);
             // 
-            // tsmMail
+            // tmrAutoReply
             // 
-            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmBulkMail});
-            this.tsmMail.Name = "tsmMail";
-            this.tsmMail.Text = "&Mail";
-            // 
-            // tsmBulkMail
-            // 
-            this.tsmBulkMail.Name = "tsmBulkMail";
-            this.tsmBulkMail.Text = "&Bulk mail";
-            this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
+            this.tmrAutoReply.Enabled = true;
+            this.tmrAutoReply.Interval = 60000;
+            this.tmrAutoReply.Tick += new System.EventHandler(this.tmrAutoReply_Tick);
             // 
             // frmMain
             // 
@@ -104,9 +120,11 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
-        private System.Windows.Forms.ToolStripMenuItem tsmTools;
-        private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
         private System.Windows.Forms.ToolStripMenuItem tsmMail;
         private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
+        private System.Windows.Forms.ToolStripMenuItem tsmTools;
+        private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
+        private System.Windows.Forms.Timer tmrAutoReply;
     }
 }
