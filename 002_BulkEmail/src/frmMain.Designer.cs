@@ -20,6 +20,8 @@ namespace BulkEmail
             this.mnsMain = new System.Windows.Forms.MenuStrip();
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmImport = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmExport = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
@@ -34,6 +36,8 @@ namespace BulkEmail
             // 
             this.tsmFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmUsers,
+            this.tsmImport,
+            this.tsmExport,
             this.tsmExit});
             this.tsmFile.Name = "tsmFile";
             this.tsmFile.Text = "&File";
@@ -43,6 +47,18 @@ namespace BulkEmail
             this.tsmUsers.Name = "tsmUsers";
             this.tsmUsers.Text = "&Users";
             this.tsmUsers.Click += new System.EventHandler(this.tsmUsers_Click);
+            // 
+            // tsmImport
+            // 
+            this.tsmImport.Name = "tsmImport";
+            this.tsmImport.Text = "&Import";
+            this.tsmImport.Click += new System.EventHandler(this.tsmImport_Click);
+            // 
+            // tsmExport
+            // 
+            this.tsmExport.Name = "tsmExport";
+            this.tsmExport.Text = "&Export";
+            this.tsmExport.Click += new System.EventHandler(this.tsmExport_Click);
             // 
             // tsmExit
             // 
@@ -71,6 +87,8 @@ namespace BulkEmail
         private System.Windows.Forms.MenuStrip mnsMain;
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
+        private System.Windows.Forms.ToolStripMenuItem tsmImport;
+        private System.Windows.Forms.ToolStripMenuItem tsmExport;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
     }
 }

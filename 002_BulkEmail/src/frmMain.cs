@@ -26,6 +26,16 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmImport_Click(object sender, EventArgs e)
+        {
+            ImporterAndExporter.GlobalClass.frmSelection.Visible = true;
+        }
+
+        private void tsmExport_Click(object sender, EventArgs e)
+        {
+            ImporterAndExporter.GlobalClass.frmExportAccess.Visible = true;
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();

@@ -495,6 +495,7 @@ namespace BulkEmail
             assign(rtbbody);   
             Preview prvw = new Preview(rtbbody.GetDocumentSource());
             prvw.Show();
+            prvw.FormClosed += delegate { assign(dgvEmemail); };
         }
         /// <summary>
         /// Assigns a control to a temparory string for searching componet for printing

@@ -30,7 +30,7 @@ namespace ImporterAndExporter
             this.lblFilePath.AutoSize = true;
             this.lblFilePath.Location = new System.Drawing.Point(12, 20);
             this.lblFilePath.Name = "lblFilePath";
-            this.lblFilePath.Text = "Access, Excel or text file to import:";
+            this.lblFilePath.Text = "Access, Excel, XML or text file to import:";
             // 
             // txtFilePath
             // 
@@ -64,7 +64,7 @@ namespace ImporterAndExporter
             // 
             // ofdSource
             // 
-            this.ofdSource.Filter = "Access, Excel and text files|*.mdb;*.xls;*.xlsx;*.txt;*.csv|All files|*.*";
+            this.ofdSource.Filter = "Access, Excel, XML and text files|*.mdb;*.xls;*.xlsx;*.xml;*.txt;*.csv|All files|*.*";
             // 
             // FileSelection
             // 

@@ -40,6 +40,10 @@ namespace ImporterAndExporter
                 {
                     GlobalClass.frmAccess.Visible = true;
                 }
+                else if (strExtension == ".xml")
+                {
+                    new Importer().ImportXML(txtFilePath.Text, (DataGridView)GlobalClass.TargetControl);
+                }
                 else
                 {
                     GlobalClass.frmTextImport.Visible = true;
