@@ -42,8 +42,8 @@ namespace BulkEmail.Tests
                 foreach (Form f in Application.OpenForms)
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        foreach (Control c in f.Controls)
-                            if (!(c is Button)) shown += c.Text;
+                        // Mono's message box paints its text, held in the field msgbox_text.
+                        shown += f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
                         shown += "\n";
                         f.Close();
                         break;
