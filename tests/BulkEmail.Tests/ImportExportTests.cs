@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -24,6 +25,7 @@ namespace BulkEmail.Tests
             new Login("", "").checkuser("delete * from Login");
             new Login("", "").checkuser("delete * from Smster");
             mdi = LogIn("admin", "secret");
+            GlobalClass.frmAccess.Visible = GlobalClass.frmTextImport.Visible = false;
             frmemergencyEmail frm = new frmemergencyEmail();
             frm.MdiParent = mdi;
             frm.Show();
@@ -45,7 +47,9 @@ namespace BulkEmail.Tests
             Form frm = GlobalClass.frmAccess;
             Assert.True(frm.Visible);
             ComboBox table = Ctl<ComboBox>(frm, "cboTableName");
+            Ctl<ComboBox>(frm, "cboNameColumn").Focus();
             table.Focus();
+            table.SelectedIndex = -1;
             table.SelectedIndex = 0;
             Ctl<ComboBox>(frm, "cboNameColumn").Text = name;
             Ctl<ComboBox>(frm, "cmbEmailId").Text = email;
@@ -79,6 +83,123 @@ namespace BulkEmail.Tests
             Assert.Equal("Added Successfully\n", ImportTable("Names", "EmailAddress", "MobileNo"));
             Assert.Equal(new string[] { "Asha|asha@example.org|+919840012345", "Ravi||+919840067890", "Meena|meena@example.org|+919840054321" }, Rows(dgv));
             Assert.Equal("Ravi : ravi@bad", Ctl<ListBox>(GlobalClass.frmAccess, "lstUpLoadInvalid").Items[0]);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void AccessTableImportsAndTheGridExportsToAccessAndText()
+        {
+            frmMain mdi;
+            DataGridView dgv = EmergencyGrid(out mdi);
+            Assert.Equal(0, AccessDataExample.Program.Main(new string[] { Dir }));
+            Assert.Equal("", ChooseFile(mdi, Path.Combine(Dir, "Contacts.mdb")));
+            Assert.Equal("Added Successfully\n", ImportTable("Name", "", "PhoneNo"));
+            string[] rows = { "Asha||+919840012345", "Ravi||+919840067890", "Meena||+919840054321" };
+            Assert.Equal(rows, Rows(dgv));
+
+            string mdb = Path.Combine(Dir, "Sent.mdb"), txt = Path.Combine(Dir, "Sent.txt");
+            new Exporter().Export(mdb, "Sent");
+            new Exporter().Export(txt, "");
+            Assert.Equal(new string[] { "Asha,,+919840012345", "Ravi,,+919840067890", "Meena,,+919840054321" }, File.ReadAllLines(txt));
+            Assert.Equal("", ChooseFile(mdi, mdb));
+            Assert.Equal("Added Successfully\n", ImportTable("Name", "", "MobileNo"));
+            Assert.Equal(rows, Rows(dgv));
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void TextFileRowsFillTheGridAndGoBackToText()
+        {
+            frmMain mdi;
+            DataGridView dgv = EmergencyGrid(out mdi);
+            string txt = Path.Combine(Dir, "two.txt");
+            File.WriteAllText(txt, "Kiran,kiran@example.org,9840011111\r\nLata,lata@example.org\r\n");
+            Assert.Equal("", ChooseFile(mdi, txt));
+            Form frm = GlobalClass.frmTextImport;
+            Assert.True(frm.Visible);
+            Ctl<ComboBox>(frm, "cboRowSeperator").Text = "ENTER";
+            Ctl<ComboBox>(frm, "cboColSeperator").Text = ",";
+            Ctl<NumericUpDown>(frm, "nmrNoOfColumns").Value = 3;
+            Assert.Equal("", Click(Ctl<Button>(frm, "btnOK")));
+            Assert.Equal(new string[] { "kiran|kiran@example.org|+919840011111", "lata|lata@example.org|" }, Rows(dgv));
+
+            // Back returns to the first page; the grid is then written to text, a row without a number too.
+            Click(Ctl<Button>(frm, "btnBack"));
+            Assert.True(GlobalClass.frmSelection.Visible);
+            Assert.False(frm.Visible);
+            new Exporter().Export(txt, "");
+            Assert.Equal(new string[] { "kiran,kiran@example.org,+919840011111", "lata,lata@example.org," }, File.ReadAllLines(txt));
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void TextFileOfAddressesGoesIntoTheBlockedList()
+        {
+            ClsAccounts.ConnString = Login.ConnString;
+            new Login("", "").checkuser("delete * from BlockedList");
+            string txt = Path.Combine(Dir, "blocked.txt");
+            File.WriteAllText(txt, "spam@example.org\r\njunk@example.org\r\n");
+            ListBox lst = new ListBox();
+            GlobalClass.TargetControl = lst;
+            GlobalClass.FilePath = txt;
+            Form frm = GlobalClass.frmTextImport;
+            frm.Show();
+            Ctl<ComboBox>(frm, "cboRowSeperator").Text = "ENTER";
+            Ctl<ComboBox>(frm, "cboColSeperator").Text = "NONE";
+            Click(Ctl<Button>(frm, "btnOK"));
+            frm.Visible = false;
+            Assert.Equal(new object[] { "spam@example.org", "junk@example.org" }, new ArrayList(lst.Items).ToArray());
+            DataTable blocked = new ClsAccounts().getBlokedMailIds();
+            Assert.Equal(2, blocked.Rows.Count);
+            Assert.Equal("junk@example.org", blocked.Rows[1][0]);
+        }
+
+        [Fact]
+        public void XmlFileFillsTheGrid()
+        {
+            frmMain mdi;
+            DataGridView dgv = EmergencyGrid(out mdi);
+            string xml = Path.Combine(Dir, "list.xml");
+            DataTable to = new DataTable("To");
+            to.Columns.Add("Name");
+            to.Columns.Add("Email");
+            to.Rows.Add("Asha", "asha@example.org");
+            to.Rows.Add("Ravi", "ravi@example.org");
+            to.WriteXml(xml, XmlWriteMode.WriteSchema);
+            Assert.Equal("", ChooseFile(mdi, xml));
+            Assert.Equal("Email", dgv.Columns[1].HeaderText);
+            Assert.Equal("ravi@example.org", dgv[1, 1].Value);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void NoFileIsRefusedAndBackReturnsToTheFirstPage()
+        {
+            frmMain mdi;
+            EmergencyGrid(out mdi);
+            Assert.Equal("Select an existing file to import.\n", ChooseFile(mdi, ""));
+            Assert.True(GlobalClass.frmSelection.Visible);
+            Assert.False(GlobalClass.frmAccess.Visible);
+            File.WriteAllText(Path.Combine(Dir, "empty.mdb"), "");
+            Assert.Equal("", ChooseFile(mdi, Path.Combine(Dir, "empty.mdb")));
+            Click(Ctl<Button>(GlobalClass.frmAccess, "btnBack"));
+            Assert.True(GlobalClass.frmSelection.Visible);
+            Assert.False(GlobalClass.frmAccess.Visible);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void WithNameAccountWithoutPointsLeavesTheGridAndSaysSo()
+        {
+            frmMain mdi;
+            DataGridView dgv = EmergencyGrid(out mdi);
+            Assert.Equal(0, AccessDataExample.Program.Main(new string[] { Dir }));
+            new Login("", "").checkuser("insert into Smster (SmsterUserName, SmsterPassword, IsWithName, SenderId) values ('nobody', 'none', true, 'ME')");
+            dgv.Rows.Add("Kept", "kept@example.org", "");
+            Assert.Equal("", ChooseFile(mdi, Path.Combine(Dir, "Contacts.mdb")));
+            Assert.Equal("SMS Credit limit insufficient\n", ImportTable("Name", "", "PhoneNo"));
+            Assert.Equal(new string[] { "Kept|kept@example.org|" }, Rows(dgv));
+            new Login("", "").checkuser("delete * from Smster");
             mdi.Dispose();
         }
     }

@@ -491,7 +491,7 @@ namespace ImporterAndExporter
                                 ss[p] = "[" + c.Text.Trim() + "]";
                             }
                         }
-                        Ctlr_ImporterExport.ImportMe(gv, lstUpLoadInvalid, GlobalClass.FilePath, "[" + cboTableName.Text + "]", ss);
+                        if (!Ctlr_ImporterExport.ImportMe(gv, lstUpLoadInvalid, GlobalClass.FilePath, "[" + cboTableName.Text + "]", ss)) return;
                         dt = Ctlr_ImporterExport.ReadContextMenu(GlobalClass.FilePath, "[" + cboTableName.Text + "]");
                         GlobalClass.dt = ObjDb.RemoveWhiteSpace(dt);
                         GlobalClass.SheetName = cboTableName.Text;
