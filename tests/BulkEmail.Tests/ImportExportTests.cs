@@ -112,6 +112,11 @@ namespace BulkEmail.Tests
         {
             frmMain mdi;
             DataGridView dgv = EmergencyGrid(out mdi);
+            // The editor's full view takes the target while it is open; closed, the grid has it again.
+            Ctl<ToolStrip>(dgv.FindForm(), "tbbodyoptions").Items["TsbFullView"].PerformClick();
+            Assert.IsType<onlyconnect.HtmlEditor>(GlobalClass.TargetControl);
+            Application.OpenForms["Preview"].Close();
+            Assert.Same(dgv, GlobalClass.TargetControl);
             string txt = Path.Combine(Dir, "two.txt");
             File.WriteAllText(txt, "Kiran,kiran@example.org,9840011111\r\nLata,lata@example.org\r\n");
             Assert.Equal("", ChooseFile(mdi, txt));
