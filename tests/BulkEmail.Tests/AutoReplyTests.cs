@@ -46,7 +46,7 @@ namespace BulkEmail.Tests
             Ctl<TextBox>(frm, "txtSubject").Text = "Prices";
             Ctl<KryptonTextBox>(frm, "txtReplyMsg").Text = "Our price list";
             Ctl<RadioButton>(frm, "rtbBoth").Checked = true;
-            Assert.Equal("\n", Click(Ctl<Button>(frm, "btnAdd")));
+            Assert.Equal("Enter the account and the keyword.\n", Click(Ctl<Button>(frm, "btnAdd")));
             Assert.Equal(0, rules.ReadAll().Rows.Count);
 
             Ctl<ComboBox>(frm, "cmbReceived").Text = "price";
