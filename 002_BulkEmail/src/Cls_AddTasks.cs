@@ -120,7 +120,7 @@ namespace BulkEmail
                         {
                             Sno = Convert.ToInt32(dt.Rows[n][0]);
                             IFormatProvider culture = CultureInfo.InvariantCulture;
-                            DateForConversion = dt.Rows[n][1].ToString();
+                            DateForConversion = Convert.ToString(dt.Rows[n][1], culture);
                             DateTime date2;
                             DateTime.TryParse(DateForConversion, culture, DateTimeStyles.AdjustToUniversal, out date2);
                             taskname = dt.Rows[n][2].ToString();

@@ -142,6 +142,9 @@ namespace BulkEmail
             functionname = dt.Rows[0][3].ToString();
             param = new Object[1];
             param[0] = taskname.ToString();
+            // The recorded function is a static one taking the task name, such as
+            // Cls_Addtoqueue.Addscheduletoqueue.
+            System.Reflection.Assembly.Load(assemblyname).GetType(namespacename + "." + classname).GetMethod(functionname, Type.GetTypeArray(param)).Invoke(null, param);
         }
     }
 

@@ -21,6 +21,8 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
@@ -30,6 +32,7 @@ namespace BulkEmail
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmFile,
+            this.tsmMail,
             this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
@@ -52,6 +55,19 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmTasks});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmTasks
+            // 
+            this.tsmTasks.Name = "tsmTasks";
+            this.tsmTasks.Text = "Scheduled &tasks";
+            this.tsmTasks.Click += new System.EventHandler(this.tsmTasks_Click);
             // 
             // tsmTools
             // 
@@ -88,6 +104,8 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmTasks;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
     }

@@ -9,12 +9,20 @@ namespace BulkEmail
     /// </summary>
     public partial class frmMain : Form
     {
+        #region Declaration Section
+
+        Cls_AddTasks ObjAddTasks = new Cls_AddTasks();
+
+        #endregion Declaration Section
+
         #region Constructor
 
         public frmMain()
         {
             InitializeComponent();
             FormStack.MdiForm = this;
+            // The program's scheduler: each minute a due task's mail is queued for the service.
+            ObjAddTasks.Start();
         }
 
         #endregion Constructor
@@ -24,6 +32,11 @@ namespace BulkEmail
         private void tsmUsers_Click(object sender, EventArgs e)
         {
             FormShower.ShowForm(new frmUsers());
+        }
+
+        private void tsmTasks_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmTasks());
         }
 
         private void tsmExtracter_Click(object sender, EventArgs e)
@@ -38,6 +51,7 @@ namespace BulkEmail
 
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
+            ObjAddTasks.Stop();
             Application.Exit();
         }
 

@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using static BulkEmail.Tests.FormDriver;
+
+namespace BulkEmail.Tests
+{
+    /// <summary>
+    /// Scheduled mail on the program's side: a task stored by Cls_AddTasks, the due checks of
+    /// Cls_Schedule_Task queueing its mail through the recorded function, and the task list.
+    /// </summary>
+    [Collection("Database")]
+    public class SchedulerTests
+    {
+        static string AddTask(DateTime at, string type)
+        {
+            ClsAccounts.ConnString = Login.ConnString;
+            string task = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int sno = Convert.ToInt32("0" + new Cls_DbStroages().getId()) + 1;
+            string[] to = { "ravi@example.org", "meena@example.org" };
+            for (int i = 0; i < to.Length; i++)
+                new Cls_AddTasks().AddTask(sno, i + 1, at, task, type, "", 0, 5, "BulkEmail", "BulkEmail", "Cls_Addtoqueue", "Addscheduletoqueue",
+                    new List<string> { "test@localhost.com", "secret", "Asha", "", "Ravi", to[i], "localhost", "10025", "True", "Offer", "Body", "<b>Offer</b>", "" });
+            return task;
+        }
+
+        static int Queued(string task)
+        {
+            return new Cls_DbStroages().getallparametervalues().Select("TaskName = '" + task + "'").Length;
+        }
+
+        [Fact]
+        public void EachScheduleQueuesItsTaskWhenDueAndTheListDeletesIt()
+        {
+            if (DateTime.Now.Second > 50) Thread.Sleep(10000);
+            DateTime now = DateTime.Now;
+            string task = AddTask(now.AddDays(-3), "Daily");
+            int sno = Convert.ToInt32(new Cls_AddTasks().GetRemainingTask().Select("Taskname = '" + task + "'")[0]["SNo"]);
+            Assert.Equal(2, new ClsAccounts().ReadTask(task).Rows.Count);
+
+            Cls_Schedule_Task schedule = new Cls_Schedule_Task();
+            schedule.Daily_Task(now.AddMinutes(-2), task, sno);
+            schedule.Weekly_Task(now, now.AddDays(1).ToString("dddd"), task, sno);
+            schedule.Monthly_Task(now.AddDays(1).Day, now, task, sno);
+            Assert.Equal(0, Queued(task));
+            schedule.Daily_Task(now, task, sno);
+            schedule.Weekly_Task(now, now.ToString("dddd").ToUpper(), task, sno);
+            schedule.Monthly_Task(now.Day, now, task, sno);
+            schedule.Hourly_task(now, task, sno, 2);
+            Assert.Equal(now.AddHours(2), (DateTime)new Cls_AddTasks().GetRemainingTask().Select("SNo = " + sno)[0]["Datetime"], TimeSpan.FromSeconds(60));
+            schedule.Minutely_Task(now.AddHours(3), task, sno, 5);
+            Assert.Equal(10, Queued(task));
+            Assert.Equal(new[] { "meena@example.org", "ravi@example.org" }, new Cls_DbStroages().getallparametervalues().Select("TaskName = '" + task + "'").Select(r => r["ToAddress"].ToString()).Distinct().OrderBy(a => a));
+
+            new Login("", "").checkuser("delete * from Login");
+            frmMain mdi = LogIn("admin", "secret");
+            frmTasks list = Open<frmTasks>(mdi, "tsmTasks");
+            DataGridView tasks = Ctl<DataGridView>(list, "dgvTasks");
+            tasks.CurrentCell = tasks.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Taskname"].Value.ToString() == task).Cells["Taskname"];
+            Assert.Equal(2, Ctl<DataGridView>(list, "dgvTaskMails").Rows.Count);
+            Click(Ctl<Button>(list, "btnDelete"));
+            Assert.DoesNotContain(tasks.Rows.Cast<DataGridViewRow>(), r => r.Cells["Taskname"].Value.ToString() == task);
+            Assert.Equal(0, new ClsAccounts().ReadTask(task).Columns.Count);
+            mdi.Dispose();
+        }
+
+        [Fact]
+        public void OnceTaskIsQueuedAndRemovedByTheSchedulerInAnyCulture()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                if (DateTime.Now.Second > 50) Thread.Sleep(10000);
+                DateTime at = DateTime.Now;
+                at = at.AddTicks(-(at.Ticks % TimeSpan.TicksPerSecond));
+                string task = AddTask(at, "Once");
+                typeof(Cls_AddTasks).GetMethod("_tmrManager_Elapsed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(new Cls_AddTasks(), new object[] { null, null });
+                Assert.Equal(2, Queued(task));
+                Assert.Empty(new Cls_AddTasks().GetRemainingTask().Select("Taskname = '" + task + "'"));
+                Assert.Empty(new Cls_DbStroages().GetTheAssemblyInformation(task).Rows.Cast<DataRow>());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+    }
+}
