@@ -17,14 +17,20 @@ namespace BulkEmail
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.mnsMain = new System.Windows.Forms.MenuStrip();
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmImport = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmExport = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
+            this.tmrAutoReply = new System.Windows.Forms.Timer(this.components);
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -40,6 +46,8 @@ namespace BulkEmail
             // 
             this.tsmFile.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmUsers,
+            this.tsmImport,
+            this.tsmExport,
             this.tsmExit});
             this.tsmFile.Name = "tsmFile";
             this.tsmFile.Text = "&File";
@@ -50,6 +58,18 @@ namespace BulkEmail
             this.tsmUsers.Text = "&Users";
             this.tsmUsers.Click += new System.EventHandler(this.tsmUsers_Click);
             // 
+            // tsmImport
+            // 
+            this.tsmImport.Name = "tsmImport";
+            this.tsmImport.Text = "&Import";
+            this.tsmImport.Click += new System.EventHandler(this.tsmImport_Click);
+            // 
+            // tsmExport
+            // 
+            this.tsmExport.Name = "tsmExport";
+            this.tsmExport.Text = "&Export";
+            this.tsmExport.Click += new System.EventHandler(this.tsmExport_Click);
+            // 
             // tsmExit
             // 
             this.tsmExit.Name = "tsmExit";
@@ -59,15 +79,29 @@ namespace BulkEmail
             // tsmMail
             // 
             this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmTasks});
+            this.tsmBulkMail,
+            this.tsmTasks,
+            this.tsmAutoReply});
             this.tsmMail.Name = "tsmMail";
             this.tsmMail.Text = "&Mail";
+            // 
+            // tsmBulkMail
+            // 
+            this.tsmBulkMail.Name = "tsmBulkMail";
+            this.tsmBulkMail.Text = "&Bulk mail";
+            this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
             // 
             // tsmTasks
             // 
             this.tsmTasks.Name = "tsmTasks";
             this.tsmTasks.Text = "Scheduled &tasks";
             this.tsmTasks.Click += new System.EventHandler(this.tsmTasks_Click);
+            // 
+            // tsmAutoReply
+            // 
+            this.tsmAutoReply.Name = "tsmAutoReply";
+            this.tsmAutoReply.Text = "&Auto-reply";
+            this.tsmAutoReply.Click += new System.EventHandler(this.tsmAutoReply_Click);
             // 
             // tsmTools
             // 
@@ -81,6 +115,12 @@ namespace BulkEmail
             this.tsmExtracter.Name = "tsmExtracter";
             this.tsmExtracter.Text = "E-mail &extractor";
             this.tsmExtracter.Click += new System.EventHandler(this.tsmExtracter_Click);
+            // 
+            // tmrAutoReply
+            // 
+            this.tmrAutoReply.Enabled = true;
+            this.tmrAutoReply.Interval = 60000;
+            this.tmrAutoReply.Tick += new System.EventHandler(this.tmrAutoReply_Tick);
             // 
             // frmMain
             // 
@@ -103,10 +143,15 @@ namespace BulkEmail
         private System.Windows.Forms.MenuStrip mnsMain;
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
+        private System.Windows.Forms.ToolStripMenuItem tsmImport;
+        private System.Windows.Forms.ToolStripMenuItem tsmExport;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
         private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
         private System.Windows.Forms.ToolStripMenuItem tsmTasks;
+        private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
+        private System.Windows.Forms.Timer tmrAutoReply;
     }
 }

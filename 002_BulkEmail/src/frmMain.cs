@@ -44,6 +44,39 @@ namespace BulkEmail
             FormShower.ShowForm(new EmailExtracter.frmEmailExtracter());
         }
 
+        /// <summary>
+        /// The one bulk mail form, clsGlobalFields.frmmail; a new one once it was closed.
+        /// </summary>
+        private void tsmBulkMail_Click(object sender, EventArgs e)
+        {
+            if (clsGlobalFields.frmmail.IsDisposed)
+                clsGlobalFields.frmmail = new frmemail();
+            FormShower.ShowForm(clsGlobalFields.frmmail);
+        }
+
+        private void tsmAutoReply_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmAutoReply());
+        }
+
+        /// <summary>
+        /// Once a minute the auto-reply rules that are on act on the mail that came since.
+        /// </summary>
+        private void tmrAutoReply_Tick(object sender, EventArgs e)
+        {
+            new ClsAutoReplyUI().ProcessAutoReply();
+        }
+
+        private void tsmImport_Click(object sender, EventArgs e)
+        {
+            ImporterAndExporter.GlobalClass.frmSelection.Visible = true;
+        }
+
+        private void tsmExport_Click(object sender, EventArgs e)
+        {
+            ImporterAndExporter.GlobalClass.frmExportAccess.Visible = true;
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -52,6 +85,9 @@ namespace BulkEmail
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             ObjAddTasks.Stop();
+            // The modem's keep-alive thread would keep the program running.
+            if (frmemail.srv != null)
+                frmemail.srv.Disconnect();
             Application.Exit();
         }
 
