@@ -72,7 +72,22 @@ namespace BulkEmail
             this.btnDelete = new System.Windows.Forms.Button();
             this.ofdAttach = new System.Windows.Forms.OpenFileDialog();
             this.bgwSend = new System.ComponentModel.BackgroundWorker();
+            this.grpTask = new System.Windows.Forms.GroupBox();
+            this.lblTaskName = new System.Windows.Forms.Label();
+            this.txtTaskName = new System.Windows.Forms.TextBox();
+            this.cmbTaskType = new System.Windows.Forms.ComboBox();
+            this.dtpTaskDate = new System.Windows.Forms.DateTimePicker();
+            this.lblWeekday = new System.Windows.Forms.Label();
+            this.cmbWeekday = new System.Windows.Forms.ComboBox();
+            this.lblDayOfMonth = new System.Windows.Forms.Label();
+            this.nmrDayOfMonth = new System.Windows.Forms.NumericUpDown();
+            this.lblInterval = new System.Windows.Forms.Label();
+            this.nmrInterval = new System.Windows.Forms.NumericUpDown();
+            this.btnAddTask = new System.Windows.Forms.Button();
             this.pnlEmail.SuspendLayout();
+            this.grpTask.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nmrDayOfMonth)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nmrInterval)).BeginInit();
             this.grpModem.SuspendLayout();
             this.grpRecipients.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.dgvToMail)).BeginInit();
@@ -92,6 +107,7 @@ namespace BulkEmail
             this.pnlEmail.Controls.Add(this.grpSend);
             this.pnlEmail.Controls.Add(this.grpPending);
             this.pnlEmail.Controls.Add(this.grpDrafts);
+            this.pnlEmail.Controls.Add(this.grpTask);
             this.pnlEmail.Location = new System.Drawing.Point(5, 5);
             this.pnlEmail.Name = "pnlEmail";
             this.pnlEmail.Size = new System.Drawing.Size(980, 660);
@@ -516,6 +532,120 @@ namespace BulkEmail
             this.btnDelete.Text = "Delete";
             this.btnDelete.Click += new System.EventHandler(this.btnDelete_Click);
             // 
+            // grpTask
+            // 
+            this.grpTask.Controls.Add(this.lblTaskName);
+            this.grpTask.Controls.Add(this.txtTaskName);
+            this.grpTask.Controls.Add(this.cmbTaskType);
+            this.grpTask.Controls.Add(this.dtpTaskDate);
+            this.grpTask.Controls.Add(this.lblWeekday);
+            this.grpTask.Controls.Add(this.cmbWeekday);
+            this.grpTask.Controls.Add(this.lblDayOfMonth);
+            this.grpTask.Controls.Add(this.nmrDayOfMonth);
+            this.grpTask.Controls.Add(this.lblInterval);
+            this.grpTask.Controls.Add(this.nmrInterval);
+            this.grpTask.Controls.Add(this.btnAddTask);
+            this.grpTask.Location = new System.Drawing.Point(495, 539);
+            this.grpTask.Name = "grpTask";
+            this.grpTask.Size = new System.Drawing.Size(480, 116);
+            this.grpTask.Text = "Schedule";
+            // 
+            // lblTaskName
+            // 
+            this.lblTaskName.AutoSize = true;
+            this.lblTaskName.Location = new System.Drawing.Point(10, 24);
+            this.lblTaskName.Name = "lblTaskName";
+            this.lblTaskName.Text = "Task:";
+            // 
+            // txtTaskName
+            // 
+            this.txtTaskName.Location = new System.Drawing.Point(60, 20);
+            this.txtTaskName.Name = "txtTaskName";
+            this.txtTaskName.Size = new System.Drawing.Size(130, 20);
+            // 
+            // cmbTaskType
+            // 
+            this.cmbTaskType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbTaskType.Items.AddRange(new object[] {
+            "Once",
+            "Minutely",
+            "Hourly",
+            "Daily",
+            "Weekly",
+            "Monthly"});
+            this.cmbTaskType.Location = new System.Drawing.Point(200, 20);
+            this.cmbTaskType.Name = "cmbTaskType";
+            this.cmbTaskType.Size = new System.Drawing.Size(90, 21);
+            // 
+            // dtpTaskDate
+            // 
+            this.dtpTaskDate.CustomFormat = "dd MMM yyyy HH:mm";
+            this.dtpTaskDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpTaskDate.Location = new System.Drawing.Point(300, 20);
+            this.dtpTaskDate.Name = "dtpTaskDate";
+            this.dtpTaskDate.Size = new System.Drawing.Size(170, 20);
+            // 
+            // lblWeekday
+            // 
+            this.lblWeekday.AutoSize = true;
+            this.lblWeekday.Location = new System.Drawing.Point(10, 54);
+            this.lblWeekday.Name = "lblWeekday";
+            this.lblWeekday.Text = "Weekday:";
+            // 
+            // cmbWeekday
+            // 
+            this.cmbWeekday.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbWeekday.Items.AddRange(new object[] {
+            "Sunday",
+            "Monday",
+            "Tuesday",
+            "Wednesday",
+            "Thursday",
+            "Friday",
+            "Saturday"});
+            this.cmbWeekday.Location = new System.Drawing.Point(70, 50);
+            this.cmbWeekday.Name = "cmbWeekday";
+            this.cmbWeekday.Size = new System.Drawing.Size(100, 21);
+            // 
+            // lblDayOfMonth
+            // 
+            this.lblDayOfMonth.AutoSize = true;
+            this.lblDayOfMonth.Location = new System.Drawing.Point(180, 54);
+            this.lblDayOfMonth.Name = "lblDayOfMonth";
+            this.lblDayOfMonth.Text = "Day:";
+            // 
+            // nmrDayOfMonth
+            // 
+            this.nmrDayOfMonth.Location = new System.Drawing.Point(215, 50);
+            this.nmrDayOfMonth.Maximum = new decimal(new int[] {
+            31,
+            0,
+            0,
+            0});
+            this.nmrDayOfMonth.Name = "nmrDayOfMonth";
+            this.nmrDayOfMonth.Size = new System.Drawing.Size(50, 20);
+            // 
+            // lblInterval
+            // 
+            this.lblInterval.AutoSize = true;
+            this.lblInterval.Location = new System.Drawing.Point(275, 54);
+            this.lblInterval.Name = "lblInterval";
+            this.lblInterval.Text = "Interval:";
+            // 
+            // nmrInterval
+            // 
+            this.nmrInterval.Location = new System.Drawing.Point(330, 50);
+            this.nmrInterval.Name = "nmrInterval";
+            this.nmrInterval.Size = new System.Drawing.Size(50, 20);
+            // 
+            // btnAddTask
+            // 
+            this.btnAddTask.Location = new System.Drawing.Point(10, 82);
+            this.btnAddTask.Name = "btnAddTask";
+            this.btnAddTask.Size = new System.Drawing.Size(90, 24);
+            this.btnAddTask.Text = "Add task";
+            this.btnAddTask.Click += new System.EventHandler(this.btnAddTask_Click);
+            // 
             // bgwSend
             // 
             this.bgwSend.WorkerReportsProgress = true;
@@ -544,6 +674,10 @@ namespace BulkEmail
             ((System.ComponentModel.ISupportInitialize)(this.dgvPending)).EndInit();
             this.grpDrafts.ResumeLayout(false);
             this.grpDrafts.PerformLayout();
+            this.grpTask.ResumeLayout(false);
+            this.grpTask.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.nmrDayOfMonth)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nmrInterval)).EndInit();
             this.ResumeLayout(false);
         }
 
@@ -604,5 +738,17 @@ namespace BulkEmail
         private System.Windows.Forms.Button btnDelete;
         private System.Windows.Forms.OpenFileDialog ofdAttach;
         private System.ComponentModel.BackgroundWorker bgwSend;
+        private System.Windows.Forms.GroupBox grpTask;
+        private System.Windows.Forms.Label lblTaskName;
+        private System.Windows.Forms.TextBox txtTaskName;
+        private System.Windows.Forms.ComboBox cmbTaskType;
+        private System.Windows.Forms.DateTimePicker dtpTaskDate;
+        private System.Windows.Forms.Label lblWeekday;
+        private System.Windows.Forms.ComboBox cmbWeekday;
+        private System.Windows.Forms.Label lblDayOfMonth;
+        private System.Windows.Forms.NumericUpDown nmrDayOfMonth;
+        private System.Windows.Forms.Label lblInterval;
+        private System.Windows.Forms.NumericUpDown nmrInterval;
+        private System.Windows.Forms.Button btnAddTask;
     }
 }

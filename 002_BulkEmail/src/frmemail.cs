@@ -407,5 +407,56 @@ namespace BulkEmail
         }
 
         #endregion Drafts
+
+        #region Schedule
+
+        /// <summary>
+        /// Stores the mail as a task, one entry a recipient, for the program's scheduler to queue
+        /// through Cls_Addtoqueue.Addscheduletoqueue when it is due; the body's local images are
+        /// kept for the service to embed as cid:picN.
+        /// </summary>
+        private void btnAddTask_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                DataTable dt = ObjDb.RemoveEmptyRow(ObjDb.RemoveWhiteSpace(ObjDb.convertTable(dgvToMail)));
+                if (dt.Rows.Count == 0)
+                {
+                    MessageBox.Show("Add at least one recipient.", clssoftwarename.softwarename);
+                    return;
+                }
+                DataTable dtaccount = ObjAccount.getAccountDetails();
+                DataTable dtserver = ObjAccount.getMailServer();
+                if (txtTaskName.Text.Trim() == "" || cmbTaskType.Text == "" || dtaccount.Rows.Count == 0 || dtserver.Rows.Count == 0)
+                {
+                    MessageBox.Show("Enter the task name and its schedule, and save the account and the mail server.", clssoftwarename.softwarename);
+                    return;
+                }
+                DataRow acc = dtaccount.Rows[0], mailserver = dtserver.Rows[0];
+                ClsInboxmain ObjImages = new ClsInboxmain();
+                string html = rtbbody.GetDocumentSource();
+                DataTable images = ObjImages.Loadingimages(html);
+                html = ObjImages.replace_srctocontentid(html);
+                string text = rtbbody.HtmlDocument2.GetBody().innerText;
+                int sno = Convert.ToInt32("0" + ObjDb.getId()) + 1;
+                Cls_AddTasks ObjTasks = new Cls_AddTasks();
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    ObjTasks.AddTask(sno, i + 1, dtpTaskDate.Value, txtTaskName.Text.Trim(), cmbTaskType.Text, cmbWeekday.Text, (int)nmrDayOfMonth.Value, (int)nmrInterval.Value, "BulkEmail", "BulkEmail", "Cls_Addtoqueue", "Addscheduletoqueue",
+                        new List<string> { acc[0].ToString(), acc[1].ToString(), acc[4].ToString(), acc[5].ToString(), dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString(), mailserver[0].ToString(), mailserver[1].ToString(), mailserver[2].ToString(),
+                            ObjDb.RemoveStrings(dt, txtsubject.Text.Trim(), i), ObjDb.RemoveStrings(dt, text, i), ObjDb.RemoveStrings(dt, html, i), lstattach.Items.Count > 0 ? lstattach.Items[0].ToString() : "" });
+                }
+                foreach (DataRow image in images.Rows)
+                    ObjDb.InsertEmbededImg(txtTaskName.Text.Trim(), image["imagepath"].ToString());
+                MessageBox.Show("The task " + txtTaskName.Text.Trim() + " was added.", clssoftwarename.softwarename);
+            }
+            catch (Exception ex)
+            {
+                ObjLog.Write(ex);
+                MessageBox.Show(ex.Message, clssoftwarename.softwarename);
+            }
+        }
+
+        #endregion Schedule
     }
 }

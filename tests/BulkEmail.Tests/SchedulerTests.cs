@@ -18,6 +18,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class SchedulerTests
     {
+        /// <summary>Adds a task of two recipients through the one used directly, as frmemail's Add task does.</summary>
         static string AddTask(DateTime at, string type)
         {
             ClsAccounts.ConnString = Login.ConnString;
@@ -40,9 +41,29 @@ namespace BulkEmail.Tests
         {
             if (DateTime.Now.Second > 50) Thread.Sleep(10000);
             DateTime now = DateTime.Now;
-            string task = AddTask(now.AddDays(-3), "Daily");
+            ClsAccounts.ConnString = Login.ConnString;
+            new ClsAccounts().insertAccountDetails("test@localhost.com", "secret", 0, "Asha", "", "", "");
+            new ClsAccounts().insertMailServer("localhost", 10025, true);
+            new Login("", "").checkuser("delete * from Login");
+            frmMain mdi = LogIn("admin", "secret");
+            if (clsGlobalFields.frmmail.IsDisposed) clsGlobalFields.frmmail = new frmemail();
+            frmemail mail = Open<frmemail>(mdi, "tsmBulkMail");
+            string task = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ctl<TextBox>(mail, "txtTaskName").Text = task;
+            Ctl<ComboBox>(mail, "cmbTaskType").Text = "Daily";
+            Ctl<DateTimePicker>(mail, "dtpTaskDate").Value = now.AddDays(-3);
+            Assert.Contains("Add at least one recipient", Click(Ctl<Button>(mail, "btnAddTask")));
+            DataGridView to = Ctl<DataGridView>(mail, "dgvToMail");
+            to.Rows.Add("Ravi", "ravi@example.org", "");
+            to.Rows.Add("Meena", "meena@example.org", "");
+            Ctl<TextBox>(mail, "txtsubject").Text = "Offer for [Name]";
+            ((TextBox)Ctl<onlyconnect.HtmlEditor>(mail, "rtbbody").Controls[0]).Text = "<b>Offer</b><IMG src=\"file:///tmp/offer.jpg\">";
+            Click(Ctl<Button>(mail, "btnAddTask"));
             int sno = Convert.ToInt32(new Cls_AddTasks().GetRemainingTask().Select("Taskname = '" + task + "'")[0]["SNo"]);
-            Assert.Equal(2, new ClsAccounts().ReadTask(task).Rows.Count);
+            DataTable stored = new ClsAccounts().ReadTask(task);
+            Assert.Equal(new object[] { "Asha", "Ravi", "ravi@example.org", "Offer for Ravi" }, new[] { stored.Rows[0]["FromName"], stored.Rows[0]["ToName"], stored.Rows[0]["ToAddress"], stored.Rows[0]["Subject"] });
+            Assert.Contains("<b>Offer</b><IMG src=\"cid:pic0\">", stored.Rows[0]["Html"].ToString());
+            Assert.Equal(2, stored.Rows.Count);
 
             Cls_Schedule_Task schedule = new Cls_Schedule_Task();
             schedule.Daily_Task(now.AddMinutes(-2), task, sno);
@@ -58,8 +79,6 @@ namespace BulkEmail.Tests
             Assert.Equal(10, Queued(task));
             Assert.Equal(new[] { "meena@example.org", "ravi@example.org" }, new Cls_DbStroages().getallparametervalues().Select("TaskName = '" + task + "'").Select(r => r["ToAddress"].ToString()).Distinct().OrderBy(a => a));
 
-            new Login("", "").checkuser("delete * from Login");
-            frmMain mdi = LogIn("admin", "secret");
             frmTasks list = Open<frmTasks>(mdi, "tsmTasks");
             DataGridView tasks = Ctl<DataGridView>(list, "dgvTasks");
             tasks.CurrentCell = tasks.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Taskname"].Value.ToString() == task).Cells["Taskname"];

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
-using System.Threading;
 using BulkEmailService;
 using Xunit;
 
@@ -14,35 +13,27 @@ namespace BulkEmail.Tests
     public class ServiceTests
     {
         [Fact]
-        public void CycleSendsTheDueTasksMailAndMovesTheTasksOn()
+        public void CycleSendsTheUnsentQueueKeepsWhatFailedAndLeavesTheTasks()
         {
             new TcpClient("127.0.0.1", 10025).Close();
             string sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new";
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase/BulkEmail.mdb"));
-            // Tasks are matched to the minute: queue and run within one.
-            if (DateTime.Now.Second > 50) Thread.Sleep(10000);
-            DateTime now = DateTime.Now;
             string tag = Guid.NewGuid().ToString("N");
             ClsDbStroages db = new ClsDbStroages();
-            string[] names = { "Once", "Minutely", "Daily" };
-            DateTime[] times = { now, now.AddHours(-1), now.AddMinutes(1) };
-            for (int i = 0; i < 3; i++)
-            {
-                db.Inserttask(i + 1, times[i], "T" + i, names[i], "", 0, 5);
-                db.insertMsgDetails(i + 1, "test@localhost.com", "secret", "Asha", "", "Ravi", "ravi@example.org", "localhost", 10025, "True", tag + i, "Body", "<b>Offer</b>", "", "N", "T" + i);
-            }
+            db.Inserttask(1, DateTime.Now, "T0", "Once", "", 0, 0);
+            // Queued unsent, already sent, and unsent to a server that refuses.
+            db.insertMsgDetails(1, "test@localhost.com", "secret", "Asha", "", "Ravi", "ravi@example.org", "localhost", 10025, "True", tag + "0", "Body", "<b>Offer</b>", "", "N", "T0");
+            db.insertMsgDetails(1, "test@localhost.com", "secret", "Asha", "", "Ravi", "sent@example.org", "localhost", 10025, "True", tag + "1", "Body", "<b>Offer</b>", "", "Y", "T0");
+            db.insertMsgDetails(2, "test@localhost.com", "secret", "Asha", "", "Ravi", "mira@example.org", "localhost", 9, "True", tag + "2", "Body", "<b>Offer</b>", "", "N", "T0");
 
             new MailService().RunTasks();
 
-            string[] subjects = Directory.GetFiles(sink).Select(f => MimeKit.MimeMessage.Load(f).Subject).Where(s => s.StartsWith(tag)).ToArray();
-            Assert.Equal(new[] { tag + "0", tag + "1" }, subjects.OrderBy(s => s));
-            DataTable queue = db.getallparametervalues();
-            Assert.Equal(new object[] { "T1", "Y", "T2", "N" }, queue.Rows.Cast<DataRow>().SelectMany(r => new[] { r["TaskName"], r["Status"] }));
-            DataTable tasks = db.gettasks();
-            Assert.Equal(new object[] { "T1", "T2" }, tasks.Rows.Cast<DataRow>().Select(r => r["Taskname"]));
-            Assert.Equal(now.AddMinutes(5), (DateTime)tasks.Rows[0]["Datetime"], TimeSpan.FromSeconds(30));
-            Assert.Equal(times[2], (DateTime)tasks.Rows[1]["Datetime"], TimeSpan.FromSeconds(1));
-            Assert.Equal(2, db.ReadTask("MailReport").Select("Status = 'Sent'").Length);
+            MimeKit.MimeMessage[] mails = Directory.GetFiles(sink).Select(f => MimeKit.MimeMessage.Load(f)).Where(m => m.Subject.StartsWith(tag)).ToArray();
+            Assert.Equal(new[] { tag + "0" }, mails.Select(m => m.Subject));
+            Assert.Equal("Asha", mails[0].From.Mailboxes.First().Name);
+            Assert.Equal(new[] { "sent@example.org", "mira@example.org" }, db.getallparametervalues().Rows.Cast<DataRow>().Select(r => r["ToAddress"].ToString()));
+            Assert.Equal(new[] { "Sent", "Failed" }, db.ReadTask("MailReport").Rows.Cast<DataRow>().Select(r => r["Status"].ToString()));
+            Assert.Equal(1, db.gettasks().Rows.Count);
         }
     }
 }
