@@ -26,6 +26,7 @@ namespace BulkEmail
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
@@ -79,6 +80,7 @@ namespace BulkEmail
             // 
             this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmBulkMail,
+            this.tsmTasks,
             this.tsmAutoReply});
             this.tsmMail.Name = "tsmMail";
             this.tsmMail.Text = "&Mail";
@@ -88,6 +90,12 @@ namespace BulkEmail
             this.tsmBulkMail.Name = "tsmBulkMail";
             this.tsmBulkMail.Text = "&Bulk mail";
             this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
+            // 
+            // tsmTasks
+            // 
+            this.tsmTasks.Name = "tsmTasks";
+            this.tsmTasks.Text = "Scheduled &tasks";
+            this.tsmTasks.Click += new System.EventHandler(this.tsmTasks_Click);
             // 
             // tsmAutoReply
             // 
@@ -140,6 +148,7 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
         private System.Windows.Forms.ToolStripMenuItem tsmMail;
         private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmTasks;
         private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
