@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace BulkEmail
 {
-    public class frmAutoGenerateNo : Form
+    public class frmAutoGenerateNo : Form, ICommonForm
     {
         private ClsNumbergeneration ObjGeneratir = new ClsNumbergeneration();
         private System.ComponentModel.IContainer components = null;
@@ -40,6 +40,19 @@ namespace BulkEmail
             InitializeComponent();
         }
 
+        #region ICommonForm
+
+        public Control getPrimaryControl
+        {
+            get { return dgvGenerateNo; }
+        }
+
+        public Form getForm
+        {
+            get { return this; }
+        }
+
+        #endregion
 
         #region Form Events
 

@@ -21,13 +21,19 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmEmergencyMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmNumberGenerator = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmMail,
+            this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +55,32 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmMail
+            // 
+            this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmEmergencyMail});
+            this.tsmMail.Name = "tsmMail";
+            this.tsmMail.Text = "&Mail";
+            // 
+            // tsmEmergencyMail
+            // 
+            this.tsmEmergencyMail.Name = "tsmEmergencyMail";
+            this.tsmEmergencyMail.Text = "&Emergency mail";
+            this.tsmEmergencyMail.Click += new System.EventHandler(this.tsmEmergencyMail_Click);
+            // 
+            // tsmTools
+            // 
+            this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmNumberGenerator});
+            this.tsmTools.Name = "tsmTools";
+            this.tsmTools.Text = "&Tools";
+            // 
+            // tsmNumberGenerator
+            // 
+            this.tsmNumberGenerator.Name = "tsmNumberGenerator";
+            this.tsmNumberGenerator.Text = "&Number generator";
+            this.tsmNumberGenerator.Click += new System.EventHandler(this.tsmNumberGenerator_Click);
             // 
             // frmMain
             // 
@@ -72,5 +104,9 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmEmergencyMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmTools;
+        private System.Windows.Forms.ToolStripMenuItem tsmNumberGenerator;
     }
 }

@@ -26,6 +26,16 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmEmergencyMail_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmemergencyEmail());
+        }
+
+        private void tsmNumberGenerator_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmAutoGenerateNo());
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();

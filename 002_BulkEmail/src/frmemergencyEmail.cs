@@ -15,7 +15,7 @@ namespace BulkEmail
     /// <summary>
     /// frm emergency email for sending emergency email 
     /// </summary>
-    public partial class frmemergencyEmail : Form
+    public partial class frmemergencyEmail : Form, ICommonForm
     {
         #region Variables declaration 
 
@@ -40,6 +40,21 @@ namespace BulkEmail
         public frmemergencyEmail()
         {
             InitializeComponent();
+        }
+        #endregion
+
+        #region ICommonForm
+        /// <summary>
+        /// The docked status box: FormShower's centering leaves the designed layout as it is.
+        /// </summary>
+        public Control getPrimaryControl
+        {
+            get { return rtbstatus; }
+        }
+
+        public Form getForm
+        {
+            get { return this; }
         }
         #endregion
 
@@ -254,19 +269,17 @@ namespace BulkEmail
                                 dr["toaddress"] = (dgvEmemail.Rows[i].Cells[1].Value == null ? "" : dgvEmemail.Rows[i].Cells[1].Value.ToString());
                                 dr["ReplyToAddress"] = dtaccountdetails.Rows[index][5].ToString();
                                 dr["toaddress"] = (dgvEmemail.Rows[i].Cells[1].Value == null ? "" : dgvEmemail.Rows[i].Cells[1].Value.ToString());
-                                // "[UserName]" in the subject is replaced with this form's Name
-                                // property.
-                                dr["subject"] = txtsubject.Text.Trim().Replace("[UserName]", this.Name);
+                                // "[UserName]" in the subject is replaced with the recipient's name.
+                                dr["subject"] = txtsubject.Text.Trim().Replace("[UserName]", Convert.ToString(dgvEmemail.Rows[i].Cells[0].Value));
                                 dr["boolhtml"] = true;
                                 dr["attachements"] = "";
                                 dr["message"] = TempHtmlMessage;
                                 dr["PlainMsg"] = TempMessage;
                                 try
                                 {
-                                    // The mobile column is looked up by the name given in the
-                                    // designer. If this lookup throws, tempmobileno keeps its
-                                    // earlier value.
-                                    tempmobileno = dgvEmemail.Rows[i].Cells["MobileNo"].Value == null ? "" : dgvEmemail.Rows[i].Cells["MobileNo"].Value.ToString();
+                                    // The mobile column is the third, by position: a text import
+                                    // names it colMobile.
+                                    tempmobileno = dgvEmemail.Rows[i].Cells[2].Value == null ? "" : dgvEmemail.Rows[i].Cells[2].Value.ToString();
                                 }
                                 catch
                                 {
@@ -575,8 +588,8 @@ namespace BulkEmail
         /// <param name="j">number</param>
         public void mailsending(string toaddress, string fromaddress, string fromname, string subject, string pwd, string attachements, string mailmessage, string htmlmessage, int i, int j, string replytoaddress)
         {
-            // inserted gates the closing "Sent" report row. A rejected To or From address clears
-            // it after writing its own report.
+            // inserted gates the closing "Sent" report row; a failed send clears it after writing
+            // its own report. A rejected address, picture or setting ends the attempt there.
             bool inserted = true;
             bool sendasync = false;
             msg = new MailMessage();
@@ -598,6 +611,7 @@ namespace BulkEmail
                 {
                     ObjLog.Write(ex);
                 }
+                return;
             }
 
 
@@ -607,13 +621,22 @@ namespace BulkEmail
 
             // Each file from the image table is embedded in the HTML view. Its ContentId must
             // match the cid:picN reference produced for the same index.
-            for (int cid = 0; cid < dt.Rows.Count; cid++)
+            try
             {
-                LinkedResource inline = new LinkedResource(dt.Rows[cid][1].ToString(), "image/jpeg");
+                for (int cid = 0; cid < dt.Rows.Count; cid++)
+                {
+                    LinkedResource inline = new LinkedResource(dt.Rows[cid][1].ToString(), "image/jpeg");
 
-                inline.ContentId = "pic" + cid.ToString();
+                    inline.ContentId = "pic" + cid.ToString();
 
-                av1.LinkedResources.Add(inline);
+                    av1.LinkedResources.Add(inline);
+                }
+            }
+            catch (Exception ex)
+            {
+                ObjLog.Write(ex);
+                objaccounts.insertReport(fromaddress, toaddress, subject, mailmessage, "Failed");
+                return;
             }
 
             //From Address 
@@ -635,6 +658,7 @@ namespace BulkEmail
                 {
                     ObjLog.Write(ex);
                 }
+                return;
             }
             msg.Subject = subject;
             msg.SubjectEncoding = System.Text.Encoding.UTF8;
@@ -675,6 +699,7 @@ namespace BulkEmail
                 {
                     ObjLog.Write(ex);
                 }
+                return;
             }
 
 
@@ -721,6 +746,7 @@ namespace BulkEmail
                         }
                         catch
                         {
+                            inserted = false;
                             ObjLog.Write(ex);
                             try
                             {
@@ -734,6 +760,7 @@ namespace BulkEmail
                     }
                     else
                     {
+                        inserted = false;
                         ObjLog.Write(ex);
                         try
                         {
@@ -793,6 +820,7 @@ namespace BulkEmail
                                 }
                                 catch
                                 {
+                                    inserted = false;
                                     ObjLog.Write(ex);
                                     try
                                     {
@@ -806,6 +834,7 @@ namespace BulkEmail
                             }
                             else
                             {
+                                inserted = false;
                                 ObjLog.Write(ex);
 
                                 try
@@ -866,6 +895,7 @@ namespace BulkEmail
                             }
                             catch
                             {
+                                inserted = false;
                                 ObjLog.Write(ex);
                                 try
                                 {
