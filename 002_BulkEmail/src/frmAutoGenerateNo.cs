@@ -44,7 +44,7 @@ namespace BulkEmail
 
         public Control getPrimaryControl
         {
-            get { return dgvGenerateNo; }
+            get { return this; }
         }
 
         public Form getForm
