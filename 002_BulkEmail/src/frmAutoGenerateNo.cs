@@ -42,6 +42,9 @@ namespace BulkEmail
 
         #region ICommonForm
 
+        /// <summary>
+        /// The form itself: FormShower's centering leaves the designed layout as it is.
+        /// </summary>
         public Control getPrimaryControl
         {
             get { return this; }
