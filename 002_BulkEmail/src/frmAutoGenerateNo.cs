@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace BulkEmail
 {
-    public class frmAutoGenerateNo : Form
+    public class frmAutoGenerateNo : Form, ICommonForm
     {
         private ClsNumbergeneration ObjGeneratir = new ClsNumbergeneration();
         private System.ComponentModel.IContainer components = null;
@@ -40,6 +40,22 @@ namespace BulkEmail
             InitializeComponent();
         }
 
+        #region ICommonForm
+
+        /// <summary>
+        /// The form itself: FormShower's centering leaves the designed layout as it is.
+        /// </summary>
+        public Control getPrimaryControl
+        {
+            get { return this; }
+        }
+
+        public Form getForm
+        {
+            get { return this; }
+        }
+
+        #endregion
 
         #region Form Events
 

@@ -26,9 +26,11 @@ namespace BulkEmail
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmBulkMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmEmergencyMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmNumberGenerator = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
             this.tmrAutoReply = new System.Windows.Forms.Timer(this.components);
             this.mnsMain.SuspendLayout();
@@ -80,6 +82,7 @@ namespace BulkEmail
             // 
             this.tsmMail.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmBulkMail,
+            this.tsmEmergencyMail,
             this.tsmTasks,
             this.tsmAutoReply});
             this.tsmMail.Name = "tsmMail";
@@ -90,6 +93,12 @@ namespace BulkEmail
             this.tsmBulkMail.Name = "tsmBulkMail";
             this.tsmBulkMail.Text = "&Bulk mail";
             this.tsmBulkMail.Click += new System.EventHandler(this.tsmBulkMail_Click);
+            // 
+            // tsmEmergencyMail
+            // 
+            this.tsmEmergencyMail.Name = "tsmEmergencyMail";
+            this.tsmEmergencyMail.Text = "&Emergency mail";
+            this.tsmEmergencyMail.Click += new System.EventHandler(this.tsmEmergencyMail_Click);
             // 
             // tsmTasks
             // 
@@ -106,9 +115,16 @@ namespace BulkEmail
             // tsmTools
             // 
             this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmNumberGenerator,
             this.tsmExtracter});
             this.tsmTools.Name = "tsmTools";
             this.tsmTools.Text = "&Tools";
+            // 
+            // tsmNumberGenerator
+            // 
+            this.tsmNumberGenerator.Name = "tsmNumberGenerator";
+            this.tsmNumberGenerator.Text = "&Number generator";
+            this.tsmNumberGenerator.Click += new System.EventHandler(this.tsmNumberGenerator_Click);
             // 
             // tsmExtracter
             // 
@@ -148,9 +164,11 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
         private System.Windows.Forms.ToolStripMenuItem tsmMail;
         private System.Windows.Forms.ToolStripMenuItem tsmBulkMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmEmergencyMail;
         private System.Windows.Forms.ToolStripMenuItem tsmTasks;
         private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
+        private System.Windows.Forms.ToolStripMenuItem tsmNumberGenerator;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
         private System.Windows.Forms.Timer tmrAutoReply;
     }

@@ -77,6 +77,16 @@ namespace BulkEmail
             ImporterAndExporter.GlobalClass.frmExportAccess.Visible = true;
         }
 
+        private void tsmEmergencyMail_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmemergencyEmail());
+        }
+
+        private void tsmNumberGenerator_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmAutoGenerateNo());
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
