@@ -39,7 +39,7 @@ namespace BulkEmail
         int ID = 0;
         public bool IsPOP = false;
         public bool IsImap = false;
-        public static bool IsConnect = false;
+        public bool IsConnect = false;
 
 
         #region Events
@@ -566,6 +566,14 @@ namespace BulkEmail
             }
         }
 
+
+        public void DisConnect()
+        {
+            // Ends the session (POP commits its deletes at QUIT), so the next read connects afresh.
+            if (IsConnect && ID == 0) IMAP.DisConnect();
+            if (IsConnect && ID == 1) POP.DisConnect();
+            IsConnect = false;
+        }
 
         public void DeleteMsg(int Uid)
         {

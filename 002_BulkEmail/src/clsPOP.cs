@@ -51,7 +51,7 @@ namespace BulkEmail
           catch (Exception ex)
           {
               ObjLog.Write(ex);
-              bol = true;
+              bol = false;
           }
           return bol;
       }

@@ -21,13 +21,18 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInbox = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInboxAccount = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInboxMessages = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmComposeMail = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmInbox});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +54,33 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmInbox
+            // 
+            this.tsmInbox.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmInboxAccount,
+            this.tsmInboxMessages,
+            this.tsmComposeMail});
+            this.tsmInbox.Name = "tsmInbox";
+            this.tsmInbox.Text = "&Inbox";
+            // 
+            // tsmInboxAccount
+            // 
+            this.tsmInboxAccount.Name = "tsmInboxAccount";
+            this.tsmInboxAccount.Text = "&Accounts";
+            this.tsmInboxAccount.Click += new System.EventHandler(this.tsmInboxAccount_Click);
+            // 
+            // tsmInboxMessages
+            // 
+            this.tsmInboxMessages.Name = "tsmInboxMessages";
+            this.tsmInboxMessages.Text = "&Messages";
+            this.tsmInboxMessages.Click += new System.EventHandler(this.tsmInboxMessages_Click);
+            // 
+            // tsmComposeMail
+            // 
+            this.tsmComposeMail.Name = "tsmComposeMail";
+            this.tsmComposeMail.Text = "&Compose";
+            this.tsmComposeMail.Click += new System.EventHandler(this.tsmComposeMail_Click);
             // 
             // frmMain
             // 
@@ -72,5 +104,9 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmInbox;
+        private System.Windows.Forms.ToolStripMenuItem tsmInboxAccount;
+        private System.Windows.Forms.ToolStripMenuItem tsmInboxMessages;
+        private System.Windows.Forms.ToolStripMenuItem tsmComposeMail;
     }
 }

@@ -31,6 +31,21 @@ namespace BulkEmail
             this.Close();
         }
 
+        private void tsmInboxAccount_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmInboxAccount());
+        }
+
+        private void tsmInboxMessages_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmInbox());
+        }
+
+        private void tsmComposeMail_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmComposeMail());
+        }
+
         private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();

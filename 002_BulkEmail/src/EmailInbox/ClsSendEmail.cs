@@ -110,7 +110,7 @@ namespace BulkEmail.EmailInbox
                 messageProp.Subject = subject;
                 messageProp.Body = message;
                 messageProp.BodyEncoding = System.Text.Encoding.UTF8;
-                messageProp.IsBodyHtml = ssl;   /// Message format either it is HTML or Normal Text
+                messageProp.IsBodyHtml = true;   /// Message format either it is HTML or Normal Text
                 messageProp.Priority = MailPriority.High;   /// Setting the priority of the mail for Qurrying through it
                 messageProp.AlternateViews.Add(avHtml);
                 try
@@ -133,7 +133,7 @@ namespace BulkEmail.EmailInbox
                     SendMail.Host = servername;
                     /// <-------Sending Email --------------------------
                     /// 
-                    SendMail.EnableSsl = true;
+                    SendMail.EnableSsl = ssl;
                     object userState = messageProp;
                     SendMail.Send(messageProp);
                     status = true;
