@@ -83,11 +83,11 @@ namespace BulkEmail
         }
 
         /// <summary>Shows the chosen account's details, SSL and POP/IMAP as radio buttons.</summary>
-        private void dgvAccounts_SelectionChanged(object sender, EventArgs e)
+        private void dgvAccounts_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (dgvAccounts.CurrentRow == null)
+            if (e.RowIndex < 0)
                 return;
-            DataTable dt = ObjAccount.getAccountDetails(dgvAccounts.CurrentRow.Cells["UserName"].Value.ToString());
+            DataTable dt = ObjAccount.getAccountDetails(dgvAccounts.Rows[e.RowIndex].Cells["UserName"].Value.ToString());
             if (dt.Rows.Count == 0)
                 return;
             DataRow row = dt.Rows[0];

@@ -44,6 +44,8 @@ namespace BulkEmail.Tests
                     {
                         foreach (Control c in f.Controls)
                             if (!(c is Button)) shown += c.Text;
+                        // Mono's message box paints its text, kept in this field.
+                        shown += f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f);
                         shown += "\n";
                         f.Close();
                         break;

@@ -12,7 +12,9 @@ namespace BulkEmail.Tests
     /// Reads and sends mail through the local servers of stubs/servers/start-mail.sh (started by
     /// .ci/run): dovecot as user test / secret, the SMTP sink as test@localhost.com / secret.
     /// "localhost" because Mono checks the certificate by host name only.
+    /// Its FillInbox empties the mailbox, so it runs apart from InboxTests (in the same collection).
     /// </summary>
+    [Collection("Database")]
     public class MailTests
     {
         static readonly string Dir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
