@@ -22,7 +22,7 @@ namespace BulkEmail
             this.lblAccount = new System.Windows.Forms.Label();
             this.cmbAccount = new System.Windows.Forms.ComboBox();
             this.lblCount = new System.Windows.Forms.Label();
-            this.nudCount = new System.Windows.Forms.NumericUpDown();
+            this.txtCount = new System.Windows.Forms.TextBox();
             this.btnRefresh = new System.Windows.Forms.Button();
             this.dgvInbox = new System.Windows.Forms.DataGridView();
             this.lnkPrevious = new System.Windows.Forms.LinkLabel();
@@ -40,7 +40,6 @@ namespace BulkEmail
             this.bgwInbox = new System.ComponentModel.BackgroundWorker();
             this.tmrInbox = new System.Windows.Forms.Timer(this.components);
             this.grpInbox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.nudCount)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvInbox)).BeginInit();
             this.SuspendLayout();
             // 
@@ -49,7 +48,7 @@ namespace BulkEmail
             this.grpInbox.Controls.Add(this.lblAccount);
             this.grpInbox.Controls.Add(this.cmbAccount);
             this.grpInbox.Controls.Add(this.lblCount);
-            this.grpInbox.Controls.Add(this.nudCount);
+            this.grpInbox.Controls.Add(this.txtCount);
             this.grpInbox.Controls.Add(this.btnRefresh);
             this.grpInbox.Controls.Add(this.dgvInbox);
             this.grpInbox.Controls.Add(this.lnkPrevious);
@@ -89,13 +88,12 @@ namespace BulkEmail
             this.lblCount.Name = "lblCount";
             this.lblCount.Text = "Per page:";
             // 
-            // nudCount
+            // txtCount
             // 
-            this.nudCount.Location = new System.Drawing.Point(370, 25);
-            this.nudCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.nudCount.Name = "nudCount";
-            this.nudCount.Size = new System.Drawing.Size(60, 20);
-            this.nudCount.Value = new decimal(new int[] { 10, 0, 0, 0 });
+            this.txtCount.Location = new System.Drawing.Point(370, 25);
+            this.txtCount.Name = "txtCount";
+            this.txtCount.Size = new System.Drawing.Size(60, 20);
+            this.txtCount.Text = "10";
             // 
             // btnRefresh
             // 
@@ -218,7 +216,6 @@ namespace BulkEmail
             this.Name = "frmInbox";
             this.Text = "Inbox";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmInbox_FormClosed);
-            ((System.ComponentModel.ISupportInitialize)(this.nudCount)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvInbox)).EndInit();
             this.grpInbox.ResumeLayout(false);
             this.grpInbox.PerformLayout();
@@ -231,7 +228,7 @@ namespace BulkEmail
         private System.Windows.Forms.Label lblAccount;
         private System.Windows.Forms.ComboBox cmbAccount;
         private System.Windows.Forms.Label lblCount;
-        private System.Windows.Forms.NumericUpDown nudCount;
+        private System.Windows.Forms.TextBox txtCount;
         private System.Windows.Forms.Button btnRefresh;
         private System.Windows.Forms.DataGridView dgvInbox;
         private System.Windows.Forms.LinkLabel lnkPrevious;

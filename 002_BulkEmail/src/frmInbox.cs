@@ -59,15 +59,23 @@ namespace BulkEmail
         {
             if (bgwInbox.IsBusy || cmbAccount.Text == "")
                 return;
-            if (page == "all")
+            try
             {
-                ObjInbox.DisConnect();
-                UserName = cmbAccount.Text;
-                Count = (int)nudCount.Value;
+                if (page == "all")
+                {
+                    Count = Convert.ToInt32(txtCount.Text);
+                    ObjInbox.DisConnect();
+                    UserName = cmbAccount.Text;
+                }
+                ClsInboxGlobal.dtTemp = new DataTable();
+                tmrInbox.Start();
+                bgwInbox.RunWorkerAsync(page);
             }
-            ClsInboxGlobal.dtTemp = new DataTable();
-            tmrInbox.Start();
-            bgwInbox.RunWorkerAsync(page);
+            catch (Exception ex)
+            {
+                ObjLog.Write(ex);
+                MessageBox.Show(ex.Message, clssoftwarename.softwarename);
+            }
         }
 
         private void bgwInbox_DoWork(object sender, DoWorkEventArgs e)

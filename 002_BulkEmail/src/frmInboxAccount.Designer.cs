@@ -172,17 +172,17 @@ namespace BulkEmail
             // 
             // rdbSSLITrue
             // 
-            this.rdbSSLITrue.AutoSize = true;
             this.rdbSSLITrue.Checked = true;
             this.rdbSSLITrue.Location = new System.Drawing.Point(0, 4);
             this.rdbSSLITrue.Name = "rdbSSLITrue";
+            this.rdbSSLITrue.Size = new System.Drawing.Size(70, 20);
             this.rdbSSLITrue.Text = "SSL";
             // 
             // rdbSSLIFalse
             // 
-            this.rdbSSLIFalse.AutoSize = true;
             this.rdbSSLIFalse.Location = new System.Drawing.Point(70, 4);
             this.rdbSSLIFalse.Name = "rdbSSLIFalse";
+            this.rdbSSLIFalse.Size = new System.Drawing.Size(70, 20);
             this.rdbSSLIFalse.Text = "No SSL";
             // 
             // pnlSSL
@@ -195,17 +195,17 @@ namespace BulkEmail
             // 
             // rdbSSLTrue
             // 
-            this.rdbSSLTrue.AutoSize = true;
             this.rdbSSLTrue.Checked = true;
             this.rdbSSLTrue.Location = new System.Drawing.Point(0, 4);
             this.rdbSSLTrue.Name = "rdbSSLTrue";
+            this.rdbSSLTrue.Size = new System.Drawing.Size(70, 20);
             this.rdbSSLTrue.Text = "SSL";
             // 
             // rdbSSLFalse
             // 
-            this.rdbSSLFalse.AutoSize = true;
             this.rdbSSLFalse.Location = new System.Drawing.Point(70, 4);
             this.rdbSSLFalse.Name = "rdbSSLFalse";
+            this.rdbSSLFalse.Size = new System.Drawing.Size(70, 20);
             this.rdbSSLFalse.Text = "No SSL";
             // 
             // pnlType
@@ -218,17 +218,17 @@ namespace BulkEmail
             // 
             // rdbPOP
             // 
-            this.rdbPOP.AutoSize = true;
             this.rdbPOP.Checked = true;
             this.rdbPOP.Location = new System.Drawing.Point(0, 4);
             this.rdbPOP.Name = "rdbPOP";
+            this.rdbPOP.Size = new System.Drawing.Size(70, 20);
             this.rdbPOP.Text = "POP3";
             // 
             // rdbIMAP
             // 
-            this.rdbIMAP.AutoSize = true;
             this.rdbIMAP.Location = new System.Drawing.Point(70, 4);
             this.rdbIMAP.Name = "rdbIMAP";
+            this.rdbIMAP.Size = new System.Drawing.Size(70, 20);
             this.rdbIMAP.Text = "IMAP";
             // 
             // btnSave
