@@ -29,6 +29,10 @@ namespace BulkEmail
             this.tsmEmergencyMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInbox = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInboxAccount = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmInboxMessages = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmComposeMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmNumberGenerator = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
@@ -41,6 +45,7 @@ namespace BulkEmail
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmFile,
             this.tsmMail,
+            this.tsmInbox,
             this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
@@ -112,6 +117,33 @@ namespace BulkEmail
             this.tsmAutoReply.Text = "&Auto-reply";
             this.tsmAutoReply.Click += new System.EventHandler(this.tsmAutoReply_Click);
             // 
+            // tsmInbox
+            // 
+            this.tsmInbox.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmInboxAccount,
+            this.tsmInboxMessages,
+            this.tsmComposeMail});
+            this.tsmInbox.Name = "tsmInbox";
+            this.tsmInbox.Text = "&Inbox";
+            // 
+            // tsmInboxAccount
+            // 
+            this.tsmInboxAccount.Name = "tsmInboxAccount";
+            this.tsmInboxAccount.Text = "&Accounts";
+            this.tsmInboxAccount.Click += new System.EventHandler(this.tsmInboxAccount_Click);
+            // 
+            // tsmInboxMessages
+            // 
+            this.tsmInboxMessages.Name = "tsmInboxMessages";
+            this.tsmInboxMessages.Text = "&Messages";
+            this.tsmInboxMessages.Click += new System.EventHandler(this.tsmInboxMessages_Click);
+            // 
+            // tsmComposeMail
+            // 
+            this.tsmComposeMail.Name = "tsmComposeMail";
+            this.tsmComposeMail.Text = "&Compose";
+            this.tsmComposeMail.Click += new System.EventHandler(this.tsmComposeMail_Click);
+            // 
             // tsmTools
             // 
             this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -167,6 +199,10 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmEmergencyMail;
         private System.Windows.Forms.ToolStripMenuItem tsmTasks;
         private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
+        private System.Windows.Forms.ToolStripMenuItem tsmInbox;
+        private System.Windows.Forms.ToolStripMenuItem tsmInboxAccount;
+        private System.Windows.Forms.ToolStripMenuItem tsmInboxMessages;
+        private System.Windows.Forms.ToolStripMenuItem tsmComposeMail;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmNumberGenerator;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
