@@ -111,10 +111,8 @@ namespace BulkEmail
             {
                 ObjLog.Write(ex);
             }
-            // This conversion sits outside the try. On an empty MailReport, max(ID) returns one
-            // row holding DBNull, whose ToString is empty. Convert.ToInt64 then throws
-            // FormatException to the caller.
-            return Convert.ToInt64(dt.Rows[0]["ID"].ToString());
+            // On an empty MailReport max(ID) is DBNull: the last id is then 0.
+            return dt.Rows.Count > 0 && dt.Rows[0]["ID"] != DBNull.Value ? Convert.ToInt64(dt.Rows[0]["ID"]) : 0;
         }
         /// <summary>
         /// Runs the given SQL text unchanged and logs any error that ReturnQuery passes up.

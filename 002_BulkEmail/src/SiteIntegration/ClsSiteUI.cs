@@ -82,7 +82,7 @@ namespace BulkEmail.SiteIntegration
 
             try
             {
-                if (txtUser.Text.Trim() != "")
+                if (txtUser.Text.Trim() != "" && txtPwd.Text.Trim() != "" && (cboxReadRecipt.Checked || cboxAutoreply.Checked || cboxUnsubscripe.Checked))
                 {
                     // The old row is deleted first so that the existence check in StoreAccountInfo
                     // finds no row; without it, saving an existing user only shows "UserName
@@ -274,7 +274,7 @@ namespace BulkEmail.SiteIntegration
                         // The range runs from the start of the first picked day to 11:59 PM of the
                         // last, e.g. 3 to 5 March gives 3 Mar 00:00 to 5 Mar 23:59. Parsing relies
                         // on the short date string reading back in the same culture.
-                        dgvReport.DataSource = ObjSiteAccount.SiteGetBlockedList(dtAccountInfo.Rows[0]["SmsterUserName"].ToString(), CmbFrom.Text, dtAccountInfo.Rows[0]["SmsterPassword"].ToString(), DateTime.Parse(DtFrom.Value.ToShortDateString() + " 12:00 AM"), DateTime.Parse(DtTo.Value.ToShortDateString() + " 11:59 PM"));
+                        dgvReport.DataSource = ObjSiteAccount.SiteGetBlockedList(dtAccountInfo.Rows[0]["SmsterUserName"].ToString(), dtAccountInfo.Rows[0]["SmsterPassword"].ToString(), CmbFrom.Text, DateTime.Parse(DtFrom.Value.ToShortDateString() + " 12:00 AM"), DateTime.Parse(DtTo.Value.ToShortDateString() + " 11:59 PM"));
                     }
                     else if (rtbdate.Checked)
                     {
