@@ -21,13 +21,18 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmWebSms = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSiteAccount = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmWithNameSMS = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSiteReports = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmWebSms});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +54,33 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmWebSms
+            // 
+            this.tsmWebSms.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmSiteAccount,
+            this.tsmWithNameSMS,
+            this.tsmSiteReports});
+            this.tsmWebSms.Name = "tsmWebSms";
+            this.tsmWebSms.Text = "&Web SMS";
+            // 
+            // tsmSiteAccount
+            // 
+            this.tsmSiteAccount.Name = "tsmSiteAccount";
+            this.tsmSiteAccount.Text = "&Account";
+            this.tsmSiteAccount.Click += new System.EventHandler(this.tsmSiteAccount_Click);
+            // 
+            // tsmWithNameSMS
+            // 
+            this.tsmWithNameSMS.Name = "tsmWithNameSMS";
+            this.tsmWithNameSMS.Text = "&With-name SMS";
+            this.tsmWithNameSMS.Click += new System.EventHandler(this.tsmWithNameSMS_Click);
+            // 
+            // tsmSiteReports
+            // 
+            this.tsmSiteReports.Name = "tsmSiteReports";
+            this.tsmSiteReports.Text = "&Reports";
+            this.tsmSiteReports.Click += new System.EventHandler(this.tsmSiteReports_Click);
             // 
             // frmMain
             // 
@@ -72,5 +104,9 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmWebSms;
+        private System.Windows.Forms.ToolStripMenuItem tsmSiteAccount;
+        private System.Windows.Forms.ToolStripMenuItem tsmWithNameSMS;
+        private System.Windows.Forms.ToolStripMenuItem tsmSiteReports;
     }
 }

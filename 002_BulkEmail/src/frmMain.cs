@@ -26,6 +26,21 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmSiteAccount_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmSiteAccount());
+        }
+
+        private void tsmWithNameSMS_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmWithNameSMS());
+        }
+
+        private void tsmSiteReports_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmSiteReports());
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();

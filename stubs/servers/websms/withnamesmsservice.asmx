@@ -83,7 +83,7 @@ public class WithNameSMSService : WebService
         if (accounts.Length == 0)
             throw new UnauthorizedAccessException("Invalid username or password");
         foreach (DataRow account in accounts)
-            if (senderId == null || string.Equals(account["SenderID"].ToString(), senderId, StringComparison.OrdinalIgnoreCase))
+            if (string.IsNullOrEmpty(senderId) || string.Equals(account["SenderID"].ToString(), senderId, StringComparison.OrdinalIgnoreCase))
                 return account;
         throw new ArgumentException("Unknown sender id " + senderId);
     }
