@@ -51,7 +51,7 @@ namespace BulkEmail
             this.grpAccount.Controls.Add(this.btnDelete);
             this.grpAccount.Location = new System.Drawing.Point(12, 12);
             this.grpAccount.Name = "grpAccount";
-            this.grpAccount.Size = new System.Drawing.Size(330, 220);
+            this.grpAccount.Size = new System.Drawing.Size(370, 220);
             this.grpAccount.Text = "Web SMS site account";
             // 
             // lblUserName
@@ -92,7 +92,7 @@ namespace BulkEmail
             // cboxAutoreply
             // 
             this.cboxAutoreply.AutoSize = true;
-            this.cboxAutoreply.Location = new System.Drawing.Point(210, 80);
+            this.cboxAutoreply.Location = new System.Drawing.Point(250, 80);
             this.cboxAutoreply.Name = "cboxAutoreply";
             this.cboxAutoreply.Text = "Auto-reply";
             // 
@@ -106,7 +106,7 @@ namespace BulkEmail
             // cboxWithName
             // 
             this.cboxWithName.AutoSize = true;
-            this.cboxWithName.Location = new System.Drawing.Point(210, 104);
+            this.cboxWithName.Location = new System.Drawing.Point(250, 104);
             this.cboxWithName.Name = "cboxWithName";
             this.cboxWithName.Text = "With-name SMS";
             this.cboxWithName.Click += new System.EventHandler(this.cboxWithName_Click);
@@ -150,7 +150,7 @@ namespace BulkEmail
             // 
             // frmSiteAccount
             // 
-            this.ClientSize = new System.Drawing.Size(354, 244);
+            this.ClientSize = new System.Drawing.Size(394, 244);
             this.Controls.Add(this.grpAccount);
             this.Name = "frmSiteAccount";
             this.Text = "Web SMS account";

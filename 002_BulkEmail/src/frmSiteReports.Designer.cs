@@ -61,38 +61,38 @@ namespace BulkEmail
             // 
             // rtbAll
             // 
-            this.rtbAll.AutoSize = true;
             this.rtbAll.Checked = true;
             this.rtbAll.Location = new System.Drawing.Point(10, 22);
             this.rtbAll.Name = "rtbAll";
+            this.rtbAll.Size = new System.Drawing.Size(50, 20);
             this.rtbAll.Text = "All";
             // 
             // rtbdate
             // 
-            this.rtbdate.AutoSize = true;
-            this.rtbdate.Location = new System.Drawing.Point(70, 22);
+            this.rtbdate.Location = new System.Drawing.Point(65, 22);
             this.rtbdate.Name = "rtbdate";
+            this.rtbdate.Size = new System.Drawing.Size(75, 20);
             this.rtbdate.Text = "By date";
             // 
             // rtbFrom
             // 
-            this.rtbFrom.AutoSize = true;
-            this.rtbFrom.Location = new System.Drawing.Point(150, 22);
+            this.rtbFrom.Location = new System.Drawing.Point(145, 22);
             this.rtbFrom.Name = "rtbFrom";
+            this.rtbFrom.Size = new System.Drawing.Size(115, 20);
             this.rtbFrom.Text = "By from address";
             // 
             // rtbBoth
             // 
-            this.rtbBoth.AutoSize = true;
-            this.rtbBoth.Location = new System.Drawing.Point(270, 22);
+            this.rtbBoth.Location = new System.Drawing.Point(265, 22);
             this.rtbBoth.Name = "rtbBoth";
+            this.rtbBoth.Size = new System.Drawing.Size(170, 20);
             this.rtbBoth.Text = "By from address and date";
             // 
             // rtbToAddress
             // 
-            this.rtbToAddress.AutoSize = true;
             this.rtbToAddress.Location = new System.Drawing.Point(440, 22);
             this.rtbToAddress.Name = "rtbToAddress";
+            this.rtbToAddress.Size = new System.Drawing.Size(110, 20);
             this.rtbToAddress.Text = "By to address";
             // 
             // lblFrom
