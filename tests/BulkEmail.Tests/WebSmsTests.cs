@@ -118,7 +118,7 @@ namespace BulkEmail.Tests
             Assert.Equal(0, accounts.GetLastUID());
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
             string from = "from" + id + "@example.org", to = "to" + id + "@example.org";
-            accounts.insertReport(from, to, "Offer", "Body", "Sent");
+            accounts.insertReport(from, to, "Tracked " + id, "Body", "Sent");
             long mailId = accounts.GetLastUID();
 
             string body = new ClsSiteUI().FixQueryString("<p>Offer</p>", mailId, from, to);
