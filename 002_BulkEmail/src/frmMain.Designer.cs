@@ -33,6 +33,10 @@ namespace BulkEmail
             this.tsmInboxAccount = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmInboxMessages = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmComposeMail = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmWebSms = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSiteAccount = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmWithNameSMS = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSiteReports = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTools = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmNumberGenerator = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExtracter = new System.Windows.Forms.ToolStripMenuItem();
@@ -46,6 +50,7 @@ namespace BulkEmail
             this.tsmFile,
             this.tsmMail,
             this.tsmInbox,
+            this.tsmWebSms,
             this.tsmTools});
             this.mnsMain.Name = "mnsMain";
             // 
@@ -144,6 +149,33 @@ namespace BulkEmail
             this.tsmComposeMail.Text = "&Compose";
             this.tsmComposeMail.Click += new System.EventHandler(this.tsmComposeMail_Click);
             // 
+            // tsmWebSms
+            // 
+            this.tsmWebSms.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmSiteAccount,
+            this.tsmWithNameSMS,
+            this.tsmSiteReports});
+            this.tsmWebSms.Name = "tsmWebSms";
+            this.tsmWebSms.Text = "&Web SMS";
+            // 
+            // tsmSiteAccount
+            // 
+            this.tsmSiteAccount.Name = "tsmSiteAccount";
+            this.tsmSiteAccount.Text = "&Account";
+            this.tsmSiteAccount.Click += new System.EventHandler(this.tsmSiteAccount_Click);
+            // 
+            // tsmWithNameSMS
+            // 
+            this.tsmWithNameSMS.Name = "tsmWithNameSMS";
+            this.tsmWithNameSMS.Text = "&With-name SMS";
+            this.tsmWithNameSMS.Click += new System.EventHandler(this.tsmWithNameSMS_Click);
+            // 
+            // tsmSiteReports
+            // 
+            this.tsmSiteReports.Name = "tsmSiteReports";
+            this.tsmSiteReports.Text = "&Reports";
+            this.tsmSiteReports.Click += new System.EventHandler(this.tsmSiteReports_Click);
+            // 
             // tsmTools
             // 
             this.tsmTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -203,6 +235,10 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmInboxAccount;
         private System.Windows.Forms.ToolStripMenuItem tsmInboxMessages;
         private System.Windows.Forms.ToolStripMenuItem tsmComposeMail;
+        private System.Windows.Forms.ToolStripMenuItem tsmWebSms;
+        private System.Windows.Forms.ToolStripMenuItem tsmSiteAccount;
+        private System.Windows.Forms.ToolStripMenuItem tsmWithNameSMS;
+        private System.Windows.Forms.ToolStripMenuItem tsmSiteReports;
         private System.Windows.Forms.ToolStripMenuItem tsmTools;
         private System.Windows.Forms.ToolStripMenuItem tsmNumberGenerator;
         private System.Windows.Forms.ToolStripMenuItem tsmExtracter;
