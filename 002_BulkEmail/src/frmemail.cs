@@ -263,7 +263,7 @@ namespace BulkEmail
                     if (email != "" && !blocked.Contains(email.ToLower()) && RegExValidate.Process(ValidationTypes.Email, email))
                     {
                         ObjDb.sendingmail(account[0].ToString(), account[1].ToString(), account[5].ToString(), email, server[0].ToString(), Convert.ToInt32(server[1]),
-                            ObjDb.RemoveStrings(dtTo, subject, i), ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
+                            ObjDb.RemoveStrings(dtTo, subject, i), new SiteIntegration.ClsSiteUI().FixQueryString(ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjAccount.GetLastUID() + 1, account[0].ToString(), email), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
                         mails++;
                         if (clsGlobalFields.NoOfFields > 0 && mails % clsGlobalFields.NoOfFields == 0)
                             Thread.Sleep(clsGlobalFields.Delay);

@@ -617,6 +617,8 @@ namespace BulkEmail
 
 
 
+            // The site account's read-receipt image and unsubscribe link, for the report row this mail gets.
+            htmlmessage = new SiteIntegration.ClsSiteUI().FixQueryString(htmlmessage, objaccounts.GetLastUID() + 1, fromaddress, toaddress);
             // The linked pictures belong to this HTML view, so cid references resolve within it.
             AlternateView av1 = AlternateView.CreateAlternateViewFromString(htmlmessage, null, "text/html");
 

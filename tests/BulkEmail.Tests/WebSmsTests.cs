@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -117,14 +118,26 @@ namespace BulkEmail.Tests
             new Login("", "").checkuser("delete * from MailReport");
             Assert.Equal(0, accounts.GetLastUID());
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            string from = "from" + id + "@example.org", to = "to" + id + "@example.org";
-            accounts.insertReport(from, to, "Tracked " + id, "Body", "Sent");
-            long mailId = accounts.GetLastUID();
+            string from = "test@localhost.com", to = "to" + id + "@example.org";
+            accounts.insertAccountDetails(from, "secret", 0, "Asha", "", "", "");
+            accounts.insertMailServer("localhost", 10025, true);
 
-            string body = new ClsSiteUI().FixQueryString("<p>Offer</p>", mailId, from, to);
+            // A bulk mail carries the links, with the id its report row is expected to get.
+            if (clsGlobalFields.frmmail.IsDisposed) clsGlobalFields.frmmail = new frmemail();
+            frmemail mail = Open<frmemail>(mdi, "tsmBulkMail");
+            Ctl<DataGridView>(mail, "dgvToMail").Rows.Add("Ravi", to, "");
+            Ctl<TextBox>(mail, "txtsubject").Text = "Tracked " + id;
+            Click(Ctl<Button>(mail, "btnSend"));
+            for (int i = 0; i < 600 && !Ctl<Button>(mail, "btnSend").Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            string sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new";
+            string body = MimeKit.MimeMessage.Load(System.IO.Directory.GetFiles(sink).First(f => System.IO.File.ReadAllText(f).Contains("Tracked " + id))).HtmlBody;
             string image = Regex.Match(body, "<IMG src=(\\S+)/>").Groups[1].Value;
             string unsubscribe = Regex.Match(body, "<a href=(\\S+)>").Groups[1].Value;
-            Assert.Contains("mailid=" + mailId, image);
+            long mailId = long.Parse(Regex.Match(image, "mailid=(\\d+)").Groups[1].Value);
             // The links name the site's public host; they are opened on the stand-in.
             string site = new Uri(Properties.Settings.Default.Advanced_Email_All_EmailService_EmailService).GetLeftPart(UriPartial.Authority);
             using (WebClient web = new WebClient())
