@@ -235,7 +235,7 @@ namespace BulkEmail
 
 
         /// <summary>
-        /// Returns "" when there is no HTML part, even if a plain-text part exists.
+        /// The HTML part without its tags, else the plain-text part; "" when the message has neither.
         /// </summary>
         public string ReadTEXTBody(int Uid)
         {
@@ -254,6 +254,10 @@ namespace BulkEmail
                     if (mime.BodyHtml != null)
                     {
                        Body = RemoveAllHtmlTag(mime.BodyHtml);
+                    }
+                    else if (mime.BodyText != null)
+                    {
+                        Body = RemoveAllHtmlTag(mime.BodyText);
                     }
                 }
 

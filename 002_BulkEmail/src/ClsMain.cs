@@ -41,6 +41,7 @@ namespace BulkEmail
             tmrwait.Enabled = true;
             tmrwait.Interval = 50000;
             SendSMS.Instance.Hide();
+            ClsMain.AlertEmail = new BackgroundWorker();
             ClsMain.AlertEmail.DoWork += new DoWorkEventHandler(AlertEmail_DoWork);
             ClsMain.AlertEmail.RunWorkerCompleted += new RunWorkerCompletedEventHandler(AlertEmail_RunWorkerCompleted);
             ClsMain.AlertEmail.WorkerSupportsCancellation = true;
@@ -78,7 +79,7 @@ namespace BulkEmail
                         }
                         else
                         {
-                            SendSMS.Instance.Hide();
+                            SendSMS.Instance.BeginInvoke(new MethodInvoker(SendSMS.Instance.Hide));
                         }
                         i++;
                     }
@@ -158,6 +159,10 @@ namespace BulkEmail
                         dgvEmail.Rows[0].Cells["Options"].Value = StrChoice(choice);
                         dgvEmail.Rows[0].Cells["FilterId"].Value = txtfilterfrom.Text;
                         dgvEmail.Rows[0].Cells["Values"].Value = txtUserOption.Text;
+                        dgvEmail.Rows[0].Cells["IsImap"].Value = IsImap.ToString();
+                        dgvEmail.Rows[0].Cells["IsPop"].Value = IsPop.ToString();
+                        dgvEmail.Rows.Insert(0, 1);
+                        GlobalSMSClass.MobileId = 0;
                         txtUserName.Text = "";
                         txtUserPassword.Text = "";
                         txtUserCell.Text = "";
@@ -212,6 +217,7 @@ namespace BulkEmail
         public void ReadParticularChild(string Path, string ChildInnertext, ListBox lstaddmailid)
         {
             lstaddmailid.Items.Clear();
+            arrays = Xmls.FillUserName().ToArray();
             for (int i = 0; i < arrays.Length; i++)
             {
                 lstaddmailid.Items.Add(arrays[i]);
@@ -229,6 +235,7 @@ namespace BulkEmail
             try
             {
                 dgvEmail.Rows.Clear();
+                dgvEmail.Rows.Add();
                 DataTable dt = Xmls.GetAttributesByUsername();
                 if (dt.Rows.Count > 0)
                 {
@@ -253,7 +260,6 @@ namespace BulkEmail
                         dgvEmail.EndEdit();
                         dgvEmail.Rows.Insert(0, 1);
                     }
-                    dgvEmail.Rows.RemoveAt(0);
                 }
             }
             catch (Exception ex)
@@ -271,17 +277,17 @@ namespace BulkEmail
                 TxtserverName.Text = MobileNos[2].ToString();
                 TxtPortNo.Text = MobileNos[3].ToString();
                 choice = Convert.ToInt16(MobileNos[4].ToString());
-                TxtFilterfrom.Text = MobileNos[5].ToString();
-                if (MobileNos.Count > 7)
+                TxtFilterfrom.Text = MobileNos[6].ToString();
+                if (MobileNos.Count > 10)
                 {
-                    for (int i = 6; i < MobileNos.Count; i++)
+                    for (int i = 9; i < MobileNos.Count; i++)
                     {
                         LstMobileNo.Items.Add(MobileNos[i].ToString());
                     }
                 }
                 else
                 {
-                    LstMobileNo.Items.Add(MobileNos[6].ToString());
+                    LstMobileNo.Items.Add(MobileNos[9].ToString());
                 }
             }
             catch (Exception ex)

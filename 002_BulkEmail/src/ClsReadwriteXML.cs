@@ -456,12 +456,12 @@ namespace BulkEmail
 
 
         /// <summary>
-        /// There is no catch here, so a missing or malformed file raises to the caller.
+        /// A missing file (a fresh install) counts 0; a malformed one raises to the caller.
         /// </summary>
         public int countid()
         {
 
-
+            if (!File.Exists(strFilename)) return 0;
             XmlDocument _Doc = new XmlDocument();
             _Doc.Load(strFilename);
             XmlNode _Node = _Doc.SelectSingleNode("/SentSMS");
@@ -520,11 +520,12 @@ namespace BulkEmail
 
         #region CheckifUserExist
         /// <summary>
-        /// There is no catch, so a missing file raises to the caller rather than giving false.
+        /// A missing file (a fresh install) gives false; a malformed one raises to the caller.
         /// </summary>
         public bool CheckUserName(string UserName)
         {
             strFilename = strpath + "\\XMLMailtoSMS.xml";
+            if (!File.Exists(strFilename)) return false;
             XmlDocument _Doc = new XmlDocument();
             _Doc.Load(strFilename);
             XmlNode _Node = _Doc.SelectSingleNode("/SentSMS");

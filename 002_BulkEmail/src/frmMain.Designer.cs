@@ -21,13 +21,16 @@ namespace BulkEmail
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUsers = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExit = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSms = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMailToSms = new System.Windows.Forms.ToolStripMenuItem();
             this.mnsMain.SuspendLayout();
             this.SuspendLayout();
             // 
             // mnsMain
             // 
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.tsmFile});
+            this.tsmFile,
+            this.tsmSms});
             this.mnsMain.Name = "mnsMain";
             // 
             // tsmFile
@@ -49,6 +52,19 @@ namespace BulkEmail
             this.tsmExit.Name = "tsmExit";
             this.tsmExit.Text = "E&xit";
             this.tsmExit.Click += new System.EventHandler(this.tsmExit_Click);
+            // 
+            // tsmSms
+            // 
+            this.tsmSms.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmMailToSms});
+            this.tsmSms.Name = "tsmSms";
+            this.tsmSms.Text = "&SMS";
+            // 
+            // tsmMailToSms
+            // 
+            this.tsmMailToSms.Name = "tsmMailToSms";
+            this.tsmMailToSms.Text = "&Mail to SMS alert";
+            this.tsmMailToSms.Click += new System.EventHandler(this.tsmMailToSms_Click);
             // 
             // frmMain
             // 
@@ -72,5 +88,7 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmUsers;
         private System.Windows.Forms.ToolStripMenuItem tsmExit;
+        private System.Windows.Forms.ToolStripMenuItem tsmSms;
+        private System.Windows.Forms.ToolStripMenuItem tsmMailToSms;
     }
 }

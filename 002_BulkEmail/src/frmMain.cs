@@ -26,6 +26,11 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmMailToSms_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(SendSMS.Instance);
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
