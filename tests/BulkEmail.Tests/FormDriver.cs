@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BulkEmail.Tests
@@ -42,9 +43,7 @@ namespace BulkEmail.Tests
                 foreach (Form f in Application.OpenForms)
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        foreach (Control c in f.Controls)
-                            if (!(c is Button)) shown += c.Text;
-                        shown += "\n";
+                        shown += f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "\n";
                         f.Close();
                         break;
                     }

@@ -70,7 +70,7 @@ namespace BulkEmail.Tests
             }
         }
 
-        static CService Connect()
+        internal static CService Connect()
         {
             Assert.True(File.Exists(ModemDir + "COM7"), "GSM modem stand-in is not running");
             CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
