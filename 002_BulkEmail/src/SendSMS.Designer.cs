@@ -177,16 +177,16 @@ namespace BulkEmail
             // 
             // rdbImap
             // 
-            this.rdbImap.AutoSize = true;
             this.rdbImap.Location = new System.Drawing.Point(0, 2);
+            this.rdbImap.Size = new System.Drawing.Size(60, 20);
             this.rdbImap.Text = "IMAP";
             this.rdbImap.Checked = true;
             this.rdbImap.Name = "rdbImap";
             // 
             // rdbPop
             // 
-            this.rdbPop.AutoSize = true;
             this.rdbPop.Location = new System.Drawing.Point(65, 2);
+            this.rdbPop.Size = new System.Drawing.Size(70, 20);
             this.rdbPop.Text = "POP3";
             this.rdbPop.Name = "rdbPop";
             // 
