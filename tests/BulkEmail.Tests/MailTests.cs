@@ -13,6 +13,7 @@ namespace BulkEmail.Tests
     /// .ci/run): dovecot as user test / secret, the SMTP sink as test@localhost.com / secret.
     /// "localhost" because Mono checks the certificate by host name only.
     /// </summary>
+    [Collection("Database")]
     public class MailTests
     {
         static readonly string Dir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";

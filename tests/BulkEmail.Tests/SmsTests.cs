@@ -13,6 +13,7 @@ namespace BulkEmail.Tests
     /// SMS_Library: PDU encoding/decoding, and CService against the GSM modem stand-in
     /// (stubs/servers/modem, started by .ci/run on /tmp/gsm-modem/COM7, with ptyshim.so preloaded).
     /// </summary>
+    [Collection("Database")]
     public class SmsTests
     {
         /// <summary>SMS-SUBMIT -> SMS-DELIVER (drop TP-MR and TP-VP, add a time stamp), decoded by CIncomingMessage.</summary>
