@@ -29,6 +29,8 @@ namespace BulkEmail
             this.tsmEmergencyMail = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTasks = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAutoReply = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmSms = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmMailToSms = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmInbox = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmInboxAccount = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmInboxMessages = new System.Windows.Forms.ToolStripMenuItem();
@@ -49,6 +51,7 @@ namespace BulkEmail
             this.mnsMain.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmFile,
             this.tsmMail,
+            this.tsmSms,
             this.tsmInbox,
             this.tsmWebSms,
             this.tsmTools});
@@ -121,6 +124,19 @@ namespace BulkEmail
             this.tsmAutoReply.Name = "tsmAutoReply";
             this.tsmAutoReply.Text = "&Auto-reply";
             this.tsmAutoReply.Click += new System.EventHandler(this.tsmAutoReply_Click);
+            // 
+            // tsmSms
+            // 
+            this.tsmSms.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmMailToSms});
+            this.tsmSms.Name = "tsmSms";
+            this.tsmSms.Text = "&SMS";
+            // 
+            // tsmMailToSms
+            // 
+            this.tsmMailToSms.Name = "tsmMailToSms";
+            this.tsmMailToSms.Text = "&Mail to SMS alert";
+            this.tsmMailToSms.Click += new System.EventHandler(this.tsmMailToSms_Click);
             // 
             // tsmInbox
             // 
@@ -231,6 +247,8 @@ namespace BulkEmail
         private System.Windows.Forms.ToolStripMenuItem tsmEmergencyMail;
         private System.Windows.Forms.ToolStripMenuItem tsmTasks;
         private System.Windows.Forms.ToolStripMenuItem tsmAutoReply;
+        private System.Windows.Forms.ToolStripMenuItem tsmSms;
+        private System.Windows.Forms.ToolStripMenuItem tsmMailToSms;
         private System.Windows.Forms.ToolStripMenuItem tsmInbox;
         private System.Windows.Forms.ToolStripMenuItem tsmInboxAccount;
         private System.Windows.Forms.ToolStripMenuItem tsmInboxMessages;

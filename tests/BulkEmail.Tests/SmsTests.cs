@@ -13,6 +13,7 @@ namespace BulkEmail.Tests
     /// SMS_Library: PDU encoding/decoding, and CService against the GSM modem stand-in
     /// (stubs/servers/modem, started by .ci/run on /tmp/gsm-modem/COM7, with ptyshim.so preloaded).
     /// </summary>
+    [Collection("Database")]
     public class SmsTests
     {
         /// <summary>SMS-SUBMIT -> SMS-DELIVER (drop TP-MR and TP-VP, add a time stamp), decoded by CIncomingMessage.</summary>
@@ -70,7 +71,7 @@ namespace BulkEmail.Tests
             }
         }
 
-        static CService Connect()
+        internal static CService Connect()
         {
             Assert.True(File.Exists(ModemDir + "COM7"), "GSM modem stand-in is not running");
             CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
