@@ -17,7 +17,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class AutoReplyTests
     {
-        static readonly string Dir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
+        static readonly string Dir = MailDir;
 
         static ClsAutoReply Rules()
         {

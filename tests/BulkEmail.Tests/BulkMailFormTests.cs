@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static BulkEmail.Tests.FormDriver;
@@ -16,7 +15,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class BulkMailFormTests
     {
-        static readonly string Sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new";
+        static readonly string Sink = MailDir + "/smtp/new";
 
         /// <summary>A new database, with the sink's account and server when asked.</summary>
         static void NewDatabase(bool account)
@@ -36,16 +35,6 @@ namespace BulkEmail.Tests
         {
             mdi = LogIn("admin", "secret");
             return Open<frmemail>(mdi, "tsmBulkMail");
-        }
-
-        static void WaitFor(Func<bool> done, int seconds)
-        {
-            for (int i = 0; i < seconds * 20 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.True(done(), "timed out");
         }
 
         static string[] MailsWith(string tag)
@@ -69,7 +58,7 @@ namespace BulkEmail.Tests
             {
                 Ctl<ComboBox>(frm, "cmbPort").Text = ModemDir + "COM7";
                 Click(Ctl<Button>(frm, "btnConnect"));
-                WaitFor(() => Ctl<Label>(frm, "lblDeviceInfo").Text.Contains("Model"), 60);
+                Assert.True(WaitFor(() => Ctl<Label>(frm, "lblDeviceInfo").Text.Contains("Model"), 60), "timed out");
                 Assert.Contains("Manufacturer: StandIn   Model: PTY-GSM", Ctl<Label>(frm, "lblDeviceInfo").Text);
                 Assert.True(frmemail.srv.Connected);
 
@@ -81,7 +70,7 @@ namespace BulkEmail.Tests
                 Ctl<onlyconnect.HtmlEditor>(frm, "rtbbody").LoadDocument("<P>Dear <B>[Name]</B>, our offer.</P>");
                 Ctl<TextBox>(frm, "txtMobileMessage").Text = "Hi [Name]";
                 Assert.Equal("", Click(Ctl<Button>(frm, "btnSend")));
-                WaitFor(() => Ctl<Button>(frm, "btnSend").Enabled, 60);
+                Assert.True(WaitFor(() => Ctl<Button>(frm, "btnSend").Enabled, 60), "timed out");
             }
             finally
             {
@@ -124,7 +113,7 @@ namespace BulkEmail.Tests
             Assert.Equal(1, pending.Rows.Count);
             Assert.Equal(new object[] { "sita-" + tag + "@example.org", "+15551230078" }, new[] { pending[0, 0].Value, pending[1, 0].Value });
             Click(Ctl<Button>(frm, "btnResume"));
-            WaitFor(() => Ctl<Button>(frm, "btnSend").Enabled, 60);
+            Assert.True(WaitFor(() => Ctl<Button>(frm, "btnSend").Enabled, 60), "timed out");
             string[] mails = MailsWith(tag);
             Assert.Single(mails);
             Assert.Contains("sita-" + tag, mails[0]);

@@ -20,7 +20,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class EmergencyMailTests
     {
-        static readonly string Sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new/";
+        static readonly string Sink = MailDir + "/smtp/new/";
 
         /// <summary>Saves the account and the SMTP server, logs in and opens the form from the menu.</summary>
         static frmemergencyEmail Open(int port, out frmMain mdi)
@@ -41,11 +41,7 @@ namespace BulkEmail.Tests
             Ctl<onlyconnect.HtmlEditor>(form, "rtbbody").HtmlDocument2.GetBody().innerHTML = html;
             Ctl<CheckBox>(form, "checkBox1").Checked = sms;
             string shown = Click(Ctl<Button>(form, "btnSend"));
-            for (int i = 0; i < 600 && Ctl<ProgressBar>(form, "pbaremail").Visible; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
+            WaitFor(() => !Ctl<ProgressBar>(form, "pbaremail").Visible, 60);
             return shown;
         }
 

@@ -13,20 +13,11 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class ExtracterTests
     {
+        /// <summary>Waits for the crawl, then for the status timer (500 ms) to show its result.</summary>
         static void WaitForCrawl()
         {
-            for (int i = 0; i < 600 && !ClsGlobalExtracter.IsSearchComplete; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            Assert.True(ClsGlobalExtracter.IsSearchComplete, "the crawl did not finish");
-            // The status timer (500 ms) shows the result.
-            for (int i = 0; i < 12; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
+            Assert.True(WaitFor(() => ClsGlobalExtracter.IsSearchComplete, 30), "the crawl did not finish");
+            WaitFor(() => false, 1);
         }
 
         [Fact]

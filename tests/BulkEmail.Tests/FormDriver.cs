@@ -15,6 +15,18 @@ namespace BulkEmail.Tests
     static class FormDriver
     {
         public static readonly string ModemDir = Environment.GetEnvironmentVariable("GSM_MODEM_DIR") ?? "/tmp/gsm-modem/";
+        public static readonly string MailDir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
+
+        /// <summary>Runs the message loop until done() holds or the time is up; returns done().</summary>
+        public static bool WaitFor(Func<bool> done, int seconds)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; )
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            return done();
+        }
 
         public static T Ctl<T>(Control frm, string name) where T : Control
         {

@@ -21,7 +21,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class InboxTests
     {
-        static readonly string Dir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
+        static readonly string Dir = MailDir;
         const string Imap = "test@localhost.com";
         const string Pop = "test@localhost";
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net.Sockets;
 using BulkEmail.EmailInbox;
 using Xunit;
+using static BulkEmail.Tests.FormDriver;
 
 namespace BulkEmail.Tests
 {
@@ -17,7 +18,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class MailTests
     {
-        static readonly string Dir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
+        static readonly string Dir = MailDir;
 
         /// <summary>Empties the test user's INBOX and writes three messages, each HTML + text with one attachment.</summary>
         static void FillInbox()

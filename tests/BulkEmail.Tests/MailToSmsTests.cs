@@ -17,7 +17,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class MailToSmsTests
     {
-        static readonly string Maildir = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/home/test/Maildir/";
+        static readonly string Maildir = MailDir + "/home/test/Maildir/";
 
         static SendSMS OpenFresh(out frmMain mdi)
         {
@@ -135,16 +135,6 @@ namespace BulkEmail.Tests
             }
         }
 
-        static bool Pump(Func<bool> done, int seconds)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); !done() && DateTime.Now < end; )
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            return done();
-        }
-
         [Fact]
         public void NewMailIsTextedToEachAccountsNumbersOnce()
         {
@@ -164,19 +154,19 @@ namespace BulkEmail.Tests
             try
             {
                 Assert.Equal("", Click(Ctl<Button>(frm, "btnok")));
-                Pump(() => !frm.Visible, 5);
+                WaitFor(() => !frm.Visible, 5);
                 Assert.False(frm.Visible);
                 int polls = 0;
                 ClsMain.AlertEmail.RunWorkerCompleted += delegate { polls++; };
                 ((Timer)typeof(SendSMS).GetField("tmrwait", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).Interval = 1000;
                 // The first poll marks what is already in the mailbox as seen.
-                Assert.True(Pump(() => polls >= 1, 60), "no poll");
+                Assert.True(WaitFor(() => polls >= 1, 60), "no poll");
                 string body = string.Concat(Enumerable.Repeat("Mail to SMS alert test. ", 8)).TrimEnd();
                 Deliver(a, "Full " + id, body);
                 Deliver(b, "Short " + id, "not in the SMS");
-                Assert.True(Pump(() => Sent(start).Length >= 6, 120), "SMS missing: " + Sent(start).Length);
+                Assert.True(WaitFor(() => Sent(start).Length >= 6, 120), "SMS missing: " + Sent(start).Length);
                 int seen = polls;
-                Assert.True(Pump(() => polls >= seen + 2, 60), "no later poll");
+                Assert.True(WaitFor(() => polls >= seen + 2, 60), "no later poll");
                 string[][] sent = Sent(start);
                 Assert.Equal(6, sent.Length);
                 Dictionary<string, string[]> to = sent.GroupBy(l => l[0]).ToDictionary(g => g.Key, g => g.Select(l => l[4]).ToArray());

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net.Sockets;
 using BulkEmailService;
 using Xunit;
+using static BulkEmail.Tests.FormDriver;
 
 namespace BulkEmail.Tests
 {
@@ -16,7 +17,7 @@ namespace BulkEmail.Tests
         public void CycleSendsTheUnsentQueueKeepsWhatFailedAndLeavesTheTasks()
         {
             new TcpClient("127.0.0.1", 10025).Close();
-            string sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new";
+            string sink = MailDir + "/smtp/new";
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase/BulkEmail.mdb"));
             string tag = Guid.NewGuid().ToString("N");
             ClsDbStroages db = new ClsDbStroages();

@@ -128,12 +128,8 @@ namespace BulkEmail.Tests
             Ctl<DataGridView>(mail, "dgvToMail").Rows.Add("Ravi", to, "");
             Ctl<TextBox>(mail, "txtsubject").Text = "Tracked " + id;
             Click(Ctl<Button>(mail, "btnSend"));
-            for (int i = 0; i < 600 && !Ctl<Button>(mail, "btnSend").Enabled; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            string sink = (Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail") + "/smtp/new";
+            Assert.True(WaitFor(() => Ctl<Button>(mail, "btnSend").Enabled, 60), "timed out");
+            string sink = MailDir + "/smtp/new";
             string body = MimeKit.MimeMessage.Load(System.IO.Directory.GetFiles(sink).First(f => System.IO.File.ReadAllText(f).Contains("Tracked " + id))).HtmlBody;
             string image = Regex.Match(body, "<IMG src=(\\S+)/>").Groups[1].Value;
             string unsubscribe = Regex.Match(body, "<a href=(\\S+)>").Groups[1].Value;
