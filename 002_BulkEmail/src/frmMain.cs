@@ -26,6 +26,36 @@ namespace BulkEmail
             FormShower.ShowForm(new frmUsers());
         }
 
+        private void tsmAccount_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmSettings());
+        }
+
+        private void tsmBlockedList_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmBlockedList());
+        }
+
+        private void tsmGroups_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmGroups());
+        }
+
+        private void tsmMailReport_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmReports(0));
+        }
+
+        private void tsmSmsReport_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmReports(1));
+        }
+
+        private void tsmLog_Click(object sender, EventArgs e)
+        {
+            FormShower.ShowForm(new frmReports(2));
+        }
+
         private void tsmExit_Click(object sender, EventArgs e)
         {
             this.Close();
