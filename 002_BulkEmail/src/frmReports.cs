@@ -80,7 +80,12 @@ namespace BulkEmail
         {
             string caption = rdbLog.Checked ? rdbLog.Text : rdbSmsReport.Checked ? rdbSmsReport.Text : rdbMailReport.Text;
             if (objPrinter.SetupThePrinting(printDocument1, dgvLogDetails, new StringBuilder(caption), caption))
+            {
+                // Mono's PrintDialog leaves a controller on the document that prints to the printer,
+                // and its preview would print through it instead of drawing the pages.
+                printDocument1.PrintController = new PreviewPrintController();
                 printPreviewDialog1.ShowDialog();
+            }
         }
 
         private void printDocument1_PrintPage(object sender, PrintPageEventArgs e)

@@ -121,18 +121,19 @@ namespace BulkEmail.Tests
         {
             frmMain mdi = Start();
             ClsAccounts accounts = new ClsAccounts();
+            string subject = "Report " + Guid.NewGuid();
             for (int i = 0; i < 60; i++)
-                accounts.insertReport("test@localhost.com", "to" + i + "@example.org", "ReportTest", new string('x', 80), "Sent");
+                accounts.insertReport("test@localhost.com", "to" + i + "@example.org", subject, new string('x', 80), "Sent");
             frmReports report = Open<frmReports>(mdi, "tsmMailReport");
             DataGridView grid = Ctl<DataGridView>(report, "dgvLogDetails");
-            DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => "ReportTest".Equals(r.Cells["Subject"].Value)).ToArray();
+            DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => subject.Equals(r.Cells["Subject"].Value)).ToArray();
             Assert.Equal(60, rows.Length);
             Assert.Equal(50, rows[0].Cells["MailMessage"].Value.ToString().Length);
 
             Assert.True(PrintedPages(report) > 1);
 
             Click(Ctl<Button>(report, "btnDelete"));
-            Assert.Empty(accounts.getReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("Subject = 'ReportTest'"));
+            Assert.Empty(accounts.getReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("Subject = '" + subject + "'"));
             mdi.Dispose();
         }
 
@@ -171,9 +172,10 @@ namespace BulkEmail.Tests
         /// <summary>Presses Print: OK in the print dialog, No to centring, and counts the preview's pages.</summary>
         static int PrintedPages(frmReports report)
         {
-            int pages = 0;
+            int pages = 0, ticks = 0;
             PrintDocument doc = (PrintDocument)typeof(frmReports).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
-            doc.PrintPage += delegate { pages++; };
+            // A page drawn for the preview lands on a screen-resolution image, not on the printer.
+            doc.PrintPage += delegate (object s, PrintPageEventArgs e) { if (e.Graphics.DpiX < 100) pages++; };
             Timer t = new Timer();
             t.Interval = 200;
             t.Tick += delegate
@@ -182,7 +184,7 @@ namespace BulkEmail.Tests
                 {
                     if (f.Text == "Print" && f.AcceptButton != null)
                         ((Button)f.AcceptButton).PerformClick();
-                    else if (f.GetType().Name == "MessageBoxForm" || (f is PrintPreviewDialog && pages > 0))
+                    else if (f.GetType().Name == "MessageBoxForm" || (f is PrintPreviewDialog && (pages > 0 || ++ticks > 25)))
                         f.Close();
                     else
                         continue;
