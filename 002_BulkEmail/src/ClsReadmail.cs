@@ -244,6 +244,7 @@ namespace BulkEmail
             {
                 frmemail.outmsg.Add(new SMS_Library.COutgoingMessage(MMessage, MobileNo));
                 frmemail.srv.SendMessage(frmemail.outmsg);   
+                new ClsAccounts().insertSMSReport(DateTime.Now, frmemail.srv.serialDriver.portName, MMessage, MobileNo, frmemail.outmsg[0].dispatchDate != DateTime.MinValue ? "Sent" : "Failed");
                 frmemail.outmsg.Clear();
             }
             catch (Exception ex)

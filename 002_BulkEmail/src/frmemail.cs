@@ -216,6 +216,9 @@ namespace BulkEmail
                     return;
                 }
                 account = dtaccount.Rows[0];
+                // The pause after each NoOfFields mails, as the account keeps them (NOFMails, Delay in ms).
+                clsGlobalFields.NoOfFields = Convert.ToInt32(account[6]);
+                clsGlobalFields.Delay = Convert.ToInt32(account[7]);
                 server = dtserver.Rows[0];
                 blocked.Clear();
                 foreach (object item in lstblocked.Items)

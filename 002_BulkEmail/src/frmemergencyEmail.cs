@@ -1082,6 +1082,7 @@ namespace BulkEmail
                                             // column 0 of the row.
                                             frmemail.outmsg.Add(new SMS_Library.COutgoingMessage(lstdatatable[j].Rows[i][0].ToString(), tempmobileno, outmsg));
                                             frmemail.srv.SendMessage(frmemail.outmsg);
+                                            objaccounts.insertSMSReport(DateTime.Now, frmemail.srv.serialDriver.portName, tempmobileno, outmsg, frmemail.outmsg[0].dispatchDate != DateTime.MinValue ? "Sent" : "Failed");
                                             frmemail.outmsg.Clear();
 
                                         }

@@ -116,6 +116,7 @@ namespace BulkEmail.Tests
             string[][] sms = SentSms(start);
             Assert.Equal(new[] { "+919943012345", "+919943012346", "+919943012347" }, sms.Select(l => l[0]));
             Assert.All(sms, l => Assert.Equal("Flood: evacuate now", l[4]));
+            Assert.Equal(3, new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("MobileNo LIKE '+91994301234%' AND Message = 'Flood: evacuate now' AND Status = 'Sent'").Length);
             Assert.Equal("Mail Sent Count: 3 Sms Count: 3", Ctl<Label>(form, "lblSentcount").Text);
             Assert.Contains("Sms Sent to +919943012347", Ctl<RichTextBox>(form, "rtbstatus").Text);
             mdi.Dispose();

@@ -22,6 +22,7 @@ namespace BulkEmail.Tests
         static SendSMS OpenFresh(out frmMain mdi)
         {
             File.Delete(Path.Combine(Path.GetDirectoryName(typeof(SendSMS).Assembly.Location), "XMLMailtoSMS.xml"));
+            ClsAccounts.ConnString = Login.ConnString;
             new Login("", "").checkuser("delete * from Login");
             mdi = LogIn("admin", "secret");
             return Open<SendSMS>(mdi, "tsmMailToSms");
@@ -175,6 +176,7 @@ namespace BulkEmail.Tests
                 Assert.Equal(to["5551230001"], to["5551230002"]);
                 Assert.Equal(new[] { "Sender: " + b + " Sub : Short " + id }, to["5551230003"]);
                 Assert.Equal(to["5551230003"], to["5551230004"]);
+                Assert.Equal(6, new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("MobileNo LIKE '555123000%' AND Status = 'Sent'").Length);
             }
             finally
             {

@@ -35,7 +35,7 @@ namespace BulkEmail.Tests
             frmMain mdi = Start();
             frmSettings settings = Open<frmSettings>(mdi, "tsmAccount");
             Ctl<TextBox>(settings, "txtPassword").Text = "secret";
-            Assert.Equal("\n", Click(Ctl<Button>(settings, "btnSave")));
+            Assert.Equal("Enter the e-mail id.\n", Click(Ctl<Button>(settings, "btnSave")));
             Ctl<TextBox>(settings, "txtEmailId").Text = "test@localhost.com";
             Ctl<TextBox>(settings, "txtFromName").Text = "Asha";
             Ctl<TextBox>(settings, "txtReplyToAddress").Text = "reply@localhost.com";
@@ -44,7 +44,7 @@ namespace BulkEmail.Tests
             Click(Ctl<Button>(settings, "btnSave"));
             Assert.Equal(0, new ClsAccounts().getAccountDetails().Rows.Count);
             Ctl<TextBox>(settings, "txtDelay").Text = "5";
-            Assert.Equal("\n", Click(Ctl<Button>(settings, "btnSave")));
+            Assert.Equal("The account was saved.\n", Click(Ctl<Button>(settings, "btnSave")));
             Assert.Equal(5000, clsGlobalFields.Delay);
             Assert.Equal(1, Ctl<DataGridView>(settings, "dgvAccounts").Rows.Count);
             Ctl<TextBox>(settings, "txtServerName").Text = "localhost";
