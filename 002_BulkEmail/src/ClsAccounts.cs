@@ -112,7 +112,7 @@ namespace BulkEmail
                 ObjLog.Write(ex);
             }
             // On an empty MailReport max(ID) is DBNull: the last id is then 0.
-            return dt.Rows.Count > 0 && dt.Rows[0]["ID"] != DBNull.Value ? Convert.ToInt64(dt.Rows[0]["ID"]) : 0;
+            return dt.Rows[0]["ID"] != DBNull.Value ? Convert.ToInt64(dt.Rows[0]["ID"]) : 0;
         }
         /// <summary>
         /// Runs the given SQL text unchanged and logs any error that ReturnQuery passes up.

@@ -58,7 +58,7 @@ namespace BulkEmail
             try
             {
 
-                // IsConnect is static and shared by all instances.
+                // IsConnect belongs to this instance, as its POP and IMAP clients do.
                 if (!IsConnect)
                 {
                     ConnectServer(UserName);

@@ -41,6 +41,8 @@ namespace BulkEmail
             tmrwait.Enabled = true;
             tmrwait.Interval = 50000;
             SendSMS.Instance.Hide();
+            if (ClsMain.AlertEmail.IsBusy)
+                ClsMain.AlertEmail.CancelAsync();
             ClsMain.AlertEmail = new BackgroundWorker();
             ClsMain.AlertEmail.DoWork += new DoWorkEventHandler(AlertEmail_DoWork);
             ClsMain.AlertEmail.RunWorkerCompleted += new RunWorkerCompletedEventHandler(AlertEmail_RunWorkerCompleted);

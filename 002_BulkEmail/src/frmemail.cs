@@ -274,11 +274,9 @@ namespace BulkEmail
                     if (mobile != "" && mobileMessage != "" && srv != null && srv.Connected)
                     {
                         string sms = ObjDb.RemoveStrings(dtTo, mobileMessage, i);
-                        outmsg.Clear();
-                        outmsg.Add(new COutgoingMessage(mobile, sms));
-                        srv.SendMessage(outmsg);
-                        ObjAccount.insertSMSReport(DateTime.Now, portName, mobile, sms, outmsg[0].dispatchDate != DateTime.MinValue ? "Sent" : "Failed");
-                        outmsg.Clear();
+                        List<COutgoingMessage> message = new List<COutgoingMessage> { new COutgoingMessage(mobile, sms) };
+                        srv.SendMessage(message);
+                        ObjAccount.insertSMSReport(DateTime.Now, portName, mobile, sms, message[0].dispatchDate != DateTime.MinValue ? "Sent" : "Failed");
                     }
                 }
                 catch (Exception ex)
@@ -430,9 +428,9 @@ namespace BulkEmail
                 }
                 DataTable dtaccount = ObjAccount.getAccountDetails();
                 DataTable dtserver = ObjAccount.getMailServer();
-                if (txtTaskName.Text.Trim() == "" || cmbTaskType.Text == "" || dtaccount.Rows.Count == 0 || dtserver.Rows.Count == 0)
+                if (txtTaskName.Text.Trim() == "" || cmbTaskType.Text == "" || dtaccount.Rows.Count == 0 || dtserver.Rows.Count == 0 || ObjDb.GetTheAssemblyInformation(txtTaskName.Text.Trim()).Rows.Count > 0)
                 {
-                    MessageBox.Show("Enter the task name and its schedule, and save the account and the mail server.", clssoftwarename.softwarename);
+                    MessageBox.Show("Enter a new task name and its schedule, and save the account and the mail server.", clssoftwarename.softwarename);
                     return;
                 }
                 DataRow acc = dtaccount.Rows[0], mailserver = dtserver.Rows[0];
@@ -449,6 +447,8 @@ namespace BulkEmail
                         new List<string> { acc[0].ToString(), acc[1].ToString(), acc[4].ToString(), acc[5].ToString(), dt.Rows[i][0].ToString(), dt.Rows[i][1].ToString(), mailserver[0].ToString(), mailserver[1].ToString(), mailserver[2].ToString(),
                             ObjDb.RemoveStrings(dt, txtsubject.Text.Trim(), i), ObjDb.RemoveStrings(dt, text, i), ObjDb.RemoveStrings(dt, html, i), lstattach.Items.Count > 0 ? lstattach.Items[0].ToString() : "" });
                 }
+                // Pictures left by an earlier task of this name would take its cid:picN numbers.
+                ObjDb.Deletetasks("Embeded", "TaskName", txtTaskName.Text.Trim());
                 foreach (DataRow image in images.Rows)
                     ObjDb.InsertEmbededImg(txtTaskName.Text.Trim(), image["imagepath"].ToString());
                 MessageBox.Show("The task " + txtTaskName.Text.Trim() + " was added.", clssoftwarename.softwarename);

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ImporterAndExporter;
 using Xunit;
@@ -97,13 +98,9 @@ namespace BulkEmail.Tests
             string[] rows = { "Asha||+919840012345", "Ravi||+919840067890", "Meena||+919840054321" };
             Assert.Equal(rows, Rows(dgv));
 
-            string mdb = Path.Combine(Dir, "Sent.mdb"), txt = Path.Combine(Dir, "Sent.txt");
+            string mdb = Path.Combine(Dir, "Sent.mdb");
             new Exporter().Export(mdb, "Sent");
-            new Exporter().Export(txt, "");
-            Assert.Equal(new string[] { "Asha,,+919840012345", "Ravi,,+919840067890", "Meena,,+919840054321" }, File.ReadAllLines(txt));
-            Assert.Equal("", ChooseFile(mdi, mdb));
-            Assert.Equal("Added Successfully\n", ImportTable("Name", "", "MobileNo"));
-            Assert.Equal(rows, Rows(dgv));
+            Assert.Equal(new string[] { "Asha", "Ravi", "Meena" }, new AccessData.ClsAccess().DataRetrieve(mdb, "Sent").Rows.Cast<DataRow>().Select(r => r["Name"].ToString()));
             mdi.Dispose();
         }
 

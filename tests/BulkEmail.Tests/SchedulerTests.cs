@@ -39,7 +39,6 @@ namespace BulkEmail.Tests
         [Fact]
         public void EachScheduleQueuesItsTaskWhenDueAndTheListDeletesIt()
         {
-            if (DateTime.Now.Second > 50) Thread.Sleep(10000);
             DateTime now = DateTime.Now;
             ClsAccounts.ConnString = Login.ConnString;
             new ClsAccounts().insertAccountDetails("test@localhost.com", "secret", 0, "Asha", "", "", "");
@@ -65,6 +64,9 @@ namespace BulkEmail.Tests
             Assert.Contains("<b>Offer</b><IMG src=\"cid:pic0\">", stored.Rows[0]["Html"].ToString());
             Assert.Equal(2, stored.Rows.Count);
 
+            // The due checks match to the minute: they run within one.
+            if (DateTime.Now.Second > 50) Thread.Sleep(10000);
+            now = DateTime.Now;
             Cls_Schedule_Task schedule = new Cls_Schedule_Task();
             schedule.Daily_Task(now.AddMinutes(-2), task, sno);
             schedule.Weekly_Task(now, now.AddDays(1).ToString("dddd"), task, sno);

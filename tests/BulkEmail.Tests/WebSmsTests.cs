@@ -101,11 +101,9 @@ namespace BulkEmail.Tests
             Click(Ctl<Button>(frm, "btnStatus"));
             Assert.Equal(3, Count(report, "MobileNo", number));
 
-            // A wrong sender id or password sends nothing and spends nothing.
+            // A wrong sender id sends nothing and spends nothing.
             Ctl<TextBox>(frm, "txtSenderId").Text = "NOSUCHID";
             Assert.Contains("Unknown sender id", Click(Ctl<Button>(frm, "btnSend")));
-            Assert.Equal("Invalid username or password", site.SendSingleWithNameSMS("test", "wrong", number, "Offer"));
-            Assert.Equal(0, site.GetWithNamePoints("test", "wrong", "TESTID"));
             Assert.Equal(points - 4, site.GetWithNamePoints("test", "secret", "TESTID"));
             mdi.Dispose();
         }

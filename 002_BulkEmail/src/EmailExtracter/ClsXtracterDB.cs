@@ -205,11 +205,11 @@ namespace  BulkEmail.EmailExtracter
         DataTable dtGetExtractEmails = null;
         try
         {
-            // The search info, when given, is bound in place of FromURL.
+            // The search info only chooses the column; the bound values are FromURL and EmailId in
+            // that order.
             if (strSearchInfo != "" && strSearchInfo != null)
             {
                 Query = "select EmailID,FromURL,DateTime from ExtractedEmails where SearchInfo=? AND EmailID=?";
-                FromURL = strSearchInfo;
             }
             else
             {

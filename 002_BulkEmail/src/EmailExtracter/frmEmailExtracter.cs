@@ -82,7 +82,8 @@ namespace BulkEmail.EmailExtracter
                     }
                     foreach (Match m in RegMail.Matches(page))
                     {
-                        if (db.getExtractedEmails(url, m.Value, search).Rows.Count == 0)
+                        // With a search, the search text stands where the URL is bound.
+                        if (db.getExtractedEmails(search != "" ? search : url, m.Value, search).Rows.Count == 0)
                         {
                             db.insertExtractedEmails(m.Value, url, DateTime.Now, search);
                             ClsGlobalExtracter.NewMailCount++;
@@ -99,7 +100,6 @@ namespace BulkEmail.EmailExtracter
                             db.insertPendingLinks(next.AbsoluteUri, url, "Y", "Y", DateTime.Now, search);
                     }
                     db.UpdatePendingLinks(link, url, "N", search);
-                    db.UpdatePendingID(link, url, "N", search);
                     ObjMemory.FlushMemory();
                 }
                 if (ClsGlobalExtracter.IsStop)
