@@ -577,6 +577,7 @@ namespace BulkEmail
             this.Name = "frmemergencyEmail";
             this.Text = " Email";
             this.Load += new System.EventHandler(this.frmemergencyEmail_Load);
+            this.Activated += new System.EventHandler(this.frmemergencyEmail_Activated);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmemergencyEmail_Paint);
             this.gbmessage.ResumeLayout(false);
             this.gbmessage.PerformLayout();

@@ -567,9 +567,23 @@ namespace BulkEmail
         /// <param name="e">Event handler as an parameter</param>
         private void frmemergencyEmail_Load(object sender, EventArgs e)
         {
-            // The recipient grid is the shared target control until TsbFullView replaces it.
+            // The recipient grid is the shared target control whenever this form is active, until
+            // TsbFullView replaces it.
             ImporterAndExporter.GlobalClass.TargetControl = dgvEmemail;
             frmemailload();
+            // Mono raises an MDI child's Activated only the first time: the main window tells the rest.
+            Form mdi = MdiParent;
+            if (mdi != null)
+            {
+                mdi.MdiChildActivate += frmemergencyEmail_Activated;
+                FormClosed += delegate { mdi.MdiChildActivate -= frmemergencyEmail_Activated; };
+            }
+        }
+
+        private void frmemergencyEmail_Activated(object sender, EventArgs e)
+        {
+            if (MdiParent == null || MdiParent.ActiveMdiChild == this)
+                ImporterAndExporter.GlobalClass.TargetControl = dgvEmemail;
         }
         #endregion
 

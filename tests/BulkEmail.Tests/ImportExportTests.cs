@@ -93,7 +93,11 @@ namespace BulkEmail.Tests
             frmMain mdi;
             DataGridView dgv = EmergencyGrid(out mdi);
             Assert.Equal(0, AccessDataExample.Program.Main(new string[] { Dir }));
+            dgv.Rows.Add("Kept", "kept@example.org", "");
             Assert.Equal("", ChooseFile(mdi, Path.Combine(Dir, "Contacts.mdb")));
+            // An e-mail column the table lacks (left from an earlier import) fails: no success, the grid as it was.
+            Assert.Equal("", ImportTable("Name", "Email", "PhoneNo"));
+            Assert.Equal(new string[] { "Kept|kept@example.org|" }, Rows(dgv));
             Assert.Equal("Added Successfully\n", ImportTable("Name", "", "PhoneNo"));
             string[] rows = { "Asha||+919840012345", "Ravi||+919840067890", "Meena||+919840054321" };
             Assert.Equal(rows, Rows(dgv));
@@ -114,23 +118,32 @@ namespace BulkEmail.Tests
             Assert.IsType<onlyconnect.HtmlEditor>(GlobalClass.TargetControl);
             Application.OpenForms["Preview"].Close();
             Assert.Same(dgv, GlobalClass.TargetControl);
+            // A list form opened and closed leaves the import to the active form's grid.
+            ClsAccounts.ConnString = Login.ConnString;
+            int blocked = new ClsAccounts().getBlokedMailIds().Rows.Count;
+            Open<frmBlockedList>(mdi, "tsmBlockedList").Close();
             string txt = Path.Combine(Dir, "two.txt");
-            File.WriteAllText(txt, "Kiran,kiran@example.org,9840011111\r\nLata,lata@example.org\r\n");
-            Assert.Equal("", ChooseFile(mdi, txt));
+            File.WriteAllText(txt, "Lata,lata@example.org\r\nKiran,kiran@example.org,9840011111\r\n");
+            string[] rows = { "lata|lata@example.org|", "kiran|kiran@example.org|+919840011111" };
             Form frm = GlobalClass.frmTextImport;
-            Assert.True(frm.Visible);
-            Ctl<ComboBox>(frm, "cboRowSeperator").Text = "ENTER";
-            Ctl<ComboBox>(frm, "cboColSeperator").Text = ",";
-            Ctl<NumericUpDown>(frm, "nmrNoOfColumns").Value = 3;
-            Assert.Equal("", Click(Ctl<Button>(frm, "btnOK")));
-            Assert.Equal(new string[] { "kiran|kiran@example.org|+919840011111", "lata|lata@example.org|" }, Rows(dgv));
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal("", ChooseFile(mdi, txt));
+                Assert.True(frm.Visible);
+                Ctl<ComboBox>(frm, "cboRowSeperator").Text = "ENTER";
+                Ctl<ComboBox>(frm, "cboColSeperator").Text = ",";
+                Ctl<NumericUpDown>(frm, "nmrNoOfColumns").Value = 3;
+                Assert.Equal("", Click(Ctl<Button>(frm, "btnOK")));
+                Assert.Equal(rows, Rows(dgv));
+                Assert.Equal(blocked, new ClsAccounts().getBlokedMailIds().Rows.Count);
 
-            // Back returns to the first page; the grid is then written to text, a row without a number too.
-            Click(Ctl<Button>(frm, "btnBack"));
-            Assert.True(GlobalClass.frmSelection.Visible);
-            Assert.False(frm.Visible);
-            new Exporter().Export(txt, "");
-            Assert.Equal(new string[] { "kiran,kiran@example.org,+919840011111", "lata,lata@example.org," }, File.ReadAllLines(txt));
+                // Back returns to the first page; the grid is then written to text, a row without a number on its own line.
+                Click(Ctl<Button>(frm, "btnBack"));
+                Assert.True(GlobalClass.frmSelection.Visible);
+                Assert.False(frm.Visible);
+                new Exporter().Export(txt, "");
+                Assert.Equal(new string[] { "lata,lata@example.org,", "kiran,kiran@example.org,+919840011111" }, File.ReadAllLines(txt));
+            }
             mdi.Dispose();
         }
 

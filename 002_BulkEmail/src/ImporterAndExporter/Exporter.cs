@@ -71,6 +71,8 @@ namespace ImporterAndExporter
                                 {
                                     sw.Write(dgv[j, i].Value.ToString() + "\r\n");
                                 }
+                                else
+                                    sw.Write("\r\n");
                             }
                             else
                             {

@@ -55,8 +55,8 @@ namespace ImporterAndExporter
             try
             {
 
-                // A null grid or table name, or a missing file, throws below. The catch only logs
-                // it, and flag keeps its initial true.
+                // A null grid or table name, or a missing file, throws below. The catch logs it
+                // and returns false.
                 if (dgview != null && System.IO.File.Exists(SourceFile) && TableName != null)
                 {
 
@@ -289,6 +289,7 @@ namespace ImporterAndExporter
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
+                flag = false;
             }
             return flag;
         }
