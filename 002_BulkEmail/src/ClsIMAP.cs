@@ -213,15 +213,15 @@ namespace BulkEmail
 
                     if (items.Length > 0)
                     {
-                        // The body comes only from the HTML part, with tags stripped. A
-                        // plain-text-only message gets "".
+                        // The body comes from the HTML part, with tags stripped. A
+                        // plain-text-only message gives its text.
                         if (m1.BodyHtml != null)
                         {
                             list.Add(RemoveAllHtmlTag(m1.BodyHtml));
                         }
                         else
                         {
-                            list.Add("");
+                            list.Add(m1.BodyText ?? "");
                         }
                     }
                     if (attachments.Length > 0)

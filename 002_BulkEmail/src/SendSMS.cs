@@ -94,6 +94,11 @@ namespace BulkEmail
                 lstaddmobileno.Items.Clear();
                 main.GetAllfields(lstaddmailid.SelectedItem.ToString(), txtUserName, txtUserPassword, txtpopserver, txtpopport, lstaddmobileno, txtfilterfrom, ref choice);
                 UI.putchecked(choice, rdbtFromSubject, rdbFullMsg, rdbUserOption);
+                // The number of characters and the IMAP/POP3 choice (attributes 5, 7, 8), so Save keeps them.
+                System.Collections.Generic.List<string> saved = new ClsReadwriteXML().GetAttributesByUsername(lstaddmailid.SelectedItem.ToString());
+                txtUserOption.Text = saved[5];
+                rdbImap.Checked = Convert.ToBoolean(saved[7]);
+                rdbPop.Checked = Convert.ToBoolean(saved[8]);
             }
         }
 

@@ -186,7 +186,7 @@ namespace BulkEmail
               strbody.Add(msg.From.ToString());
               string instr = msg.Subject.ToString();
               strbody.Add(instr.Replace("(Aspose.Network Evaluation)", ""));
-              strbody.Add(RemoveAllHtmlTag(msg.HtmlBody.ToString()));
+              strbody.Add(msg.HtmlBody != "" ? RemoveAllHtmlTag(msg.HtmlBody.ToString()) : msg.TextBody);
 
             
               if (msg.Attachments.Count>0)

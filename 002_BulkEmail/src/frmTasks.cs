@@ -5,9 +5,8 @@ using System.Windows.Forms;
 namespace BulkEmail
 {
     /// <summary>
-    /// Lists the scheduled tasks with the mail each one will queue, and deletes a task as a once
-    /// task is removed after its run: its Task row, its recipients' table and its assembly
-    /// information.
+    /// Lists the scheduled tasks with the mail each one will queue, and deletes a task whole: its
+    /// Task row, its recipients' table and its assembly information.
     /// </summary>
     public partial class frmTasks : Form, ICommonForm
     {
@@ -67,7 +66,8 @@ namespace BulkEmail
                 }
                 DataGridViewRow row = dgvTasks.CurrentRow;
                 string taskname = row.Cells["Taskname"].Value.ToString();
-                ObjDbStroages.deleteOncetask(Convert.ToDateTime(row.Cells["Datetime"].Value), Convert.ToInt32(row.Cells["SNo"].Value));
+                // By name: the scheduler may have moved a repeating task's time since the list was read.
+                ObjDbStroages.Deletetasks("Task", "Taskname", taskname);
                 ObjAccounts.DropTable(taskname);
                 ObjDbStroages.Deletetasks("Assemblyinformation", "Taskname", taskname);
                 dgvTaskMails.DataSource = null;

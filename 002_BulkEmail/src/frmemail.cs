@@ -261,6 +261,7 @@ namespace BulkEmail
             {
                 string email = dtTo.Rows[i][1].ToString().Trim();
                 string mobile = dtTo.Rows[i][2].ToString().Trim();
+                bool pause = false;
                 try
                 {
                     if (email != "" && !blocked.Contains(email.ToLower()) && RegExValidate.Process(ValidationTypes.Email, email))
@@ -268,8 +269,7 @@ namespace BulkEmail
                         ObjDb.sendingmail(account[0].ToString(), account[1].ToString(), account[5].ToString(), email, server[0].ToString(), Convert.ToInt32(server[1]),
                             ObjDb.RemoveStrings(dtTo, subject, i), new SiteIntegration.ClsSiteUI().FixQueryString(ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjAccount.GetLastUID() + 1, account[0].ToString(), email), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
                         mails++;
-                        if (clsGlobalFields.NoOfFields > 0 && mails % clsGlobalFields.NoOfFields == 0)
-                            Thread.Sleep(clsGlobalFields.Delay);
+                        pause = clsGlobalFields.NoOfFields > 0 && mails % clsGlobalFields.NoOfFields == 0;
                     }
                     if (mobile != "" && mobileMessage != "" && srv != null && srv.Connected)
                     {
@@ -288,6 +288,10 @@ namespace BulkEmail
                 else
                     ObjDb.DeleteToAddress("PendingMobileNo", mobile);
                 bgwSend.ReportProgress(i + 1, email != "" ? email : mobile);
+                // The pause comes after the recipient left the pending list, so a close during it
+                // sends nobody twice on Resume.
+                if (pause)
+                    Thread.Sleep(clsGlobalFields.Delay);
             }
         }
 

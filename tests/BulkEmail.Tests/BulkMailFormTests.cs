@@ -97,26 +97,34 @@ namespace BulkEmail.Tests
         public void UnfinishedSendIsPendingWhenTheFormOpensAgainAndResumes()
         {
             string tag = "pending" + DateTime.Now.Ticks;
-            NewDatabase(true);
+            NewDatabase(false);
+            // A pause of 8 s after each mail.
+            new ClsAccounts().insertAccountDetails("test@localhost.com", "secret", 0, "Asha", "", "1", "8");
+            new ClsAccounts().insertMailServer("localhost", 10025, true);
             // What Send keeps before the first mail, with one recipient already done.
             Cls_DbStroages db = new Cls_DbStroages();
             db.InsertPendingMSG("<P>Dear [Name]</P>", "Resumed " + tag, "Dear [Name]", "");
             DataTable to = db.convertTable(new DataGridView());
             to.Rows.Add("Ravi", "ravi-" + tag + "@example.org", "");
             to.Rows.Add("Sita", "sita-" + tag + "@example.org", "+15551230078");
+            to.Rows.Add("Uma", "uma-" + tag + "@example.org", "");
             db.StoreToAddress(to);
             db.DeleteToAddress("ravi-" + tag + "@example.org");
 
             frmMain mdi;
             frmemail frm = OpenForm(out mdi);
             DataGridView pending = Ctl<DataGridView>(frm, "dgvPending");
-            Assert.Equal(1, pending.Rows.Count);
+            Assert.Equal(2, pending.Rows.Count);
             Assert.Equal(new object[] { "sita-" + tag + "@example.org", "+15551230078" }, new[] { pending[0, 0].Value, pending[1, 0].Value });
             Click(Ctl<Button>(frm, "btnResume"));
+            // A mail sent leaves the pending list before the pause, so a close then would not send it again.
+            Assert.True(WaitFor(() => MailsWith(tag).Length == 1, 30), "timed out");
+            Assert.True(WaitFor(() => db.ReadpendingToAddress().Rows.Count == 1, 4), "still pending");
+            Assert.Single(MailsWith(tag));
             Assert.True(WaitFor(() => Ctl<Button>(frm, "btnSend").Enabled, 60), "timed out");
             string[] mails = MailsWith(tag);
-            Assert.Single(mails);
-            Assert.Contains("sita-" + tag, mails[0]);
+            Assert.Equal(2, mails.Length);
+            Assert.Contains(mails, m => m.Contains("sita-" + tag));
             Assert.Equal(0, pending.Rows.Count);
             Assert.Equal(0, db.ReadpendingToAddress().Rows.Count);
             mdi.Dispose();

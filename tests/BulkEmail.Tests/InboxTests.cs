@@ -35,7 +35,7 @@ namespace BulkEmail.Tests
             accounts.InsertAccount(Pop, "secret", "localhost", 10995, true, "localhost", 10025, true, true, false);
         }
 
-        /// <summary>Three new messages "tag 1".."tag 3" (newest last), the second with the attachment a.txt.</summary>
+        /// <summary>Three new messages "tag 1".."tag 3" (newest last), the second with the attachment a.txt, the third plain text.</summary>
         static string Fill()
         {
             string tag = "Inbox " + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -43,7 +43,7 @@ namespace BulkEmail.Tests
             for (int i = 1; i <= 3; i++)
                 File.WriteAllText(Dir + "/home/test/Maildir/new/" + (now + i) + "." + Guid.NewGuid().ToString("N"), string.Format(
                     "From: s{0}@example.com\r\nSubject: {1} {0}\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=M\r\n\r\n" +
-                    "--M\r\nContent-Type: text/html\r\n\r\n<p>Body {0}</p>\r\n" + (i == 2 ? "--M\r\nContent-Disposition: attachment; filename=a.txt\r\n\r\nattached\r\n" : "") + "--M--\r\n", i, tag));
+                    "--M\r\nContent-Type: text/" + (i == 3 ? "plain\r\n\r\nBody {0}" : "html\r\n\r\n<p>Body {0}</p>") + "\r\n" + (i == 2 ? "--M\r\nContent-Disposition: attachment; filename=a.txt\r\n\r\nattached\r\n" : "") + "--M--\r\n", i, tag));
             return tag;
         }
 
@@ -144,6 +144,7 @@ namespace BulkEmail.Tests
             inbox.DisConnect();
             DataTable left = inbox.ReadAllEmaills(user, 10);
             Assert.Null(Row(left, tag + " 2"));
+            Assert.Equal("Body 3", inbox.ReadMessage(Convert.ToInt32(Row(left, tag + " 3")["Uid"]))[2].Trim());
             foreach (string s in new[] { " 3", " 1" })
                 inbox.DeleteMsg(Convert.ToInt32(Row(left, tag + s)["Uid"]));
             inbox.DisConnect();

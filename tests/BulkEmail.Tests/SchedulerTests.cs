@@ -75,19 +75,22 @@ namespace BulkEmail.Tests
             schedule.Daily_Task(now, task, sno);
             schedule.Weekly_Task(now, now.ToString("dddd").ToUpper(), task, sno);
             schedule.Monthly_Task(now.Day, now, task, sno);
+            // The list is read before the repeating runs move the task's time.
+            frmTasks list = Open<frmTasks>(mdi, "tsmTasks");
+            DataGridView tasks = Ctl<DataGridView>(list, "dgvTasks");
+            tasks.CurrentCell = tasks.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Taskname"].Value.ToString() == task).Cells["Taskname"];
+            Assert.Equal(2, Ctl<DataGridView>(list, "dgvTaskMails").Rows.Count);
             schedule.Hourly_task(now, task, sno, 2);
             Assert.Equal(now.AddHours(2), (DateTime)new Cls_AddTasks().GetRemainingTask().Select("SNo = " + sno)[0]["Datetime"], TimeSpan.FromSeconds(60));
             schedule.Minutely_Task(now.AddHours(3), task, sno, 5);
             Assert.Equal(10, Queued(task));
             Assert.Equal(new[] { "meena@example.org", "ravi@example.org" }, new Cls_DbStroages().getallparametervalues().Select("TaskName = '" + task + "'").Select(r => r["ToAddress"].ToString()).Distinct().OrderBy(a => a));
 
-            frmTasks list = Open<frmTasks>(mdi, "tsmTasks");
-            DataGridView tasks = Ctl<DataGridView>(list, "dgvTasks");
-            tasks.CurrentCell = tasks.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Taskname"].Value.ToString() == task).Cells["Taskname"];
-            Assert.Equal(2, Ctl<DataGridView>(list, "dgvTaskMails").Rows.Count);
+            // Delete removes the whole task whatever its time now.
             Click(Ctl<Button>(list, "btnDelete"));
             Assert.DoesNotContain(tasks.Rows.Cast<DataGridViewRow>(), r => r.Cells["Taskname"].Value.ToString() == task);
             Assert.Equal(0, new ClsAccounts().ReadTask(task).Columns.Count);
+            Assert.Empty(new Cls_DbStroages().GetTheAssemblyInformation(task).Rows.Cast<DataRow>());
             mdi.Dispose();
         }
 
