@@ -96,6 +96,11 @@ namespace BulkEmail.Tests
             Assert.Equal("a@example.com", Ctl<TextBox>(frm, "txtfilterfrom").Text);
             Assert.Equal(new object[] { "5551230001", "5551230002" }, Ctl<ListBox>(frm, "lstaddmobileno").Items.Cast<object>());
             Assert.True(Ctl<RadioButton>(frm, "rdbtFromSubject").Checked);
+            // The POP3 account chosen after the IMAP one and saved unchanged keeps its choice and N.
+            accounts.SelectedIndex = 1;
+            Assert.True(Ctl<RadioButton>(frm, "rdbPop").Checked);
+            Click(Ctl<Button>(frm, "btnSave"));
+            Assert.Equal(new[] { "50", "", "False", "True", "5551230003" }, new ClsReadwriteXML().GetAttributesByUsername("test@localhost").Skip(5));
             frm.Close();
             mdi.Dispose();
         }
@@ -162,6 +167,8 @@ namespace BulkEmail.Tests
                 ((Timer)typeof(SendSMS).GetField("tmrwait", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).Interval = 1000;
                 // The first poll marks what is already in the mailbox as seen.
                 Assert.True(WaitFor(() => polls >= 1, 60), "no poll");
+                // It marks the start to the second, and only mail dated after that second is new.
+                System.Threading.Thread.Sleep(1100);
                 string body = string.Concat(Enumerable.Repeat("Mail to SMS alert test. ", 8)).TrimEnd();
                 Deliver(a, "Full " + id, body);
                 Deliver(b, "Short " + id, "not in the SMS");
