@@ -452,7 +452,7 @@ namespace BulkEmail
             {
                 oledbcon = new OleDbConnection(ConnString);
                 oledbcon.Open();
-                query = "insert into PendingList(PendingMailids,PendingMobileNo) values(?,?)";
+                query = "insert into PendingList values(?,?)";
                 oledbcmd = new OleDbCommand(query, oledbcon);
                 AddParameter(oledbcmd, mailid);
                 AddParameter(oledbcmd, mobileNo);

@@ -165,7 +165,7 @@ namespace BulkEmail
                 using (OleDbConnection connection = new OleDbConnection(connectionstring))
                 {
                     // Positional insert into MailQueue: id first, then five bound values, then the
-                    // port, then six more bound values. The AddText calls below must keep that
+                    // port, then eight more bound values. The AddText calls below must keep that
                     // order. The port is written as a quoted literal.
                     OleDbCommand cmd = new OleDbCommand("insert into MailQueue values(" + id + ",?,?,?,?,?,'" + PortNo + "',?,?,?,?,?,?,?,?)", connection);
                     AddText(cmd, UserName);

@@ -7,9 +7,7 @@ namespace Microsoft.Office.Interop.Access
 {
     public enum AcQuitOption
     {
-        acQuitPrompt = 0,
-        acQuitSaveAll = 1,
-        acQuitSaveNone = 2
+        acQuitSaveAll = 1
     }
 
     public class Application

@@ -12,9 +12,6 @@ namespace Microsoft.Office.Interop.Excel
 {
     public enum XlWBATemplate
     {
-        xlWBATChart = -4109,
-        xlWBATExcel4IntlMacroSheet = 4,
-        xlWBATExcel4MacroSheet = 3,
         xlWBATWorksheet = -4167
     }
 

@@ -11,8 +11,7 @@ namespace System.Data.OleDb
 {
     public enum OleDbType
     {
-        Empty = 0, SmallInt = 2, Integer = 3, Single = 4, Double = 5, Currency = 6, Date = 7, BSTR = 8,
-        Boolean = 11, Variant = 12, Decimal = 14, BigInt = 20, WChar = 130, VarChar = 200, VarWChar = 202, LongVarWChar = 203
+        Date = 7
     }
 
     public sealed class OleDbParameter
@@ -142,12 +141,6 @@ namespace System.Data.OleDb
             return new OleDbDataReader(Run(() => cmd.ExecuteReader()));
         }
 
-        public object ExecuteScalar()
-        {
-            using (OleDbDataReader reader = ExecuteReader())
-                return reader.Read() && reader.FieldCount > 0 ? reader.GetValue(0) : null;
-        }
-
         /// <summary>SQLite's errors come out as OleDbException, as the provider's would.</summary>
         internal static T Run<T>(Func<T> work)
         {
@@ -172,7 +165,6 @@ namespace System.Data.OleDb
         internal OleDbDataReader(SqliteDataReader reader) { _reader = reader; }
 
         public int FieldCount { get { return _reader.FieldCount; } }
-        public bool HasRows { get { return _reader.HasRows; } }
         public object this[int i] { get { return GetValue(i); } }
         public object this[string name] { get { return GetValue(_reader.GetOrdinal(name)); } }
 
@@ -209,8 +201,6 @@ namespace System.Data.OleDb
                 return Convert.ToDouble(v);
             return v;
         }
-
-        public bool IsDBNull(int i) { return GetValue(i) is DBNull; }
 
         public void Close() { _reader.Close(); }
 

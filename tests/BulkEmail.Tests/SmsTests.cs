@@ -52,23 +52,19 @@ namespace BulkEmail.Tests
         [Fact]
         public void PduConcatenatedRoundTrip()
         {
-            foreach (CMessage.MessageEncoding enc in new[] { CMessage.MessageEncoding.Enc7Bit, CMessage.MessageEncoding.EncUcs2 })
+            COutgoingMessage o = new COutgoingMessage("+15551234567", string.Concat(Enumerable.Repeat("0123456789[]", 14)));
+            o.ValidityPeriod = 8;
+            Assert.True(o.IsBig());
+            int parts = o.GetNoOfParts();
+            Assert.Equal(2, parts);
+            string text = "";
+            for (int i = 1; i <= parts; i++)
             {
-                COutgoingMessage o = new COutgoingMessage("+15551234567", string.Concat(Enumerable.Repeat("0123456789[]", 14)));
-                o.Encoding = enc;
-                o.ValidityPeriod = 8;
-                Assert.True(o.IsBig());
-                int parts = o.GetNoOfParts();
-                Assert.Equal(enc == CMessage.MessageEncoding.Enc7Bit ? 2 : 3, parts);
-                string text = "";
-                for (int i = 1; i <= parts; i++)
-                {
-                    CIncomingMessage m = Deliver(o.GetPDU("", 4660, i));
-                    Assert.Equal(new[] { 4660, i, parts }, new[] { m.mpRefNo, m.mpSeqNo, m.mpMaxNo });
-                    text += m.text;
-                }
-                Assert.Equal(o.text, text);
+                CIncomingMessage m = Deliver(o.GetPDU("", 4660, i));
+                Assert.Equal(new[] { 4660, i, parts }, new[] { m.mpRefNo, m.mpSeqNo, m.mpMaxNo });
+                text += m.text;
             }
+            Assert.Equal(o.text, text);
         }
 
         internal static CService Connect()

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
+using LumiSoft.Net.IMAP.Server;
 namespace  BulkEmail.EmailExtracter
 {
 	internal class ClsXtracterDB
