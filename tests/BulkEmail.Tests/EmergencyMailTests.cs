@@ -119,8 +119,6 @@ namespace BulkEmail.Tests
             Assert.Equal(3, new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("MobileNo LIKE '+91994301234%' AND Message = 'Flood: evacuate now' AND Status = 'Sent'").Length);
             Assert.Equal("Mail Sent Count: 3 Sms Count: 3", Ctl<Label>(form, "lblSentcount").Text);
             Assert.Contains("Sms Sent to +919943012347", Ctl<RichTextBox>(form, "rtbstatus").Text);
-            using (Preview preview = new Preview(Ctl<onlyconnect.HtmlEditor>(form, "rtbbody").GetDocumentSource()))
-                Assert.Equal(Ctl<onlyconnect.HtmlEditor>(form, "rtbbody").GetDocumentSource(), preview.rtbbody.GetDocumentSource());
             mdi.Dispose();
         }
 

@@ -113,9 +113,11 @@ namespace BulkEmail.Tests
         {
             frmMain mdi;
             DataGridView dgv = EmergencyGrid(out mdi);
-            // The editor's full view takes the target while it is open; closed, the grid has it again.
+            // The editor's full view shows its HTML and takes the target while it is open; closed, the grid has it again.
+            Ctl<onlyconnect.HtmlEditor>(dgv.FindForm(), "rtbbody").LoadDocument("<P>Dear <B>[UserName]</B></P>");
             Ctl<ToolStrip>(dgv.FindForm(), "tbbodyoptions").Items["TsbFullView"].PerformClick();
             Assert.IsType<onlyconnect.HtmlEditor>(GlobalClass.TargetControl);
+            Assert.Equal(((onlyconnect.HtmlEditor)GlobalClass.TargetControl).GetDocumentSource(), ((Preview)Application.OpenForms["Preview"]).rtbbody.GetDocumentSource());
             Application.OpenForms["Preview"].Close();
             Assert.Same(dgv, GlobalClass.TargetControl);
             // A list form opened and closed leaves the import to the active form's grid.
