@@ -88,8 +88,10 @@ namespace OpenPOP.POP3
     {
         private readonly Pop3Client client = new Pop3Client();
 
+        /// <summary>A new session each time: ClsPOP3 connects on every poll and disconnects only after reading mail.</summary>
         public void Connect(string host, int port, bool useSsl)
         {
+            if (client.IsConnected) client.Disconnect(true);
             client.Connect(host, port, useSsl ? SecureSocketOptions.SslOnConnect : SecureSocketOptions.None);
         }
 

@@ -146,6 +146,9 @@ namespace BulkEmail.Tests
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
             string a = "a" + id + "@example.com", b = "b" + id + "@example.com";
+            // The first poll takes the newest mail's date as the start: another test's mail dated ahead would hide these.
+            foreach (string sub in new[] { "new/", "cur/" })
+                foreach (string f in Directory.GetFiles(Maildir + sub)) File.Delete(f);
             frmMain mdi;
             OpenFresh(out mdi).Close();
             ClsReadwriteXML xml = new ClsReadwriteXML();
