@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 
 namespace BulkEmail
@@ -13,7 +12,6 @@ namespace BulkEmail
         #region Declaration Section
 
         clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", 0);
-        Cls_AddTasks ObjAddTasks = new Cls_AddTasks();
         Cls_DbStroages ObjDbStroages = new Cls_DbStroages();
         ClsAccounts ObjAccounts = new ClsAccounts();
 
@@ -46,7 +44,7 @@ namespace BulkEmail
 
         private void frmTasks_Load(object sender, EventArgs e)
         {
-            dgvTasks.DataSource = ObjAddTasks.GetRemainingTask().Copy();
+            dgvTasks.DataSource = ObjDbStroages.gettasks();
         }
 
         private void dgvTasks_SelectionChanged(object sender, EventArgs e)

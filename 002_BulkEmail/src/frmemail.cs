@@ -22,6 +22,7 @@ namespace BulkEmail
         Cls_DbStroages ObjDb = new Cls_DbStroages();
         ClsSaveMsg ObjSave = new ClsSaveMsg();
         ClsAccounts ObjAccount = new ClsAccounts();
+        SiteIntegration.ClsSiteUI ObjSiteUI = new SiteIntegration.ClsSiteUI();
         // What the worker sends, taken from the form when Send is pressed.
         DataTable dtTo;
         DataRow account;
@@ -166,7 +167,9 @@ namespace BulkEmail
                 ObjDb.deleteContext();
                 ObjDb.ReadInsertContextMenu(ObjDb.convertTable(dgvToMail));
                 ImporterAndExporter.GlobalClass.TargetControl = rtbbody;
-                new Preview(rtbbody.GetDocumentSource()).Show();
+                Preview prvw = new Preview(rtbbody.GetDocumentSource());
+                prvw.FormClosed += delegate { ImporterAndExporter.GlobalClass.TargetControl = dgvToMail; };
+                prvw.Show();
             }
             catch (Exception ex)
             {
@@ -267,7 +270,7 @@ namespace BulkEmail
                     if (email != "" && !blocked.Contains(email.ToLower()) && RegExValidate.Process(ValidationTypes.Email, email))
                     {
                         ObjDb.sendingmail(account[0].ToString(), account[1].ToString(), account[5].ToString(), email, server[0].ToString(), Convert.ToInt32(server[1]),
-                            ObjDb.RemoveStrings(dtTo, subject, i), new SiteIntegration.ClsSiteUI().FixQueryString(ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjAccount.GetLastUID() + 1, account[0].ToString(), email), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
+                            ObjDb.RemoveStrings(dtTo, subject, i), ObjSiteUI.FixQueryString(ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjAccount.GetLastUID() + 1, account[0].ToString(), email), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
                         mails++;
                         pause = clsGlobalFields.NoOfFields > 0 && mails % clsGlobalFields.NoOfFields == 0;
                     }
@@ -303,9 +306,7 @@ namespace BulkEmail
 
         private void bgwSend_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            ObjDb.deletePendingMessage("Pendingmessage");
-            ObjDb.deletePendingMessage("PendingList");
-            ShowPending();
+            btnClearPending_Click(sender, e);
             btnSend.Enabled = true;
             lblStatus.Text = "Done: " + pbarEmail.Value + " of " + pbarEmail.Maximum;
         }

@@ -2,14 +2,14 @@
 # Starts the stand-in of the web SMS / e-mail tracking site (not part of the product) for tests and
 # tries: the ASP.NET application in websms/ under Debian's mono-fastcgi-server4 (xsp4 of Debian
 # does not start on Mono 6.8: its TLS types are gone from Mono.Security), behind Debian's nginx on
-# 127.0.0.1:${WEBSMS_PORT:-8080} at /websms, the addresses in 002_BulkEmail/app.config.
+# 127.0.0.1:8080 at /websms, the addresses in 002_BulkEmail/app.config.
 # Its data is the file $WEBSMS_DIR/websms.xml (default /tmp/bulkemail-websms); when missing it is
 # made with one account: user test, password secret, sender id TESTID with 1000 points (more
-# <Account> rows add users, sender ids and points). Needs: apt-get install mono-fastcgi-server4 nginx-light
+# <Account> rows add users, sender ids and points). Needs: apt-get install mono-fastcgi-server4 nginx-light curl
 set -e
 HERE=$(cd "$(dirname "$0")" && pwd)
 export WEBSMS_DIR=${WEBSMS_DIR:-/tmp/bulkemail-websms}
-PORT=${WEBSMS_PORT:-8080} FCGI=$((${WEBSMS_PORT:-8080} + 1000))
+PORT=8080 FCGI=9080
 mkdir -p "$WEBSMS_DIR/tmp"
 [ -f "$WEBSMS_DIR/websms.xml" ] || cat > "$WEBSMS_DIR/websms.xml" <<XML
 <websms><Account><UserName>test</UserName><Password>secret</Password><SenderID>TESTID</SenderID><Points>1000</Points></Account></websms>

@@ -17,8 +17,6 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class AutoReplyTests
     {
-        static readonly string Dir = MailDir;
-
         static ClsAutoReply Rules()
         {
             ClsAutoReply.ConnString = Login.ConnString.Replace("BulkEmail.mdb", "BulkEmail1.mdb");
@@ -83,7 +81,7 @@ namespace BulkEmail.Tests
 
         static void Deliver(string from, string subject, string body, int minutes)
         {
-            File.WriteAllText(Dir + "/home/test/Maildir/new/" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "." + Guid.NewGuid().ToString("N"),
+            File.WriteAllText(MailDir + "/home/test/Maildir/new/" + DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "." + Guid.NewGuid().ToString("N"),
                 "From: <" + from + ">\r\nTo: test@localhost.com\r\nSubject: " + subject + "\r\nDate: " + DateTimeOffset.UtcNow.AddMinutes(minutes).ToString("r") +
                 "\r\nContent-Type: text/plain\r\n\r\n" + body + "\r\n");
         }
@@ -106,7 +104,7 @@ namespace BulkEmail.Tests
             new ClsAutoReplyUI().ProcessAutoReply();
             new ClsAutoReplyUI().ProcessAutoReply();
 
-            MimeKit.MimeMessage[] replies = Directory.GetFiles(Dir + "/smtp/new").Select(f => MimeKit.MimeMessage.Load(f))
+            MimeKit.MimeMessage[] replies = Directory.GetFiles(MailDir + "/smtp/new").Select(f => MimeKit.MimeMessage.Load(f))
                 .Where(m => m.Subject.EndsWith(tag)).ToArray();
             Assert.Single(replies);
             Assert.Equal(new[] { "Prices " + tag, "asker-" + tag + "@example.org", "Our list" },

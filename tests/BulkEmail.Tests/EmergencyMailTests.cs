@@ -1,12 +1,9 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
-using SMS_Library;
 using Xunit;
 using static BulkEmail.Tests.FormDriver;
 
@@ -23,7 +20,7 @@ namespace BulkEmail.Tests
         static readonly string Sink = MailDir + "/smtp/new/";
 
         /// <summary>Saves the account and the SMTP server, logs in and opens the form from the menu.</summary>
-        static frmemergencyEmail Open(int port, out frmMain mdi)
+        static frmemergencyEmail OpenForm(int port, out frmMain mdi)
         {
             ClsAccounts.ConnString = Login.ConnString;
             new Login("", "").checkuser("delete * from Login");
@@ -41,7 +38,7 @@ namespace BulkEmail.Tests
             Ctl<onlyconnect.HtmlEditor>(form, "rtbbody").HtmlDocument2.GetBody().innerHTML = html;
             Ctl<CheckBox>(form, "checkBox1").Checked = sms;
             string shown = Click(Ctl<Button>(form, "btnSend"));
-            WaitFor(() => !Ctl<ProgressBar>(form, "pbaremail").Visible, 60);
+            Assert.True(WaitFor(() => !Ctl<ProgressBar>(form, "pbaremail").Visible, 60), "timed out");
             return shown;
         }
 
@@ -54,12 +51,7 @@ namespace BulkEmail.Tests
         /// <summary>The modem stand-in as frmemail's Connect leaves it; returns where its record ends now.</summary>
         static long ConnectModem()
         {
-            Assert.True(File.Exists(ModemDir + "COM7"), "GSM modem stand-in is not running");
-            frmemail.srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
-            ManualResetEvent ready = new ManualResetEvent(false);
-            frmemail.srv.ReceivingEnabled += delegate { ready.Set(); };
-            frmemail.srv.Connect(true, false);
-            Assert.True(ready.WaitOne(60000), "could not connect to the modem stand-in");
+            frmemail.srv = SmsTests.Connect();
             return File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
         }
 
@@ -81,7 +73,8 @@ namespace BulkEmail.Tests
             string picture = Path.Combine(Path.GetTempPath(), "alert " + token + ".jpg");
             new Bitmap(4, 4).Save(picture, ImageFormat.Jpeg);
             frmMain mdi;
-            frmemergencyEmail form = Open(10025, out mdi);
+            frmemergencyEmail form = OpenForm(10025, out mdi);
+            DateTime began = DateTime.Now.AddSeconds(-1);
             long start = ConnectModem();
 
             frmAutoGenerateNo generator = Open<frmAutoGenerateNo>(mdi, "tsmNumberGenerator");
@@ -116,7 +109,7 @@ namespace BulkEmail.Tests
             string[][] sms = SentSms(start);
             Assert.Equal(new[] { "+919943012345", "+919943012346", "+919943012347" }, sms.Select(l => l[0]));
             Assert.All(sms, l => Assert.Equal("Flood: evacuate now", l[4]));
-            Assert.Equal(3, new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("MobileNo LIKE '+91994301234%' AND Message = 'Flood: evacuate now' AND Status = 'Sent'").Length);
+            Assert.Equal(3, new ClsAccounts().getSMSReport(began, DateTime.Now.AddSeconds(1)).Select("MobileNo LIKE '+91994301234%' AND Message = 'Flood: evacuate now' AND Status = 'Sent'").Length);
             Assert.Equal("Mail Sent Count: 3 Sms Count: 3", Ctl<Label>(form, "lblSentcount").Text);
             Assert.Contains("Sms Sent to +919943012347", Ctl<RichTextBox>(form, "rtbstatus").Text);
             mdi.Dispose();
@@ -127,7 +120,7 @@ namespace BulkEmail.Tests
         {
             string token = Guid.NewGuid().ToString("N").Substring(0, 8);
             frmMain mdi;
-            frmemergencyEmail form = Open(1, out mdi);
+            frmemergencyEmail form = OpenForm(1, out mdi);
             DataGridView grid = Ctl<DataGridView>(form, "dgvEmemail");
             grid.Rows.Add("Ravi", "ravi@example.org", "");
             grid.Rows.Add("Omar", "omar@example.org", "");
@@ -149,7 +142,7 @@ namespace BulkEmail.Tests
             string file = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(file, "ravi,ravi@example.org,+919943000001\nomar,omar@example.org,+919943000002\n");
             frmMain mdi;
-            frmemergencyEmail form = Open(10025, out mdi);
+            frmemergencyEmail form = OpenForm(10025, out mdi);
             new ImporterAndExporter.Importer().ImportTextFile(Ctl<DataGridView>(form, "dgvEmemail"), file, "\n", ",", 3, new ListBox());
             Assert.Equal("colMobile", Ctl<DataGridView>(form, "dgvEmemail").Columns[2].Name);
             long start = ConnectModem();

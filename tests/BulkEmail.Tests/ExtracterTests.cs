@@ -1,4 +1,4 @@
-using System.Data;
+using System.Reflection;
 using System.Linq;
 using System.Windows.Forms;
 using BulkEmail.EmailExtracter;
@@ -13,11 +13,11 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class ExtracterTests
     {
-        /// <summary>Waits for the crawl, then for the status timer (500 ms) to show its result.</summary>
-        static void WaitForCrawl()
+        /// <summary>Waits until the status timer has seen the crawl end and shown its result (it stops itself then).</summary>
+        static void WaitForCrawl(frmEmailExtracter form)
         {
-            Assert.True(WaitFor(() => ClsGlobalExtracter.IsSearchComplete, 30), "the crawl did not finish");
-            WaitFor(() => false, 1);
+            Timer status = (Timer)typeof(frmEmailExtracter).GetField("tmrStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.True(WaitFor(() => !status.Enabled, 30), "the crawl did not finish");
         }
 
         [Fact]
@@ -35,9 +35,9 @@ namespace BulkEmail.Tests
                 Ctl<CheckBox>(form, "chkSubLinks").Checked = true;
                 Click(Ctl<Button>(form, "btnStart"));
                 Click(Ctl<Button>(form, "btnStop"));
-                WaitForCrawl();
+                WaitForCrawl(form);
                 Click(Ctl<Button>(form, "btnResume"));
-                WaitForCrawl();
+                WaitForCrawl(form);
 
                 DataGridView grid = Ctl<DataGridView>(form, "dgvExtracted");
                 string[] found = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["EmailID"].Value.ToString()).OrderBy(a => a).ToArray();

@@ -88,7 +88,7 @@ namespace BulkEmail.Tests
         }
 
         [Fact]
-        public void AccessTableImportsAndTheGridExportsToAccessAndText()
+        public void AccessTableImportsAndTheGridExportsToAccess()
         {
             frmMain mdi;
             DataGridView dgv = EmergencyGrid(out mdi);

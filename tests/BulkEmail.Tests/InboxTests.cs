@@ -21,7 +21,6 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class InboxTests
     {
-        static readonly string Dir = MailDir;
         const string Imap = "test@localhost.com";
         const string Pop = "test@localhost";
 
@@ -41,7 +40,7 @@ namespace BulkEmail.Tests
             string tag = "Inbox " + Guid.NewGuid().ToString("N").Substring(0, 8);
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             for (int i = 1; i <= 3; i++)
-                File.WriteAllText(Dir + "/home/test/Maildir/new/" + (now + i) + "." + Guid.NewGuid().ToString("N"), string.Format(
+                File.WriteAllText(MailDir + "/home/test/Maildir/new/" + (now + i) + "." + Guid.NewGuid().ToString("N"), string.Format(
                     "From: s{0}@example.com\r\nSubject: {1} {0}\r\nMIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=M\r\n\r\n" +
                     "--M\r\nContent-Type: text/" + (i == 3 ? "plain\r\n\r\nBody {0}" : "html\r\n\r\n<p>Body {0}</p>") + "\r\n" + (i == 2 ? "--M\r\nContent-Disposition: attachment; filename=a.txt\r\n\r\nattached\r\n" : "") + "--M--\r\n", i, tag));
             return tag;
@@ -172,7 +171,7 @@ namespace BulkEmail.Tests
             Ctl<TextBox>(compose, "txtAttachment").Text = attach;
             ((onlyconnect.IHTMLDocument2)Ctl<onlyconnect.HtmlEditor>(compose, "rtbbody")).GetBody().innerHTML = "<b>Thanks</b>";
             Assert.Contains("was sent", Click(Ctl<Button>(compose, "btnSend")));
-            MimeKit.MimeMessage mail = Directory.GetFiles(Dir + "/smtp/new").Select(f => MimeKit.MimeMessage.Load(f)).Single(m => m.Subject == "Re: " + tag + " 2");
+            MimeKit.MimeMessage mail = Directory.GetFiles(MailDir + "/smtp/new").Select(f => MimeKit.MimeMessage.Load(f)).Single(m => m.Subject == "Re: " + tag + " 2");
             Assert.Equal(new[] { "s2@example.com", "copy@example.org", "test@localhost.com" }, new[] { mail.To.ToString(), mail.Cc.ToString(), mail.From.Mailboxes.Single().Address });
             Assert.Contains("<b>Thanks</b>", mail.HtmlBody);
             Assert.Equal(Path.GetFileName(attach), mail.Attachments.Single().ContentDisposition.FileName);

@@ -14,12 +14,10 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class MailTests
     {
-        static readonly string Dir = MailDir;
-
         /// <summary>Empties the test user's INBOX and writes three messages, each HTML + text with one attachment.</summary>
         static void FillInbox()
         {
-            string box = Dir + "/home/test/Maildir/";
+            string box = MailDir + "/home/test/Maildir/";
             foreach (string sub in new[] { "new", "cur" })
                 foreach (string f in Directory.GetFiles(box + sub)) File.Delete(f);
             // Fresh names each time (dovecot keeps UIDs by name), led by a time that orders them.

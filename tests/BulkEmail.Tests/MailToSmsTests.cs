@@ -146,6 +146,7 @@ namespace BulkEmail.Tests
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
             string a = "a" + id + "@example.com", b = "b" + id + "@example.com";
+            DateTime began = DateTime.Now.AddSeconds(-1);
             // The first poll takes the newest mail's date as the start: another test's mail dated ahead would hide these.
             foreach (string sub in new[] { "new/", "cur/" })
                 foreach (string f in Directory.GetFiles(Maildir + sub)) File.Delete(f);
@@ -163,8 +164,7 @@ namespace BulkEmail.Tests
             try
             {
                 Assert.Equal("", Click(Ctl<Button>(frm, "btnok")));
-                WaitFor(() => !frm.Visible, 5);
-                Assert.False(frm.Visible);
+                Assert.True(WaitFor(() => !frm.Visible, 5), "still shown");
                 int polls = 0;
                 ClsMain.AlertEmail.RunWorkerCompleted += delegate { polls++; };
                 ((Timer)typeof(SendSMS).GetField("tmrwait", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).Interval = 1000;
@@ -186,7 +186,7 @@ namespace BulkEmail.Tests
                 Assert.Equal(to["5551230001"], to["5551230002"]);
                 Assert.Equal(new[] { "Sender: " + b + " Sub : Short " + id }, to["5551230003"]);
                 Assert.Equal(to["5551230003"], to["5551230004"]);
-                Assert.Equal(6, new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Select("MobileNo LIKE '555123000%' AND Status = 'Sent'").Length);
+                Assert.Equal(6, new ClsAccounts().getSMSReport(began, DateTime.Now.AddSeconds(1)).Select("MobileNo LIKE '555123000%' AND Status = 'Sent'").Length);
             }
             finally
             {

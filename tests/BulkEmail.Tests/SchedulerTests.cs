@@ -45,12 +45,12 @@ namespace BulkEmail.Tests
             new ClsAccounts().insertMailServer("localhost", 10025, true);
             new Login("", "").checkuser("delete * from Login");
             frmMain mdi = LogIn("admin", "secret");
-            if (clsGlobalFields.frmmail.IsDisposed) clsGlobalFields.frmmail = new frmemail();
             frmemail mail = Open<frmemail>(mdi, "tsmBulkMail");
             string task = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Ctl<TextBox>(mail, "txtTaskName").Text = task;
             Ctl<ComboBox>(mail, "cmbTaskType").Text = "Daily";
-            Ctl<DateTimePicker>(mail, "dtpTaskDate").Value = now.AddDays(-3);
+            // Not due now: the main windows of earlier tests keep their schedulers running.
+            Ctl<DateTimePicker>(mail, "dtpTaskDate").Value = now.AddDays(-3).AddMinutes(-2);
             Assert.Contains("Add at least one recipient", Click(Ctl<Button>(mail, "btnAddTask")));
             DataGridView to = Ctl<DataGridView>(mail, "dgvToMail");
             to.Rows.Add("Ravi", "ravi@example.org", "");

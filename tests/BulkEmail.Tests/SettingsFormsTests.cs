@@ -23,15 +23,10 @@ namespace BulkEmail.Tests
             return LogIn("admin", "secret");
         }
 
-        static void Sql(string query)
-        {
-            new Login("", "").checkuser(query);
-        }
-
         [Fact]
         public void AccountAndSmtpServerAreSavedAndReadBackByANewForm()
         {
-            Sql("delete * from AccountDetails");
+            new Login("", "").checkuser("delete * from AccountDetails");
             frmMain mdi = Start();
             frmSettings settings = Open<frmSettings>(mdi, "tsmAccount");
             Ctl<TextBox>(settings, "txtPassword").Text = "secret";

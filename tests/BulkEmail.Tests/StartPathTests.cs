@@ -38,8 +38,7 @@ namespace BulkEmail.Tests
         {
             NoUsers();
             frmMain mdi = LogIn("admin", "secret");
-            Menu(mdi, "tsmUsers").PerformClick();
-            frmUsers users = (frmUsers)mdi.MdiChildren[0];
+            frmUsers users = Open<frmUsers>(mdi, "tsmUsers");
             Ctl<TextBox>(users, "txtUserName").Text = "clerk";
             Ctl<TextBox>(users, "txtPassword").Text = "pw1";
             Click(Ctl<Button>(users, "btnAddUser"));
@@ -47,8 +46,7 @@ namespace BulkEmail.Tests
 
             mdi = LogIn("clerk", "pw1");
             Assert.Equal(2, clsGlobalFields.loginRole);
-            Menu(mdi, "tsmUsers").PerformClick();
-            users = (frmUsers)mdi.MdiChildren[0];
+            users = Open<frmUsers>(mdi, "tsmUsers");
             Ctl<TextBox>(users, "txtNewPassword").Text = "pw2";
             Click(Ctl<Button>(users, "btnChangePassword"));
             Ctl<TextBox>(users, "txtUserName").Text = "other";
@@ -71,11 +69,7 @@ namespace BulkEmail.Tests
             mdi.Show();
             clsBaloonTool.Host();
             ImporterAndExporter.GlobalClass.ui.Messageboxs("To : a@example.com", "From : b@example.com", 2);
-            for (int i = 0; i < 50 && clsBaloonTool.notifyIcon == null; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            Assert.True(WaitFor(() => clsBaloonTool.notifyIcon != null, 10), "no balloon");
             Assert.Equal("From : b@example.com", clsBaloonTool.notifyIcon.BalloonTipText);
             mdi.Dispose();
         }

@@ -121,7 +121,6 @@ namespace BulkEmail.Tests
             accounts.insertMailServer("localhost", 10025, true);
 
             // A bulk mail carries the links, with the id its report row is expected to get.
-            if (clsGlobalFields.frmmail.IsDisposed) clsGlobalFields.frmmail = new frmemail();
             frmemail mail = Open<frmemail>(mdi, "tsmBulkMail");
             Ctl<DataGridView>(mail, "dgvToMail").Rows.Add("Ravi", to, "");
             Ctl<TextBox>(mail, "txtsubject").Text = "Tracked " + id;

@@ -110,7 +110,7 @@ namespace BulkEmail.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://www.google.com/search?q=")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://search.example/search?q=")]
         public string SearchEngin {
             get {
                 return ((string)(this["SearchEngin"]));
