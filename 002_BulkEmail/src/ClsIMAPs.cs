@@ -235,7 +235,7 @@ namespace BulkEmail
 
 
         /// <summary>
-        /// The HTML part without its tags, else the plain-text part as it is; "" when the message has neither.
+        /// The HTML part without its tags, else the plain-text part; "" when the message has neither.
         /// </summary>
         public string ReadTEXTBody(int Uid)
         {
@@ -257,7 +257,7 @@ namespace BulkEmail
                     }
                     else if (mime.BodyText != null)
                     {
-                        Body = mime.BodyText;
+                        Body = RemoveAllHtmlTag(mime.BodyText);
                     }
                 }
 
