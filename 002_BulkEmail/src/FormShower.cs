@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BulkEmail
@@ -12,9 +13,17 @@ namespace BulkEmail
             frm.MdiParent = (Form)FormStack.MdiForm;
             frm.Paint += new PaintEventHandler(getForm_Paint);
             frm.Activated += new EventHandler(getForm_Activated);
+            // Mono raises a child's Activated only when the child itself is activated, not when it
+            // becomes the active child because another one closed; the main window's
+            // MdiChildActivate raises it then.
+            Form mdi = frm.MdiParent;
+            EventHandler childActivate = delegate { if (mdi.ActiveMdiChild == frm) OnActivated.Invoke(frm, new object[] { EventArgs.Empty }); };
+            mdi.MdiChildActivate += childActivate;
+            frm.FormClosed += delegate { mdi.MdiChildActivate -= childActivate; };
             frm.Visible = true;
             frm.BringToFront();
         }
+        private static readonly MethodInfo OnActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic);
         private static void getForm_Activated(Object sender, EventArgs e)
         {
             ICommonForm frm = (ICommonForm)sender;

@@ -571,19 +571,11 @@ namespace BulkEmail
             // TsbFullView replaces it.
             ImporterAndExporter.GlobalClass.TargetControl = dgvEmemail;
             frmemailload();
-            // Mono raises an MDI child's Activated only the first time: the main window tells the rest.
-            Form mdi = MdiParent;
-            if (mdi != null)
-            {
-                mdi.MdiChildActivate += frmemergencyEmail_Activated;
-                FormClosed += delegate { mdi.MdiChildActivate -= frmemergencyEmail_Activated; };
-            }
         }
 
         private void frmemergencyEmail_Activated(object sender, EventArgs e)
         {
-            if (MdiParent == null || MdiParent.ActiveMdiChild == this)
-                ImporterAndExporter.GlobalClass.TargetControl = dgvEmemail;
+            ImporterAndExporter.GlobalClass.TargetControl = dgvEmemail;
         }
         #endregion
 

@@ -11,8 +11,8 @@ using static BulkEmail.Tests.FormDriver;
 namespace BulkEmail.Tests
 {
     /// <summary>
-    /// The import and export wizard (File > Import, File > Export) on the grid of frmemergencyEmail
-    /// and on a blocked-address list, through GlobalClass's wizard forms as a user drives them.
+    /// The import and export wizard (File > Import, File > Export) on the grids of frmemergencyEmail
+    /// and frmemail and on a blocked-address list, through GlobalClass's wizard forms as a user drives them.
     /// </summary>
     [Collection("Database")]
     public class ImportExportTests
@@ -27,10 +27,7 @@ namespace BulkEmail.Tests
             new Login("", "").checkuser("delete * from Smster");
             mdi = LogIn("admin", "secret");
             GlobalClass.frmAccess.Visible = GlobalClass.frmTextImport.Visible = false;
-            frmemergencyEmail frm = new frmemergencyEmail();
-            frm.MdiParent = mdi;
-            frm.Show();
-            return Ctl<DataGridView>(frm, "dgvEmemail");
+            return Ctl<DataGridView>(Open<frmemergencyEmail>(mdi, "tsmEmergencyMail"), "dgvEmemail");
         }
 
         /// <summary>File > Import, the file typed in, Next; returns the message shown.</summary>
@@ -120,16 +117,18 @@ namespace BulkEmail.Tests
             Assert.Equal(((onlyconnect.HtmlEditor)GlobalClass.TargetControl).GetDocumentSource(), ((Preview)Application.OpenForms["Preview"]).rtbbody.GetDocumentSource());
             Application.OpenForms["Preview"].Close();
             Assert.Same(dgv, GlobalClass.TargetControl);
-            // A list form opened and closed leaves the import to the active form's grid.
             ClsAccounts.ConnString = Login.ConnString;
             int blocked = new ClsAccounts().getBlokedMailIds().Rows.Count;
-            Open<frmBlockedList>(mdi, "tsmBlockedList").Close();
             string txt = Path.Combine(Dir, "two.txt");
             File.WriteAllText(txt, "Lata,lata@example.org\r\nKiran,kiran@example.org,9840011111\r\n");
             string[] rows = { "lata|lata@example.org|", "kiran|kiran@example.org|+919840011111" };
             Form frm = GlobalClass.frmTextImport;
             for (int i = 0; i < 2; i++)
             {
+                // A list form opened and closed leaves the import to the active form's grid: the
+                // emergency mail's, then the bulk mail's.
+                Open<frmBlockedList>(mdi, "tsmBlockedList").Close();
+                Assert.Same(dgv, GlobalClass.TargetControl);
                 Assert.Equal("", ChooseFile(mdi, txt));
                 Assert.True(frm.Visible);
                 Ctl<ComboBox>(frm, "cboRowSeperator").Text = "ENTER";
@@ -145,6 +144,8 @@ namespace BulkEmail.Tests
                 Assert.False(frm.Visible);
                 new Exporter().Export(txt, "");
                 Assert.Equal(new string[] { "lata,lata@example.org,", "kiran,kiran@example.org,+919840011111" }, File.ReadAllLines(txt));
+                dgv.FindForm().Close();
+                dgv = Ctl<DataGridView>(Open<frmemail>(mdi, "tsmBulkMail"), "dgvToMail");
             }
             mdi.Dispose();
         }

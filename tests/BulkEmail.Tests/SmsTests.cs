@@ -78,6 +78,16 @@ namespace BulkEmail.Tests
             return srv;
         }
 
+        /// <summary>The modem stand-in's sent.txt lines from that offset on, split into their fields.</summary>
+        static string[][] SentSince(long start)
+        {
+            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
+            {
+                fs.Seek(start, SeekOrigin.Begin);
+                return new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
+            }
+        }
+
         [Fact]
         public void ServiceSendsListThroughModem()
         {
@@ -100,16 +110,39 @@ namespace BulkEmail.Tests
             }
             Assert.Equal(new[] { true, true }, processed);
             Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
-            string[][] sent;
-            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
-            {
-                fs.Seek(start, SeekOrigin.Begin);
-                sent = new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
-            }
+            string[][] sent = SentSince(start);
             Assert.Equal(3, sent.Length);
             Assert.Equal(new[] { "+15551230001", "0", "0", "0", "Short one" }, sent[0]);
             Assert.Equal(new[] { "1", "2" }, sent.Skip(1).Select(l => l[2]));
             Assert.Equal(list[1].text, sent[1][4] + sent[2][4]);
+        }
+
+        /// <summary>Sends from Connected on, while the indications are still being set up: none is lost.</summary>
+        [Fact]
+        public void SmsSentRightAfterConnectGoesOutOnce()
+        {
+            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
+            ManualResetEvent ready = new ManualResetEvent(false);
+            srv.ReceivingEnabled += delegate { ready.Set(); };
+            List<COutgoingMessage> list = new List<COutgoingMessage>();
+            srv.Connect(true, false);
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => srv.Connected, 60000), "could not connect to the modem stand-in");
+                for (DateTime end = DateTime.Now.AddSeconds(60); !ready.WaitOne(0) && DateTime.Now < end; )
+                {
+                    list.Add(new COutgoingMessage("+15551230003", "Early " + list.Count));
+                    srv.SendMessage(list[list.Count - 1]);
+                }
+            }
+            finally
+            {
+                srv.Disconnect();
+            }
+            Assert.True(ready.WaitOne(0));
+            Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
+            Assert.Equal(list.Select(m => m.text), SentSince(start).Select(l => l[4]));
         }
 
         [Fact]

@@ -303,7 +303,10 @@ namespace SMS_Library
             }
             if ((bool)isIndicationsEnabled)
             {
-                atHandler.EnableIndications(deviceInfo.manufacturer);
+                lock (_SYNC_)
+                {
+                    atHandler.EnableIndications(deviceInfo.manufacturer);
+                }
                 if (serialDriver.keepalive == null)
                 {
                     serialDriver.keepalive = new CKeepAlive();
@@ -333,7 +336,10 @@ namespace SMS_Library
             }
             else
             {
-                atHandler.DisableIndications();
+                lock (_SYNC_)
+                {
+                    atHandler.DisableIndications();
+                }
             }
         }
         /// <summary>
