@@ -59,11 +59,7 @@ namespace BulkEmail.Tests
         {
             frmemail.srv.Disconnect();
             frmemail.srv = null;
-            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
-            {
-                fs.Seek(start, SeekOrigin.Begin);
-                return new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
-            }
+            return Sent(start);
         }
 
         [Fact]

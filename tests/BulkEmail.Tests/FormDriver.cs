@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -16,6 +18,16 @@ namespace BulkEmail.Tests
     {
         public static readonly string ModemDir = Environment.GetEnvironmentVariable("GSM_MODEM_DIR") ?? "/tmp/gsm-modem/";
         public static readonly string MailDir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
+
+        /// <summary>The modem stand-in's sent.txt lines from that offset on, split into their fields.</summary>
+        public static string[][] Sent(long start)
+        {
+            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
+            {
+                fs.Seek(start, SeekOrigin.Begin);
+                return new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
+            }
+        }
 
         /// <summary>Runs the message loop until done() holds or the time is up; returns done().</summary>
         public static bool WaitFor(Func<bool> done, int seconds)

@@ -132,15 +132,6 @@ namespace BulkEmail.Tests
             File.Move(Maildir + "tmp/" + name, Maildir + "new/" + name);
         }
 
-        static string[][] Sent(long start)
-        {
-            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.OpenOrCreate, FileAccess.Read, FileShare.ReadWrite))
-            {
-                fs.Seek(start, SeekOrigin.Begin);
-                return new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
-            }
-        }
-
         [Fact]
         public void NewMailIsTextedToEachAccountsNumbersOnce()
         {

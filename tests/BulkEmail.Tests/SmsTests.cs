@@ -78,16 +78,6 @@ namespace BulkEmail.Tests
             return srv;
         }
 
-        /// <summary>The modem stand-in's sent.txt lines from that offset on, split into their fields.</summary>
-        static string[][] SentSince(long start)
-        {
-            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
-            {
-                fs.Seek(start, SeekOrigin.Begin);
-                return new StreamReader(fs).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(l => l.Split('\t')).ToArray();
-            }
-        }
-
         [Fact]
         public void ServiceSendsListThroughModem()
         {
@@ -110,7 +100,7 @@ namespace BulkEmail.Tests
             }
             Assert.Equal(new[] { true, true }, processed);
             Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
-            string[][] sent = SentSince(start);
+            string[][] sent = Sent(start);
             Assert.Equal(3, sent.Length);
             Assert.Equal(new[] { "+15551230001", "0", "0", "0", "Short one" }, sent[0]);
             Assert.Equal(new[] { "1", "2" }, sent.Skip(1).Select(l => l[2]));
@@ -142,7 +132,7 @@ namespace BulkEmail.Tests
             }
             Assert.True(ready.WaitOne(0));
             Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
-            Assert.Equal(list.Select(m => m.text), SentSince(start).Select(l => l[4]));
+            Assert.Equal(list.Select(m => m.text), Sent(start).Select(l => l[4]));
         }
 
         [Fact]
