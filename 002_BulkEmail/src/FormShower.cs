@@ -8,6 +8,9 @@ namespace BulkEmail
 {
     class FormShower
     {
+        // Form.OnActivated, which raises a form's Activated event.
+        private static readonly MethodInfo OnActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic);
+
         public static void ShowForm(Form frm)
         {
             frm.MdiParent = (Form)FormStack.MdiForm;
@@ -17,13 +20,16 @@ namespace BulkEmail
             // becomes the active child because another one closed; the main window's
             // MdiChildActivate raises it then.
             Form mdi = frm.MdiParent;
-            EventHandler childActivate = delegate { if (mdi.ActiveMdiChild == frm) OnActivated.Invoke(frm, new object[] { EventArgs.Empty }); };
+            EventHandler childActivate = delegate
+            {
+                if (mdi.ActiveMdiChild == frm)
+                    OnActivated.Invoke(frm, new object[] { EventArgs.Empty });
+            };
             mdi.MdiChildActivate += childActivate;
             frm.FormClosed += delegate { mdi.MdiChildActivate -= childActivate; };
             frm.Visible = true;
             frm.BringToFront();
         }
-        private static readonly MethodInfo OnActivated = typeof(Form).GetMethod("OnActivated", BindingFlags.Instance | BindingFlags.NonPublic);
         private static void getForm_Activated(Object sender, EventArgs e)
         {
             ICommonForm frm = (ICommonForm)sender;

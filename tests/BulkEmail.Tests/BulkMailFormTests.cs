@@ -46,7 +46,7 @@ namespace BulkEmail.Tests
         public void ConnectsTheModemAndSendsMailAndSmsSkippingTheBlockedAddress()
         {
             string tag = "bulk" + DateTime.Now.Ticks;
-            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            long start = SentEnd();
             NewDatabase(true);
             new ClsAccounts().insertBlockedList("mira-" + tag + "@example.org");
             frmMain mdi;
@@ -84,11 +84,7 @@ namespace BulkEmail.Tests
             Assert.Equal(new[] { "Sent", "Sent" }, report.Select(r => r["Status"].ToString()));
             DataRow sms = new ClsAccounts().getSMSReport(DateTime.Today, DateTime.Today.AddDays(1)).Rows[0];
             Assert.Equal(new object[] { "+15551230077", "Hi Sita", "Sent" }, new[] { sms["MobileNo"], sms["Message"], sms["Status"] });
-            using (FileStream fs = new FileStream(ModemDir + "sent.txt", FileMode.Open, FileAccess.Read))
-            {
-                fs.Seek(start, SeekOrigin.Begin);
-                Assert.Equal("+15551230077\t0\t0\t0\tHi Sita", new StreamReader(fs).ReadToEnd().Trim());
-            }
+            Assert.Equal(new[] { "+15551230077", "0", "0", "0", "Hi Sita" }, Assert.Single(Sent(start)));
             Assert.Equal(0, new Cls_DbStroages().ReadpendingMessage().Rows.Count);
             mdi.Dispose();
         }

@@ -52,7 +52,7 @@ namespace BulkEmail.Tests
         static long ConnectModem()
         {
             frmemail.srv = SmsTests.Connect();
-            return File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            return SentEnd();
         }
 
         static string[][] SentSms(long start)

@@ -19,6 +19,12 @@ namespace BulkEmail.Tests
         public static readonly string ModemDir = Environment.GetEnvironmentVariable("GSM_MODEM_DIR") ?? "/tmp/gsm-modem/";
         public static readonly string MailDir = Environment.GetEnvironmentVariable("MAIL_STUB_DIR") ?? "/tmp/bulkemail-mail";
 
+        /// <summary>Where the modem stand-in's sent.txt ends now.</summary>
+        public static long SentEnd()
+        {
+            return File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+        }
+
         /// <summary>The modem stand-in's sent.txt lines from that offset on, split into their fields.</summary>
         public static string[][] Sent(long start)
         {

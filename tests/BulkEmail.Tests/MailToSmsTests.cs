@@ -151,7 +151,7 @@ namespace BulkEmail.Tests
             Ctl<TextBox>(frm, "txtpopport").Text = "10993";
             Ctl<TextBox>(frm, "txtportno").Text = "COM7";
             frmemail.srv = SmsTests.Connect();
-            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            long start = SentEnd();
             try
             {
                 Assert.Equal("", Click(Ctl<Button>(frm, "btnok")));

@@ -67,13 +67,20 @@ namespace BulkEmail.Tests
             Assert.Equal(o.text, text);
         }
 
-        internal static CService Connect()
+        /// <summary>Connects to the modem stand-in and returns at once; ReceivingEnabled sets ready.</summary>
+        static CService Connect(ManualResetEvent ready)
         {
             Assert.True(File.Exists(ModemDir + "COM7"), "GSM modem stand-in is not running");
             CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
-            ManualResetEvent ready = new ManualResetEvent(false);
             srv.ReceivingEnabled += delegate { ready.Set(); };
             srv.Connect(true, false);
+            return srv;
+        }
+
+        internal static CService Connect()
+        {
+            ManualResetEvent ready = new ManualResetEvent(false);
+            CService srv = Connect(ready);
             Assert.True(ready.WaitOne(60000), "could not connect to the modem stand-in");
             return srv;
         }
@@ -81,7 +88,7 @@ namespace BulkEmail.Tests
         [Fact]
         public void ServiceSendsListThroughModem()
         {
-            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
+            long start = SentEnd();
             CService srv = Connect();
             // With an SMSC number the AT+CMGS length leaves out its header; the stand-in checks it.
             srv.SmscNumber = "+15550100000";
@@ -111,12 +118,10 @@ namespace BulkEmail.Tests
         [Fact]
         public void SmsSentRightAfterConnectGoesOutOnce()
         {
-            long start = File.Exists(ModemDir + "sent.txt") ? new FileInfo(ModemDir + "sent.txt").Length : 0;
-            CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
+            long start = SentEnd();
             ManualResetEvent ready = new ManualResetEvent(false);
-            srv.ReceivingEnabled += delegate { ready.Set(); };
+            CService srv = Connect(ready);
             List<COutgoingMessage> list = new List<COutgoingMessage>();
-            srv.Connect(true, false);
             try
             {
                 Assert.True(SpinWait.SpinUntil(() => srv.Connected, 60000), "could not connect to the modem stand-in");
