@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using SMS_Library;
 using Xunit;
 using static BulkEmail.Tests.FormDriver;
@@ -138,6 +139,68 @@ namespace BulkEmail.Tests
             Assert.True(ready.WaitOne(0));
             Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
             Assert.Equal(list.Select(m => m.text), Sent(start).Select(l => l[4]));
+        }
+
+        /// <summary>
+        /// Lists sent on worker threads, as the forms' BackgroundWorkers send them, while the UI
+        /// thread scrolls: the workers must not pump the UI thread's X events. The UI thread runs
+        /// in an application domain of its own, with its own X connection, so a hang stays there.
+        /// </summary>
+        [Fact]
+        public void ListsSentOnWorkersWhileUiScrolls()
+        {
+            long start = SentEnd();
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    // A hang, where there is one, comes mostly on the first send of an X connection.
+                    for (int i = 0; i < 4; i++)
+                    {
+                        AppDomain.CreateDomain("scroll" + i, null, AppDomain.CurrentDomain.SetupInformation).DoCallBack(ScrollWhileSending);
+                    }
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ui.Join(120000), "the UI thread or a worker hung");
+            Assert.Null(error);
+            Assert.Equal(16, Sent(start).Length);
+        }
+
+        static void ScrollWhileSending()
+        {
+            CService srv = Connect();
+            try
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    // A new form each time: the X events of its showing are still pending as the worker starts.
+                    Form f = new Form();
+                    Panel pn = new Panel();
+                    pn.AutoScroll = true;
+                    pn.Dock = DockStyle.Fill;
+                    pn.Controls.Add(new Label { Size = new System.Drawing.Size(200, 5000) });
+                    f.Controls.Add(pn);
+                    f.Show();
+                    Thread worker = new Thread(() => srv.SendMessage(new List<COutgoingMessage> { new COutgoingMessage("+15551230004", "Scroll"), new COutgoingMessage("+15551230005", "Scroll") }));
+                    worker.Start();
+                    for (int y = 0; worker.IsAlive; y ^= 100)
+                    {
+                        pn.AutoScrollPosition = new System.Drawing.Point(0, y);
+                    }
+                    f.Close();
+                }
+            }
+            finally
+            {
+                srv.Disconnect();
+            }
         }
 
         [Fact]

@@ -1006,7 +1006,12 @@ namespace SMS_Library
                             result = -1;
                             // DoEvents lets a caller on the UI thread handle pause and stop
                             // clicks, which set isPaused or isAborted, before the check below.
-                            System.Windows.Forms.Application.DoEvents();
+                            // Only that thread pumps: under Mono a worker thread that pumps can
+                            // take the X event the UI thread waits for, and both threads hang.
+                            if (System.Windows.Forms.Application.MessageLoop)
+                            {
+                                System.Windows.Forms.Application.DoEvents();
+                            }
                             if (TakeActionOnPauseOrStop())
                             {
                                 return;
@@ -1331,7 +1336,10 @@ namespace SMS_Library
                         else
                         {
                             result = -1;
-                            System.Windows.Forms.Application.DoEvents();
+                            if (System.Windows.Forms.Application.MessageLoop)
+                            {
+                                System.Windows.Forms.Application.DoEvents();
+                            }
                             if (TakeActionOnPauseOrStop())
                             {
                                 return;
