@@ -111,8 +111,9 @@ namespace BulkEmail
             {
                 ObjLog.Write(ex);
             }
-            // On an empty MailReport max(ID) is DBNull: the last id is then 0.
-            return dt.Rows[0]["ID"] != DBNull.Value ? Convert.ToInt64(dt.Rows[0]["ID"]) : 0;
+            // On an empty MailReport max(ID) is DBNull, and a failed query leaves no row: the last
+            // id is then 0.
+            return dt.Rows.Count > 0 && dt.Rows[0]["ID"] != DBNull.Value ? Convert.ToInt64(dt.Rows[0]["ID"]) : 0;
         }
         /// <summary>
         /// Runs the given SQL text unchanged and logs any error that ReturnQuery passes up.
@@ -791,10 +792,11 @@ namespace BulkEmail
                 // insertTempPendingTable can name the same columns in the same order.
                 // createTempTable must therefore run before rows are inserted.
                 ImporterAndExporter.GlobalClass.Query = Status1.Substring(0, Status1.Length - 1);
-                Status = Status.Substring(0, Status.Length - 1);
                 // Removes the varchar definition made for a caption named ID, so the ID autonumber
-                // column is not declared twice.
+                // column is not declared twice; this runs before the trailing comma is cut, so a
+                // last caption named ID is matched too.
                 Status = Status.Replace("[ID] varchar(255),", "");
+                Status = Status.Substring(0, Status.Length - 1);
                 oledbcon = new OleDbConnection(ConnString);
                 oledbcon.Open();
                 String ss = "create table " + QuoteName(TableName) + " (" + Status + ")";

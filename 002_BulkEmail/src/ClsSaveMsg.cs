@@ -137,7 +137,8 @@ namespace BulkEmail
         #region " For Reading From DataGrid "
         /// <summary>
         /// Columns 0 and 1 must hold values. A null in either throws, which is logged and leaves
-        /// the list with only the rows read before it.
+        /// the list with only the rows read before it. A grid of two columns (the pending grid's
+        /// e-mail and mobile) has no third value.
         /// </summary>
         private void DataGrids(DataGridView dgvToMail)
         {
@@ -153,7 +154,7 @@ namespace BulkEmail
                         {
 
                             // The mobile number is optional and is stored as an empty string.
-                            if (dgvToMail[2, i].Value != null)
+                            if (dgvToMail.ColumnCount > 2 && dgvToMail[2, i].Value != null)
                             {
                                 Addresses.Add(new Address(dgvToMail[0, i].Value.ToString(), dgvToMail[1, i].Value.ToString(), dgvToMail[2, i].Value.ToString()));
                             }

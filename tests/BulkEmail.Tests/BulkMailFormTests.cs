@@ -140,6 +140,7 @@ namespace BulkEmail.Tests
             Ctl<onlyconnect.HtmlEditor>(frm, "rtbbody").LoadDocument("<P>Dear [Name]</P>");
             Ctl<TextBox>(frm, "txtMobileMessage").Text = "Hi";
             Ctl<ListBox>(frm, "lstattach").Items.Add(file);
+            ((DataTable)Ctl<DataGridView>(frm, "dgvPending").DataSource).Rows.Add("sita@example.org", "+15551230078");
             Ctl<ComboBox>(frm, "cmbSaved").Text = "Spring offer";
             Assert.Contains("was saved", Click(Ctl<Button>(frm, "btnSave")));
             mdi.Dispose();
@@ -156,6 +157,8 @@ namespace BulkEmail.Tests
             Assert.Equal(new[] { "Ravi|ravi@example.org|+15551230001", "O'Neil|oneil@example.org|" },
                 dgv.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value + "|" + r.Cells[2].Value));
             Assert.Equal(new object[] { file }, Ctl<ListBox>(frm, "lstattach").Items.Cast<object>());
+            DataGridView pending = Ctl<DataGridView>(frm, "dgvPending");
+            Assert.Equal(new object[] { "sita@example.org", "+15551230078" }, new[] { pending[0, 0].Value, pending[1, 0].Value });
 
             Click(Ctl<Button>(frm, "btnDelete"));
             Assert.Empty(saved.Items);

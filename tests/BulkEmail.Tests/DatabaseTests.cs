@@ -52,6 +52,27 @@ namespace BulkEmail.Tests
         }
 
         [Fact]
+        public void ImportedTableWithALastIdCaptionAndLastIdOfNoDatabase()
+        {
+            // An imported table whose last caption is ID: its values go into the autonumber ID.
+            ClsAccounts.ConnString = Login.ConnString;
+            DataTable imported = new DataTable();
+            foreach (string caption in new[] { "Name", "E Mail", "ID" })
+                imported.Columns.Add(caption);
+            imported.Rows.Add("Asha", "asha@example.org", "7");
+            string name = "Imported" + Guid.NewGuid().ToString("N");
+            ClsAccounts accounts = new ClsAccounts();
+            Assert.True(accounts.createTempTable(imported, name));
+            accounts.insertTempPendingTable(imported, name);
+            Assert.Equal("asha@example.org", accounts.GetMailReport("select EMail from [" + name + "] where ID = 7").Rows[0][0]);
+
+            // A database that cannot be opened gives the last mail id 0.
+            ClsAccounts.ConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=/nonexistent/BulkEmail.mdb";
+            Assert.Equal(0, accounts.GetLastUID());
+            ClsAccounts.ConnString = Login.ConnString;
+        }
+
+        [Fact]
         public void ServiceQueueAndOnceTaskRoundTrip()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataBase/BulkEmail.mdb"));

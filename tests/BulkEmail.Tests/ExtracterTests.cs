@@ -52,6 +52,10 @@ namespace BulkEmail.Tests
                 Click(Ctl<Button>(form, "btnRemove"));
                 Assert.Equal(0, grid.Rows.Count);
             }
+            // With a search text, an address stored for that search is found whatever page it was on.
+            ClsXtracterDB db = new ClsXtracterDB();
+            db.insertExtractedEmails("asha@example.org", "http://127.0.0.1:8090/contact.html", System.DateTime.Now, "shoes");
+            Assert.Equal(1, db.getExtractedEmails("http://127.0.0.1:8090/team.html", "asha@example.org", "shoes").Rows.Count);
         }
     }
 }

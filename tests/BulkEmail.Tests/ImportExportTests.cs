@@ -106,6 +106,32 @@ namespace BulkEmail.Tests
         }
 
         [Fact]
+        public void XlsxAppendKeepsTheNumbersAndAShortTextRowFails()
+        {
+            frmMain mdi;
+            DataGridView dgv = EmergencyGrid(out mdi);
+            dgv.Rows.Add("Asha", "asha@example.org", "9840012345");
+            dgv.Rows.Add("Ravi", "", "9840067890");
+            string xlsx = Path.Combine(Dir, "append.xlsx");
+            new Exporter().Export(xlsx, "");
+            // The workbook named is read, not the wizard's last file; appended rows keep their
+            // numbers, rows of a number alone too.
+            GlobalClass.FilePath = "";
+            Assert.True(new Importer().ImportMe(dgv, new ListBox(), xlsx, "[Sheet1$]", "[Names]", "[MobileNo]"));
+            GlobalClass.Count = 1;
+            bool appended = new Importer().ImportMe(dgv, new ListBox(), xlsx, "[Sheet1$]", "[Names]", "[EmailAddress]", "[MobileNo]");
+            GlobalClass.Count = 0;
+            Assert.True(appended);
+            Assert.Equal(new string[] { "Asha||+919840012345", "Ravi||+919840067890", "Asha|asha@example.org|+919840012345" }, Rows(dgv));
+
+            // A text row with fewer fields than the columns chosen fails the import.
+            string txt = Path.Combine(Dir, "short.txt");
+            File.WriteAllText(txt, "Lata,lata@example.org\r\nKiran\r\n");
+            Assert.False(new Importer().ImportTextFile(dgv, txt, "\r\n", ",", 2, new ListBox()));
+            mdi.Dispose();
+        }
+
+        [Fact]
         public void TextFileRowsFillTheGridAndGoBackToText()
         {
             frmMain mdi;

@@ -206,11 +206,11 @@ namespace  BulkEmail.EmailExtracter
         DataTable dtGetExtractEmails = null;
         try
         {
-            // The search info only chooses the column; the bound values are FromURL and EmailId in
-            // that order.
+            // The search info, when given, is bound in place of FromURL.
             if (strSearchInfo != "" && strSearchInfo != null)
             {
                 Query = "select EmailID,FromURL,DateTime from ExtractedEmails where SearchInfo=? AND EmailID=?";
+                FromURL = strSearchInfo;
             }
             else
             {
@@ -257,8 +257,8 @@ namespace  BulkEmail.EmailExtracter
 
 		#region Insert
         /// <summary>
-        /// Failures inside the command are rolled back in ExecuteQuery and never reach this catch.
-        /// Only a failure to open the connection is logged here.
+        /// Failures inside the command are rolled back in ExecuteQuery and logged here, as is a
+        /// failure to open the connection.
         /// </summary>
         public void insertExtractedEmails(string EmailId, string fromurl,DateTime dtime, string SearchInfo)
         {
@@ -410,8 +410,8 @@ namespace  BulkEmail.EmailExtracter
 
         /// <summary>
         /// The same flag is bound to both columns, so only rows where IsMailID and IsLinks both
-        /// equal it are removed. There is no try here, so a failure to open the connection reaches
-        /// the caller.
+        /// equal it are removed. There is no try here, so a failure to open the connection or of the
+        /// delete reaches the caller.
         /// </summary>
         public void RemoveAllSearchLink(string Ispending)
         {
@@ -523,8 +523,7 @@ namespace  BulkEmail.EmailExtracter
 
                 connection.Open();
                 // Open sits outside the try, so a connection failure propagates. Any failure after
-                // this point is rolled back and swallowed, so callers cannot tell whether the
-                // command ran.
+                // this point is rolled back and then propagates too, to the caller's catch.
                 OleDbTransaction transaction = connection.BeginTransaction();
                 try
                 {
@@ -539,6 +538,7 @@ namespace  BulkEmail.EmailExtracter
                 catch (Exception)
                 {
                     transaction.Rollback();
+                    throw;
                 }
                 finally
                 {

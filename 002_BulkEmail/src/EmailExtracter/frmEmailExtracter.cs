@@ -82,8 +82,7 @@ namespace BulkEmail.EmailExtracter
                     }
                     foreach (Match m in RegMail.Matches(page))
                     {
-                        // With a search, the search text stands where the URL is bound.
-                        if (db.getExtractedEmails(search != "" ? search : url, m.Value, search).Rows.Count == 0)
+                        if (db.getExtractedEmails(url, m.Value, search).Rows.Count == 0)
                         {
                             db.insertExtractedEmails(m.Value, url, DateTime.Now, search);
                             ClsGlobalExtracter.NewMailCount++;

@@ -296,9 +296,9 @@ namespace ImporterAndExporter
 
         /// <summary>
         /// Returns a new table with Name, Address and MobileNo holding the existing rows followed
-        /// by the new ones. Only rows with both a name and an address are kept, and only those two
-        /// fields are copied, so MobileNo is always empty in the result. Example: 3 existing rows,
-        /// one without a name, plus 2 valid new rows give 4 rows.
+        /// by the new ones. Only rows with both a name and an address, or with a mobile number,
+        /// are kept, with all three fields. Example: 3 existing rows, one with neither a name nor a
+        /// number, plus 2 valid new rows give 4 rows.
         /// </summary>
         public DataTable AddValuetogrid(DataTable dtOriginal, DataTable dtTemp)
         {
@@ -310,11 +310,14 @@ namespace ImporterAndExporter
             {
                 for (int i = 0; i < dtOriginal.Rows.Count; i++)
                 {
-                    if (dtOriginal.Rows[i][0].ToString() != "" && dtOriginal.Rows[i][1].ToString() != "")
+                    // A grid table of two columns has no mobile number.
+                    string mobile = dtOriginal.Columns.Count > 2 ? dtOriginal.Rows[i][2].ToString() : "";
+                    if ((dtOriginal.Rows[i][0].ToString() != "" && dtOriginal.Rows[i][1].ToString() != "") || mobile != "")
                     {
                         DataRow NewRow = TempDT.NewRow();
                         NewRow[0] = dtOriginal.Rows[i][0].ToString();
                         NewRow[1] = dtOriginal.Rows[i][1].ToString();
+                        NewRow[2] = mobile;
                         TempDT.Rows.Add(NewRow);
                     }
                 }
@@ -326,11 +329,12 @@ namespace ImporterAndExporter
 
             for (int i = 0; i < dtTemp.Rows.Count; i++)
             {
-                if (dtTemp.Rows[i][0].ToString() != "" && dtTemp.Rows[i][1].ToString() != "")
+                if ((dtTemp.Rows[i][0].ToString() != "" && dtTemp.Rows[i][1].ToString() != "") || dtTemp.Rows[i][2].ToString() != "")
                 {
                     DataRow NewRow = dtOriginal.NewRow();
                     NewRow[0] = dtTemp.Rows[i][0].ToString();
                     NewRow[1] = dtTemp.Rows[i][1].ToString();
+                    NewRow[2] = dtTemp.Rows[i][2].ToString();
                     dtOriginal.Rows.Add(NewRow);
                 }
             }
@@ -516,9 +520,10 @@ namespace ImporterAndExporter
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
+                // Errors, including a missing file or a short row, are logged and return false.
+                // Rows added before the failure stay in the grid.
+                return false;
             }
-            // Errors, including a missing file or a short row, are logged in the catch above and
-            // true is still returned. Rows added before the failure stay in the grid.
             return true;
         }
 
@@ -723,7 +728,7 @@ namespace ImporterAndExporter
             else if (SourceFile.EndsWith(".xls", true, System.Threading.Thread.CurrentThread.CurrentCulture))
                 conStr = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + SourceFile + ";Extended Properties=Excel 8.0;";
             else if (SourceFile.EndsWith(".xlsx", true, System.Threading.Thread.CurrentThread.CurrentCulture))
-                conStr = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + GlobalClass.FilePath + ";Extended Properties=Excel 12.0;";
+                conStr = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + SourceFile + ";Extended Properties=Excel 12.0;";
             else
                 throw (new ArgumentException("Invalid File Format.\nIt must be Excel or Access"));
 

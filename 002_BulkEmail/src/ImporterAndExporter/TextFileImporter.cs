@@ -440,6 +440,7 @@ namespace ImporterAndExporter
 			b = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Point(0, 0), new   System.Drawing.Point(form.Width, form.Height),Color.White   ,   Color.FromArgb(72,159,255));
 
 			graphics.FillRectangle(b, 0, 0, form.Width, form.Height); 
+			b.Dispose();
 		}
 
 		private void TextFileImporter_Load(object sender, System.EventArgs e)

@@ -656,7 +656,7 @@ namespace ImporterAndExporter
                         for (int j = i + 1; j < gv.Rows.Count; )
                         {
                             Compare2 = gv.Rows[j].Cells[colIndex].Value == null ? "" : gv.Rows[j].Cells[colIndex].Value.ToString();
-                            if (Compare1 == Compare2)
+                            if (Compare1 == Compare2 && !gv.Rows[j].IsNewRow)
                             {
                                 gv.Rows.Remove(gv.Rows[j]);
                             }
