@@ -807,7 +807,9 @@ namespace BulkEmail
             }
             catch (Exception)
             {
-                oledbcon.Close();
+                // A table with no caption kept (a sheet without a header row) fails before any
+                // connection is made.
+                if (oledbcon != null) oledbcon.Close();
                 flag = false;
             }
             return flag;

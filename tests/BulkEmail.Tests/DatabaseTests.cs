@@ -65,6 +65,10 @@ namespace BulkEmail.Tests
             Assert.True(accounts.createTempTable(imported, name));
             accounts.insertTempPendingTable(imported, name);
             Assert.Equal("asha@example.org", accounts.GetMailReport("select EMail from [" + name + "] where ID = 7").Rows[0][0]);
+            // A sheet without a header row (columns F1, F2, ...) gives no table, and no crash.
+            DataTable headerless = new DataTable();
+            headerless.Columns.Add("F1");
+            Assert.False(new ClsAccounts().createTempTable(headerless, name + "F"));
 
             // A database that cannot be opened gives the last mail id 0.
             ClsAccounts.ConnString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=/nonexistent/BulkEmail.mdb";

@@ -429,6 +429,7 @@ namespace ImporterAndExporter
             Graphics g = e.Graphics;
             LinearGradientBrush brushh = new LinearGradientBrush(new Point(0, 0), new Point(fc.Width, fc.Height), Color.White, Color.FromArgb(72, 159, 255));
             g.FillRectangle(brushh, 0, 0, fc.Width, fc.Height);
+            brushh.Dispose();
         }
 
         private void frmAccessFileSelection_Activated(object sender, EventArgs e)
