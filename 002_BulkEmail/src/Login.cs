@@ -89,10 +89,11 @@ namespace BulkEmail
             {
                 oledbcon = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "\\WindowsService\\DataBase\\BulkEmail.mdb;persist security Info=false");
                 oledbcon.Open();
-                query = "UPDATE Login SET Login.[Password] = ? WHERE (((Login.Password)=?))";
+                query = "UPDATE Login SET Login.[Password] = ? WHERE (((Login.Password)=?) AND ((Login.Username)=?))";
                 oledbcmd = new OleDbCommand(query, oledbcon);
                 oledbcmd.Parameters.AddWithValue("@NewPassword", Password ?? "");
                 oledbcmd.Parameters.AddWithValue("@OldPassword", clsGlobalFields.loginPassword ?? "");
+                oledbcmd.Parameters.AddWithValue("@Username", UserName ?? "");
                 oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
             }

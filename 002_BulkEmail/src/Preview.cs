@@ -34,7 +34,8 @@ namespace BulkEmail
         #region Methods
 
         /// <summary>
-        /// Fills the font list from the installed families and the size list with 0 to 75.
+        /// Fills the font list from the installed families and the size list with 1 to 7, the sizes
+        /// the FontSize command takes.
         /// </summary>
         public void PreviewLoad()
         {
@@ -48,7 +49,7 @@ namespace BulkEmail
                 cmbfonts.AutoCompleteCustomSource.Add(font.Name);
             }
             cmbfontsize.Items.Clear();
-            for (int font = 0; font <= 75; font++)
+            for (int font = 1; font <= 7; font++)
             { 
                 cmbfontsize.Items.Add(font);
                 
@@ -124,7 +125,7 @@ namespace BulkEmail
             this.ClrDialog.ShowHelp = true;
             if (this.ClrDialog.ShowDialog() == DialogResult.OK)
             {
-                this.rtbbody.HtmlDocument2.ExecCommand("ForeColor", false, ClrDialog.Color.Name.ToString());
+                this.rtbbody.HtmlDocument2.ExecCommand("ForeColor", false, "#" + (ClrDialog.Color.ToArgb() & 0xFFFFFF).ToString("x6"));
             }
 
         }

@@ -88,18 +88,25 @@ namespace BulkEmail
             string strType = "";
             int incremntValue = 0;
 
-            if (rdbDecrement.Checked)
+            try
             {
-                strType = "Decrement";
-                incremntValue=Convert.ToInt16(txtDecrement.Text);
+                if (rdbDecrement.Checked)
+                {
+                    strType = "Decrement";
+                    incremntValue=Convert.ToInt16(txtDecrement.Text);
+                }
+                else if (rdbIncrement.Checked)
+                {
+                    strType = "Increment";
+                    incremntValue = Convert.ToInt16(txtIncrement.Text);
+                }
+
+                dgvGenerateNo.DataSource = ObjGeneratir.GenerateNumbers(txtCountryCode.Text.Trim(), txtStart.Text, txtStartingNo.Text, strType, incremntValue, Convert.ToInt16(txtHowmany.Text), CboxAddCountryCode.Checked);
             }
-            else if (rdbIncrement.Checked)
+            catch (Exception ex)
             {
-                strType = "Increment";
-                incremntValue = Convert.ToInt16(txtIncrement.Text);
+                MessageBox.Show(ex.Message, clssoftwarename.softwarename);
             }
-          
-            dgvGenerateNo.DataSource = ObjGeneratir.GenerateNumbers(txtCountryCode.Text.Trim(), txtStart.Text, txtStartingNo.Text, strType, incremntValue, Convert.ToInt16(txtHowmany.Text), CboxAddCountryCode.Checked);
         }
 
         private void CboxAddCountryCode_CheckedChanged(object sender, EventArgs e)

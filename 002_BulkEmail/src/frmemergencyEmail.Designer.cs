@@ -356,7 +356,7 @@ namespace BulkEmail
             this.tphtml.TabIndex = 1;
             this.tphtml.Text = "HTML";
             this.tphtml.UseVisualStyleBackColor = true;
-            this.tphtml.Paint += new System.Windows.Forms.PaintEventHandler(this.tphtml_Paint);
+            this.tphtml.VisibleChanged += new System.EventHandler(this.tphtml_VisibleChanged);
             this.tphtml.Click += new System.EventHandler(this.tphtml_Click);
             // 
             // rtbhtml

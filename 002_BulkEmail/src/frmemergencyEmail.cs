@@ -94,7 +94,7 @@ namespace BulkEmail
                     imagetable.Rows.Add(dr);
 
                     temphtmlmessage = temphtmlmessage.Substring(ind, temphtmlmessage.Length - ind); 
-                    ind = temphtmlmessage.IndexOf("src=");
+                    ind = temphtmlmessage.IndexOf("src=\"file:///");
                     if (ind == -1)
                     {
                         break;
@@ -132,7 +132,7 @@ namespace BulkEmail
                     result = result.Replace(desc, "cid:pic" + count.ToString());
                     temphtmlmessage = temphtmlmessage.Substring(ind, temphtmlmessage.Length - ind);
                     count++;
-                    ind = temphtmlmessage.IndexOf("src=");
+                    ind = temphtmlmessage.IndexOf("src=\"file:///");
                     if (ind == -1)
                     {
                         break;
@@ -171,6 +171,10 @@ namespace BulkEmail
         /// <param name="e">Event handler as event parameter</param>
         private void btnSend_Click(object sender, EventArgs e)
         {
+            // A send in progress keeps its recipients, pictures and message: Send does nothing
+            // until it ends.
+            if (SendEmail.IsBusy)
+                return;
             // A whitespace-only subject counts as empty.
             if (txtsubject.Text.Trim() != "")
             {
@@ -181,6 +185,13 @@ namespace BulkEmail
 
                 // innerText can be null for an empty body and is treated as "".
                 strText = ((object)eleplaintext.innerText != null) ? eleplaintext.innerText : "";
+                TempMessage = strText;
+
+                // The image table and the cid HTML are built from the same document source, so
+                // row N and cid:picN refer to the same picture. dt is a form field that the
+                // worker thread reads later in mailsending.
+                dt = Loadingimages(rtbbody.GetDocumentSource());
+                TempHtmlMessage = replace_srctocontentid(rtbbody.GetDocumentSource());
                 if (strText == "")
                 {
                     if (MessageBox.Show("Message not given .\r\nWould you like to continue?", Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly) == DialogResult.Yes)
@@ -190,14 +201,6 @@ namespace BulkEmail
                 }
                 else
                 {
-                    TempMessage = strText;
-
-                    // The image table and the cid HTML are built from the same document source, so
-                    // row N and cid:picN refer to the same picture. dt is a form field that the
-                    // worker thread reads later in mailsending.
-                    dt = Loadingimages(rtbbody.GetDocumentSource());
-                    TempHtmlMessage = replace_srctocontentid(rtbbody.GetDocumentSource());
-
                     this.CheckConditions();
                 }
             }
@@ -324,8 +327,8 @@ namespace BulkEmail
             try
             {
 
-                // With no SMS gateway object, mail is sent with an empty mobile message. If the
-                // gateway exists but is not connected, nothing is sent at all.
+                // With no SMS gateway object, or one that is not connected, mail is sent with an
+                // empty mobile message.
                 if (frmemail.srv != null)
                 {
                     if (frmemail.srv.Connected)
@@ -350,7 +353,11 @@ namespace BulkEmail
                             SetAccountInfo();
                         }
                     }
-                    else MobileMessage = "";
+                    else
+                    {
+                        MobileMessage = "";
+                        SetAccountInfo();
+                    }
                 }
                 else
                 {
@@ -450,8 +457,8 @@ namespace BulkEmail
         {
             if (cld1.ShowDialog() == DialogResult.OK)
             {
-                // Color.Name gives a named color or, for a custom pick, an ARGB hex string.
-                rtbbody.HtmlDocument2.ExecCommand("ForeColor", false, cld1.Color.Name.ToString());
+                // The colour goes as #rrggbb, which the ForeColor command takes for a named or custom pick.
+                rtbbody.HtmlDocument2.ExecCommand("ForeColor", false, "#" + (cld1.Color.ToArgb() & 0xFFFFFF).ToString("x6"));
             }
         }
 
@@ -988,9 +995,9 @@ namespace BulkEmail
                     cmbfonts.AutoCompleteCustomSource.Add(oFontFamily.Name);
                 }
                 cmbfontsize.Items.Clear();
-                // The size list offers 0 to 75, and the chosen item goes unchanged to the FontSize
-                // command.
-                for (int i = 0; i <= 75; i++)
+                // The size list offers 1 to 7, the sizes the FontSize command takes, and the chosen
+                // item goes unchanged to it.
+                for (int i = 1; i <= 7; i++)
                 {
                     cmbfontsize.Items.Add(i);
                 }
@@ -1179,9 +1186,9 @@ namespace BulkEmail
 
         /// <summary>
         /// Setting Text here raises rtbhtml_TextChanged, which writes the text back into the editor
-        /// body. This happens on every repaint of the tab.
+        /// body. This happens when the tab is shown or hidden, not on a repaint, so edits stay.
         /// </summary>
-        private void tphtml_Paint(object sender, PaintEventArgs e)
+        private void tphtml_VisibleChanged(object sender, EventArgs e)
         {
             rtbhtml.Text = rtbbody.GetDocumentSource();
         }

@@ -197,11 +197,12 @@ namespace onlyconnect
             return true;
         }
 
-        /// <summary>Color.Name gives "Red" for a named colour and "ffff8000" (ARGB) for another.</summary>
+        /// <summary>
+        /// A colour name becomes #rrggbb as MSHTML writes it; any other value ("#ff8000", or an ARGB
+        /// string such as "ffff8000", which MSHTML does not read) stays as it is.
+        /// </summary>
         private static string HtmlColor(string name)
         {
-            if (Regex.IsMatch(name, "^[0-9a-fA-F]{8}$"))
-                return "#" + name.Substring(2).ToLowerInvariant();
             Color c = Color.FromName(name);
             return c.IsKnownColor ? "#" + c.R.ToString("x2") + c.G.ToString("x2") + c.B.ToString("x2") : name;
         }

@@ -65,8 +65,21 @@ namespace BulkEmail.Tests
             return (frmMain)FormStack.MdiForm;
         }
 
-        /// <summary>Presses the button; each message box it shows is closed and its text kept.</summary>
-        public static string Click(Button btn)
+        /// <summary>
+        /// Presses the button; each message box it shows is closed and its text kept, or, given an
+        /// answer, answered with the button of that text (so is a common dialog such as a colour's).
+        /// </summary>
+        public static string Click(Button btn, string answer = null)
+        {
+            return Press(btn.PerformClick, answer);
+        }
+
+        public static string Click(ToolStripItem item, string answer = null)
+        {
+            return Press(item.PerformClick, answer);
+        }
+
+        static string Press(Action press, string answer)
         {
             string shown = "";
             Timer t = new Timer();
@@ -74,15 +87,17 @@ namespace BulkEmail.Tests
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.GetType().Name == "MessageBoxForm")
+                    if (f.GetType().Name == "MessageBoxForm" || (answer != null && f.GetType().Name == "DialogForm"))
                     {
-                        shown += f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "\n";
-                        f.Close();
+                        if (f.GetType().Name == "MessageBoxForm")
+                            shown += f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f) + "\n";
+                        Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+                        if (button != null) button.PerformClick(); else f.Close();
                         break;
                     }
             };
             t.Start();
-            btn.PerformClick();
+            press();
             t.Dispose();
             return shown;
         }

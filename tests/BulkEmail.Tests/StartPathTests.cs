@@ -40,11 +40,12 @@ namespace BulkEmail.Tests
             frmMain mdi = LogIn("admin", "secret");
             frmUsers users = Open<frmUsers>(mdi, "tsmUsers");
             Ctl<TextBox>(users, "txtUserName").Text = "clerk";
-            Ctl<TextBox>(users, "txtPassword").Text = "pw1";
+            // The administrator's password: the clerk's change leaves the administrator's alone.
+            Ctl<TextBox>(users, "txtPassword").Text = "secret";
             Click(Ctl<Button>(users, "btnAddUser"));
             mdi.Dispose();
 
-            mdi = LogIn("clerk", "pw1");
+            mdi = LogIn("clerk", "secret");
             Assert.Equal(2, clsGlobalFields.loginRole);
             users = Open<frmUsers>(mdi, "tsmUsers");
             Ctl<TextBox>(users, "txtNewPassword").Text = "pw2";
@@ -55,9 +56,12 @@ namespace BulkEmail.Tests
             users.Dispose();
             mdi.Dispose();
 
-            Assert.Null(LogIn("clerk", "pw1"));
+            Assert.Null(LogIn("clerk", "secret"));
             Assert.Null(LogIn("other", "pw"));
             mdi = LogIn("clerk", "pw2");
+            Assert.NotNull(mdi);
+            mdi.Dispose();
+            mdi = LogIn("admin", "secret");
             Assert.NotNull(mdi);
             mdi.Dispose();
         }

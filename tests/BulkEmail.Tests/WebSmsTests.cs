@@ -128,7 +128,10 @@ namespace BulkEmail.Tests
             Assert.True(WaitFor(() => Ctl<Button>(mail, "btnSend").Enabled, 60), "timed out");
             string sink = MailDir + "/smtp/new";
             string body = MimeKit.MimeMessage.Load(System.IO.Directory.GetFiles(sink).First(f => System.IO.File.ReadAllText(f).Contains("Tracked " + id))).HtmlBody;
-            string image = Regex.Match(body, "<IMG src=(\\S+)/>").Groups[1].Value;
+            // The image's address read as a mail reader reads it: quoted, or else up to a space or
+            // '>'. It ends in the account's auto-reply option (off).
+            string image = Regex.Match(body, "<IMG src=(?:\"(?<v>[^\"]*)\"|(?<v>[^\\s>]*))").Groups["v"].Value;
+            Assert.EndsWith("&reply=False", image);
             string unsubscribe = Regex.Match(body, "<a href=(\\S+)>").Groups[1].Value;
             long mailId = long.Parse(Regex.Match(image, "mailid=(\\d+)").Groups[1].Value);
             // The links name the site's public host; they are opened on the stand-in.

@@ -226,9 +226,9 @@ namespace BulkEmail.SiteIntegration
             if (IsReadRecipit)
             {
                 // A bool concatenates as True or False, so mail id 42 with auto-reply off ends in
-                // "&mailid=42&reply=False/>". The receipt image goes in before the unsubscribe
-                // link.
-                string strRRClickHere = "<br></br> <IMG src=http://tracking.example/websms/DravelorReceipt.aspx?username=" + strUserName + "&from=" + strFrom + "&to=" + strTo + "&mailid=" + UId + "&reply=" + IsAutoReply + "/>";
+                // "&mailid=42&reply=False". The address is quoted, so the closing slash stays out of
+                // it. The receipt image goes in before the unsubscribe link.
+                string strRRClickHere = "<br></br> <IMG src=\"http://tracking.example/websms/DravelorReceipt.aspx?username=" + strUserName + "&from=" + strFrom + "&to=" + strTo + "&mailid=" + UId + "&reply=" + IsAutoReply + "\"/>";
                 MailBody = MailBody + strRRClickHere;
             }
             if (IsUnsubscripe)
