@@ -343,6 +343,7 @@ namespace BulkEmail
                                 string UserName = dgvEmail.Rows[Count].Cells["UserName"].Value.ToString();
                                 IsImap = dgvEmail.Rows[Count].Cells["IsImap"].Value.ToString();
                                 IsPop = dgvEmail.Rows[Count].Cells["IsPop"].Value.ToString();
+                                pwd = "";
                                 if (Xmls.CheckUserName(UserName) == true)
                                 {
                                     List<string> GetAllAttributes = new List<string>();
@@ -404,7 +405,7 @@ namespace BulkEmail
                     UserName = txtUserName.Text;
                 }
                 List<string> MobileNos = new List<string>();
-                MobileNos.Add(dgvEmail.Rows[0].Cells["UserName"].Value.ToString());
+                MobileNos.Add(UserName);
                 if (Xmls.CheckUserName(UserName) == true)
                 {
                     List<string> GetAllAttributes = new List<string>();
@@ -414,6 +415,8 @@ namespace BulkEmail
                     MobileNos.Add(dgvEmail.Rows[0].Cells["PortNumber"].Value.ToString());
                     MobileNos.Add(intChoice(dgvEmail.Rows[0].Cells["Options"].Value.ToString()).ToString());
                     MobileNos.Add(dgvEmail.Rows[0].Cells["FilterId"].Value.ToString());
+                    MobileNos.Add(dgvEmail.Rows[0].Cells["IsImap"].Value.ToString());
+                    MobileNos.Add(dgvEmail.Rows[0].Cells["IsPop"].Value.ToString());
                     try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile1"].Value.ToString()); }
                     catch { }
                     try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile2"].Value.ToString()); }

@@ -55,9 +55,8 @@ namespace BulkEmail
                 Bodymsg = "";
                 Body = "";              
                 // Count is the newest message number, so LastMailtime is the date of the latest
-                // mail in the box.
-                msg = client.GetMessage(Count, false);
-                LastMailtime = DateTime.Parse(msg.Date);
+                // mail in the box (now, if that date cannot be read).
+                LastMailtime = DateTimes(Count);
                 msg = client.GetMessage(MessageId, false);
                 msgs.Add("msg" + MessageId.ToString(), msg);
                 datetime = DateTime.Parse(msg.Date);

@@ -132,21 +132,22 @@ namespace BulkEmail
 
 
                     }
-
-
-                    if (ID == "pop")
-                    {
-                        pop.Disconnect();
-                    }
-                    if (ID == "imap")
-                    {
-                        imap.Disconnect();
-                    }
                 }
             }
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
+            }
+            finally
+            {
+                if (ID == "pop")
+                {
+                    pop.Disconnect();
+                }
+                if (ID == "imap")
+                {
+                    imap.Disconnect();
+                }
             }
             return status;
         }

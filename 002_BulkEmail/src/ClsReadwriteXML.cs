@@ -286,7 +286,7 @@ namespace BulkEmail
         /// <summary>
         /// Columns are filled by attribute position, not by name, so this column order must follow
         /// the order WriteXML appends attributes. Filter lands in FilterId, and MobileNo0 to
-        /// MobileNo3 in the last four columns.
+        /// MobileNo3 in the last four columns; a fifth number on adds a column MobileNo4 and so on.
         /// </summary>
         public DataTable GetAttributesByUsername()
         {
@@ -327,6 +327,10 @@ namespace BulkEmail
                      XmlAttributeCollection _att = nd.Attributes;
                         foreach (XmlAttribute att in _att)
                         {
+                            if (i == DTstore.Columns.Count)
+                            {
+                                DTstore.Columns.Add("MobileNo" + (i - 9));
+                            }
                             _DtRow[i] = att.InnerText.ToString();
                             i = i + 1;
                         }

@@ -123,6 +123,34 @@ namespace BulkEmail.Tests
             mdi.Dispose();
         }
 
+        [Fact]
+        public void EveryStoredAccountShowsAndAnEditedRowKeepsItsOwnPassword()
+        {
+            frmMain mdi;
+            OpenFresh(out mdi).Close();
+            ClsReadwriteXML xml = new ClsReadwriteXML();
+            // A fifth number (a file saved by hand) neither hides its entry nor the next one.
+            xml.WriteXML("localhost", "10993", "five", "pwd5", new List<string> { "5551230001", "5551230002", "5551230003", "5551230004", "5551230005" }, "1", "", "", "True", "False");
+            xml.WriteXML("localhost", "10995", "next", "pwdn", new List<string> { "5551230006" }, "1", "", "", "False", "True");
+            Assert.Equal("5551230005", xml.GetAttributesByUsername().Rows[0]["MobileNo4"]);
+            SendSMS frm = Reopen(mdi);
+            DataGridView dgv = Ctl<DataGridView>(frm, "dgvEmail");
+            Assert.Equal(new object[] { null, "next", "five" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["UserName"].Value));
+            // A user name edited in the grid is saved with no password, not the row above's.
+            dgv.Rows[2].Cells["UserName"].Value = "renamed";
+            Click(Ctl<Button>(frm, "btnSave"));
+            Assert.Equal("", xml.GetAttributesByUsername("renamed")[1]);
+            // An edit of row 0 whose user name cell is empty changes the account named in the box.
+            foreach (string[] cell in new[] { new[] { "ServerName", "mail.example" }, new[] { "PortNumber", "995" }, new[] { "Options", "FULL" },
+                new[] { "FilterId", "" }, new[] { "IsImap", "False" }, new[] { "IsPop", "True" }, new[] { "Mobile1", "5551230007" } })
+                dgv.Rows[0].Cells[cell[0]].Value = cell[1];
+            Ctl<TextBox>(frm, "txtUserName").Text = "next";
+            new ClsMain().EditRecord(dgv, Ctl<TextBox>(frm, "txtUserName"));
+            Assert.Equal(new[] { "next", "pwdn", "mail.example", "995", "2", "", "", "False", "True", "5551230007" }, xml.GetAttributesByUsername("next"));
+            frm.Close();
+            mdi.Dispose();
+        }
+
         static void Deliver(string from, string subject, string body)
         {
             string name = DateTimeOffset.UtcNow.ToUnixTimeSeconds() + "." + Guid.NewGuid().ToString("N") + ".i16";
