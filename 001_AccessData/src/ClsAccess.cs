@@ -18,9 +18,10 @@ namespace AccessData
         /// <returns></returns>
         public System.Data.DataTable DataRetrieve(string filePath, string tableName)
         {
+            System.Data.OleDb.OleDbConnection conn = null;
             try
             {
-                System.Data.OleDb.OleDbConnection conn = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filePath + ";user id=Admin;Password=;");
+                conn = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filePath + ";user id=Admin;Password=;");
                 conn.Open();
                 // The table name is pasted into the query text, so it must be a valid,
                 // bracketed-if-needed identifier.
@@ -36,6 +37,13 @@ namespace AccessData
                 // Any failure, including a missing table or file, yields null rather than an
                 // exception, so callers must check for null.
                 return null;
+            }
+            finally
+            {
+                if (conn != null)
+                {
+                    conn.Close();
+                }
             }
         }
 
@@ -159,9 +167,10 @@ namespace AccessData
                 accessApplication.NewCurrentDatabase(filepath);
                 accessApplication.Quit(AcQuitOption.acQuitSaveAll);
             }
+            System.Data.OleDb.OleDbConnection con = null;
             try
             {
-                System.Data.OleDb.OleDbConnection con = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filepath + ";user id=Admin;Password=;");
+                con = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filepath + ";user id=Admin;Password=;");
 
                 con.Open();
 
@@ -186,6 +195,13 @@ namespace AccessData
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
             return true;
         }

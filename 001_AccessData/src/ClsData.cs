@@ -41,7 +41,14 @@ namespace AccessData
             OleDbCommand cmd = new OleDbCommand(sqlstr, con);
             OleDbDataAdapter ad = new OleDbDataAdapter(cmd);
             DataTable dt = new DataTable();
-            ad.Fill(dt);
+            try
+            {
+                ad.Fill(dt);
+            }
+            finally
+            {
+                con.Close();
+            }
             return dt;
         }
     }

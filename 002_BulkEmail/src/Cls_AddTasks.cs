@@ -111,7 +111,7 @@ namespace BulkEmail
         {
             try
             {
-                dt = objservice.gettasks();
+                DataTable dt = objservice.gettasks();
                 if (dt.Rows.Count != 0 & dt.Rows.Count > 0)
                 {
                     for (int j = dt.Rows.Count, i = 1; i <= j; i++)

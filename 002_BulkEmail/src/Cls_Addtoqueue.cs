@@ -64,6 +64,8 @@ namespace BulkEmail
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
+                // The caller is told what failed, not that the rows were inserted.
+                return ex.Message;
             }
             return "Inserted successfully";
         }

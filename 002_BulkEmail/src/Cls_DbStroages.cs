@@ -138,10 +138,11 @@ namespace BulkEmail
                 {
                     using (OleDbCommand cmd = new OleDbCommand("delete from Parametersforfunction where SNo=" + sno, connection))
                     {
-                        // Jet date literals are wrapped in #...#. The row is matched on both the
-                        // date and SNo, so a task whose Datetime was moved by updatetheInterval is
-                        // not deleted here.
-                        OleDbCommand cmd2 = new OleDbCommand("delete from Task where Datetime=#" + date + "# and SNo =" + sno, connection);
+                        // The date is a Date parameter, so no culture's text reaches Jet. The row
+                        // is matched on both the date and SNo, so a task whose Datetime was moved
+                        // by updatetheInterval is not deleted here.
+                        OleDbCommand cmd2 = new OleDbCommand("delete from Task where Datetime=? and SNo =" + sno, connection);
+                        cmd2.Parameters.Add("?", OleDbType.Date).Value = date;
                         connection.Open();
                         int status = cmd.ExecuteNonQuery();
                         cmd2.ExecuteNonQuery();
@@ -263,7 +264,8 @@ namespace BulkEmail
             {
                 using (OleDbConnection connection = new OleDbConnection(connectionstring))
                 {
-                    OleDbCommand cmd = new OleDbCommand("update Task set Datetime=#" + date + "# where SNo = " + sno, connection);
+                    OleDbCommand cmd = new OleDbCommand("update Task set Datetime=? where SNo = " + sno, connection);
+                    cmd.Parameters.Add("?", OleDbType.Date).Value = date;
                     connection.Open();
                     int status = cmd.ExecuteNonQuery();
                     connection.Close();

@@ -24,11 +24,12 @@ namespace BulkEmail
                     ";persist security Info=false");
                 oledbcon.Open();
                 query = "insert into Log ([Type], [LogModule], [Dtime], [Description], [UserName] ) " +
-                    "values(?, ?, #" + DateTime.Now.ToString() + "#," +
+                    "values(?, ?, ?," +
                     "?,?)";
                 oledbcmd = new OleDbCommand(query, oledbcon);
                 oledbcmd.Parameters.AddWithValue("@Type", logType ?? "");
                 oledbcmd.Parameters.AddWithValue("@LogModule", logModule ?? "");
+                oledbcmd.Parameters.Add("@Dtime", OleDbType.Date).Value = DateTime.Now;
                 oledbcmd.Parameters.AddWithValue("@Description", logDescription ?? "");
                 oledbcmd.Parameters.AddWithValue("@UserName", clsGlobalFields.loginUserName ?? "");
                 oledbcmd.ExecuteNonQuery();

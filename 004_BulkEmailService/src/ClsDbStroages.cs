@@ -36,6 +36,11 @@ namespace BulkEmailService
         {
             try
             {
+                // A connection that a failed method left open is closed first.
+                if (conn != null)
+                {
+                    conn.Close();
+                }
                 conn = new OleDbConnection(connectionstring);
                 conn.Open();
 
@@ -192,14 +197,14 @@ namespace BulkEmailService
         /// </summary>
         public void deleteOncetask(DateTime date, int sno)
         {
-            // The match is on the exact date text that DateTime produces in the current culture,
-            // inside Jet's # delimiters. It has to read the same way the stored Datetime value
-            // does, or no rows are deleted.
-            string Query = "delete from Task where Datetime=#" + date + "# and SNo =" + sno + "";
+            // The match is on the date passed as a Date parameter, so no culture's text reaches
+            // Jet. It has to equal the stored Datetime value, or no rows are deleted.
+            string Query = "delete from Task where Datetime=? and SNo =" + sno + "";
             try
             {
                 Connect();
                 oledbcmd = new OleDbCommand(Query, conn);
+                oledbcmd.Parameters.Add("?", OleDbType.Date).Value = date;
                 oledbcmd.ExecuteNonQuery();
                 Disconnect();
             }
@@ -334,9 +339,9 @@ namespace BulkEmailService
             {
                 int result = 0;
                 Connect();
-                // Date inlined in # delimiters with current-culture formatting, same as
-                // deleteOncetask.
-                oledbcmd = new OleDbCommand("update Task set Datetime=#" + date + "# where SNo = " + sno + "", conn);
+                // Date passed as a Date parameter, same as deleteOncetask.
+                oledbcmd = new OleDbCommand("update Task set Datetime=? where SNo = " + sno + "", conn);
+                oledbcmd.Parameters.Add("?", OleDbType.Date).Value = date;
                 result = oledbcmd.ExecuteNonQuery();
                 Disconnect();
                 return result;
@@ -671,11 +676,11 @@ namespace BulkEmailService
                     mailmessage = mailmessage.Substring(0, 255);
                 }
                 Connect();
-                // The timestamp is the local time at insert, formatted by the current culture
-                // inside Jet's # delimiters. All other values are bound in the order of the column
-                // list.
-                Query = "insert into MailReport([DateTime],[FromEmailId],[ToEmailId],[Subject],[MailMessage],[Status]) values(#" + DateTime.Now + "#,?,?,?,?,?)";
+                // The timestamp is the local time at insert, passed as a Date parameter. All
+                // values are bound in the order of the column list.
+                Query = "insert into MailReport([DateTime],[FromEmailId],[ToEmailId],[Subject],[MailMessage],[Status]) values(?,?,?,?,?,?)";
                 oledbcmd = new OleDbCommand(Query, conn);
+                oledbcmd.Parameters.Add("?", OleDbType.Date).Value = DateTime.Now;
                 AddParameter(oledbcmd, fromemailid);
                 AddParameter(oledbcmd, toemailid);
                 AddParameter(oledbcmd, subject);

@@ -1,6 +1,7 @@
 // Part of the System.Data.OleDb stand-in: turns the Jet SQL the product sends, as it is, into
-// SQLite's: "?" markers become @p0, @p1 ... (bound by position), #date# literals and text that is
-// exactly a DateTime.ToString() become sortable date text, "Delete * from" loses its "*",
+// SQLite's: "?" markers become @p0, @p1 ... (bound by position), #date# literals (read month first,
+// as Jet reads them whatever the machine's culture) and text that is exactly a DateTime.ToString()
+// become sortable date text, "Delete * from" loses its "*",
 // "UPDATE T SET T.[c]" loses the "T.", and CREATE TABLE types (Text(n), Memo, varchar(n), int,
 // IDENTITY(1,1), Counter, DateTime, YesNo ...) become SQLite types, text compared ignoring case.
 using System.Collections.Generic;
@@ -25,6 +26,15 @@ namespace System.Data.OleDb
             if (DateTime.TryParseExact(text, DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out d)
                 || DateTime.TryParse(text, CultureInfo.CurrentCulture, DateTimeStyles.None, out d)
                 || DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
+                return d;
+            return DBNull.Value;
+        }
+
+        /// <summary>A #date# literal as Jet reads it: U.S. (month first) or year first, never the machine's culture.</summary>
+        public static object LiteralDate(string text)
+        {
+            DateTime d;
+            if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out d))
                 return d;
             return DBNull.Value;
         }
@@ -65,7 +75,7 @@ namespace System.Data.OleDb
                 else if (c == '#')
                 {
                     int end = sql.IndexOf('#', i + 1);
-                    object d = end < 0 ? DBNull.Value : ParseDate(sql.Substring(i + 1, end - i - 1));
+                    object d = end < 0 ? DBNull.Value : LiteralDate(sql.Substring(i + 1, end - i - 1));
                     if (d is DBNull)
                         throw new OleDbException("Syntax error in date in query expression '" + sql + "'.", null);
                     sb.Append('\'').Append(DateText((DateTime)d)).Append('\'');

@@ -1,6 +1,12 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using AccessData;
 using BulkEmail;
 using Xunit;
@@ -11,6 +17,31 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class DatabaseTests
     {
+        [DllImport("libc")]
+        static extern int readlink(string path, byte[] buffer, int size);
+
+        /// <summary>Whether this process still has the file open, as a connection left open keeps it.</summary>
+        internal static bool Held(string path)
+        {
+            byte[] target = new byte[4096];
+            return Directory.GetFiles("/proc/self/fd").Any(fd => { int n = readlink(fd, target, target.Length); return n > 0 && Encoding.UTF8.GetString(target, 0, n) == Path.GetFullPath(path); });
+        }
+
+        /// <summary>Runs the action under a culture that writes the day before the month.</summary>
+        internal static void DayFirst(Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void LoginLogAndSiteAccountRoundTrip()
         {
@@ -24,7 +55,7 @@ namespace BulkEmail.Tests
             Assert.Equal(0, new Login("admin", "wrong").checkingLoginDetails().Rows.Count);
             Assert.NotEqual("", admin.insertLoginDetails(1));
 
-            new Log().WriteLog("Info", "Login", "signed in");
+            DayFirst(() => new Log().WriteLog("Info", "Login", "signed in"));
             DataRow log = new Log().getlog().Rows[0];
             Assert.Equal("signed in", log["Description"]);
             Assert.Equal(DateTime.Today, ((DateTime)log["Dtime"]).Date);
@@ -89,11 +120,18 @@ namespace BulkEmail.Tests
             db.deletemsgdetails(1, "B@example.org");
             Assert.Equal(0, db.getallparametervalues().Rows.Count);
 
-            DateTime at = DateTime.Today.AddHours(9);
-            Assert.Equal(1, db.Inserttask(1, at, "Task1", "Once", "", 0, 0));
-            Assert.Equal(at, db.gettasks().Rows[0]["Datetime"]);
-            db.deleteOncetask(at, 1);
-            Assert.Equal(0, db.gettasks().Rows.Count);
+            DayFirst(() =>
+            {
+                DateTime at = new DateTime(2025, 11, 13, 9, 0, 0);
+                Assert.Equal(1, db.Inserttask(1, at, "Task1", "Once", "", 0, 0));
+                Assert.Equal(at, db.gettasks().Rows[0]["Datetime"]);
+                Assert.Equal(1, db.updatetheInterval(at.AddDays(1), 1));
+                Assert.Equal(at.AddDays(1), db.gettasks().Rows[0]["Datetime"]);
+                db.deleteOncetask(at.AddDays(1), 1);
+                Assert.Equal(0, db.gettasks().Rows.Count);
+                Assert.Equal(1, db.insertReport("a@example.org", "b@example.org", "Subject", "Body", "Sent"));
+                Assert.Equal(DateTime.Today, ((DateTime)db.ReadTask("MailReport").Rows[0]["DateTime"]).Date);
+            });
         }
 
         [Fact]
@@ -104,12 +142,22 @@ namespace BulkEmail.Tests
             Assert.Equal(new string[] { "Asha", "9840012345", "Ravi", "9840067890", "Meena", "9840054321" }, File.ReadAllLines(Path.Combine(dir, "Contacts.txt")));
             DataTable access = new ClsAccess().DataRetrieve(Path.Combine(dir, "Contacts.mdb"), "Contacts");
             DataTable excel = new ClsData().Data("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(dir, "Contacts.xls") + ";Extended Properties=Excel 8.0;", "[Sheet1$]", new string[] { "Name", "PhoneNo" });
-            foreach (DataTable table in new DataTable[] { access, excel })
+            DataTable data = new ClsData().Data("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(dir, "Contacts.mdb"), "Contacts", new string[] { "Name", "PhoneNo" });
+            foreach (DataTable table in new DataTable[] { access, excel, data })
             {
                 Assert.Equal(3, table.Rows.Count);
                 Assert.Equal("Meena", table.Rows[2]["Name"]);
                 Assert.Equal("9840054321", table.Rows[2]["PhoneNo"]);
             }
+            // The list box goes into a new file; a second save fails on the existing table. No
+            // read or save, done or failed, leaves the file open.
+            ListBox numbers = new ListBox();
+            numbers.Items.Add("9840012345");
+            string saved = Path.Combine(dir, "Numbers.mdb");
+            Assert.True(new ClsAccess().SaveData(numbers, saved, "Numbers"));
+            Assert.False(new ClsAccess().SaveData(numbers, saved, "Numbers"));
+            Assert.Null(new ClsAccess().DataRetrieve(saved, "Missing"));
+            Assert.False(Held(saved) || Held(Path.Combine(dir, "Contacts.mdb")));
             Directory.Delete(dir, true);
         }
     }

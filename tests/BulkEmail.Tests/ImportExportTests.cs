@@ -196,6 +196,10 @@ namespace BulkEmail.Tests
             DataTable blocked = new ClsAccounts().getBlokedMailIds();
             Assert.Equal(2, blocked.Rows.Count);
             Assert.Equal("junk@example.org", blocked.Rows[1][0]);
+            // Exported to Access, the list leaves the file closed.
+            string mdb = Path.Combine(Dir, "Blocked.mdb");
+            new Exporter().Export(mdb, "Blocked");
+            Assert.False(DatabaseTests.Held(mdb));
         }
 
         [Fact]

@@ -109,6 +109,15 @@ namespace BulkEmail.Tests
                 Assert.Equal(2, Queued(task));
                 Assert.Empty(new Cls_AddTasks().GetRemainingTask().Select("Taskname = '" + task + "'"));
                 Assert.Empty(new Cls_DbStroages().GetTheAssemblyInformation(task).Rows.Cast<DataRow>());
+
+                // A task moved on and then deleted on dates whose day cannot be a month.
+                at = new DateTime(2025, 11, 13, 9, 0, 0);
+                task = AddTask(at, "Once");
+                int sno = Convert.ToInt32(new Cls_AddTasks().GetRemainingTask().Select("Taskname = '" + task + "'")[0]["SNo"]);
+                Assert.Equal(1, new Cls_DbStroages().updatetheInterval(at.AddDays(1), sno));
+                Assert.Equal(at.AddDays(1), new Cls_AddTasks().GetRemainingTask().Select("SNo = " + sno)[0]["Datetime"]);
+                new Cls_DbStroages().deleteOncetask(at.AddDays(1), sno);
+                Assert.Empty(new Cls_AddTasks().GetRemainingTask().Select("SNo = " + sno));
             }
             finally
             {

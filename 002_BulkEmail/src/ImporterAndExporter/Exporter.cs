@@ -420,6 +420,7 @@ namespace ImporterAndExporter
                     }
                     
                 }
+                oConn.Close();
             }
             catch (Exception ex)
             {
