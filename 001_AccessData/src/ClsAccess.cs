@@ -64,9 +64,10 @@ namespace AccessData
                 accessApplication.NewCurrentDatabase(filepath);
                 accessApplication.Quit(AcQuitOption.acQuitSaveAll);
             }
+            System.Data.OleDb.OleDbConnection con = null;
             try
             {
-                System.Data.OleDb.OleDbConnection con = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filepath + ";user id=Admin;Password=;");
+                con = new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + filepath + ";user id=Admin;Password=;");
 
                 con.Open();
                 string cmdCreateTable = "";
@@ -148,6 +149,13 @@ namespace AccessData
             catch (Exception ex)
             {
                 return false;
+            }
+            finally
+            {
+                if (con != null)
+                {
+                    con.Close();
+                }
             }
             return true;
         }

@@ -138,7 +138,7 @@ namespace System.Data.OleDb
         public OleDbDataReader ExecuteReader()
         {
             SqliteCommand cmd = Build();
-            return new OleDbDataReader(Run(() => cmd.ExecuteReader()));
+            return new OleDbDataReader(Run(() => cmd.ExecuteReader()), cmd);
         }
 
         /// <summary>SQLite's errors come out as OleDbException, as the provider's would.</summary>
@@ -161,8 +161,9 @@ namespace System.Data.OleDb
     public sealed class OleDbDataReader : IDisposable
     {
         private readonly SqliteDataReader _reader;
+        private readonly SqliteCommand _command;
 
-        internal OleDbDataReader(SqliteDataReader reader) { _reader = reader; }
+        internal OleDbDataReader(SqliteDataReader reader, SqliteCommand command) { _reader = reader; _command = command; }
 
         public int FieldCount { get { return _reader.FieldCount; } }
         public object this[int i] { get { return GetValue(i); } }
@@ -202,7 +203,8 @@ namespace System.Data.OleDb
             return v;
         }
 
-        public void Close() { _reader.Close(); }
+        /// <summary>Also ends the command, whose statement would otherwise keep the file open after the connection closes.</summary>
+        public void Close() { _reader.Close(); _command.Dispose(); }
 
         public void Dispose() { Close(); }
     }

@@ -149,7 +149,7 @@ namespace BulkEmail.Tests
                 Assert.Equal("Meena", table.Rows[2]["Name"]);
                 Assert.Equal("9840054321", table.Rows[2]["PhoneNo"]);
             }
-            // The list box goes into a new file; a second save fails on the existing table. No
+            // The list box goes into a new file; a second save, of the list or of a grid, fails on the existing table. No
             // read or save, done or failed, leaves the file open.
             ListBox numbers = new ListBox();
             numbers.Items.Add("9840012345");
@@ -157,6 +157,9 @@ namespace BulkEmail.Tests
             Assert.True(new ClsAccess().SaveData(numbers, saved, "Numbers"));
             Assert.False(new ClsAccess().SaveData(numbers, saved, "Numbers"));
             Assert.Null(new ClsAccess().DataRetrieve(saved, "Missing"));
+            DataGridView grid = new DataGridView();
+            grid.Columns.Add("Name", "Name");
+            Assert.False(new ClsAccess().SaveData(grid, Path.Combine(dir, "Contacts.mdb"), "Contacts"));
             Assert.False(Held(saved) || Held(Path.Combine(dir, "Contacts.mdb")));
             Directory.Delete(dir, true);
         }
