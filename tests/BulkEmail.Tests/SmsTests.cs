@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SMS_Library;
@@ -98,20 +100,24 @@ namespace BulkEmail.Tests
             List<COutgoingMessage> list = new List<COutgoingMessage>();
             list.Add(new COutgoingMessage("+15551230001", "Short one"));
             list.Add(new COutgoingMessage("+15551230002", string.Concat(Enumerable.Repeat("Long message text. ", 12))));
+            // A loaded list goes after it.
+            srv.MessageListToSend.Add(new COutgoingMessage("+15551230009", "Loaded one"));
             try
             {
                 srv.SendMessage(list);
+                srv.SendLoadedMessages();
             }
             finally
             {
                 srv.Disconnect();
             }
-            Assert.Equal(new[] { true, true }, processed);
-            Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
+            Assert.Equal(new[] { true, true, true }, processed);
+            Assert.All(list.Concat(srv.MessageListToSend), m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
             string[][] sent = Sent(start);
-            Assert.Equal(3, sent.Length);
+            Assert.Equal(4, sent.Length);
+            Assert.Equal("Loaded one", sent[3][4]);
             Assert.Equal(new[] { "+15551230001", "0", "0", "0", "Short one" }, sent[0]);
-            Assert.Equal(new[] { "1", "2" }, sent.Skip(1).Select(l => l[2]));
+            Assert.Equal(new[] { "1", "2" }, sent.Skip(1).Take(2).Select(l => l[2]));
             Assert.Equal(list[1].text, sent[1][4] + sent[2][4]);
         }
 
@@ -139,6 +145,117 @@ namespace BulkEmail.Tests
             Assert.True(ready.WaitOne(0));
             Assert.All(list, m => Assert.NotEqual(DateTime.MinValue, m.dispatchDate));
             Assert.Equal(list.Select(m => m.text), Sent(start).Select(l => l[4]));
+        }
+
+        /// <summary>
+        /// A connect that fails (a PIN is asked and none is set; the network denies registration)
+        /// ends both connect threads and closes the port. The failing modem is a stand-in of its
+        /// own, stopped at the end.
+        /// </summary>
+        [Theory]
+        [InlineData("--pin 1234")]
+        [InlineData("--creg 3")]
+        public void FailedConnectEndsItsThreadsAndClosesThePort(string modemArgs)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "gsm-fail-" + Guid.NewGuid().ToString("N"));
+            string script = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(script, "stubs/servers/modem/gsmmodem.py")))
+            {
+                script = Path.GetDirectoryName(script.TrimEnd('/'));
+            }
+            Process modem = Process.Start(new ProcessStartInfo("python3", Path.Combine(script, "stubs/servers/modem/gsmmodem.py") + " --dir " + dir + " " + modemArgs) { UseShellExecute = false });
+            try
+            {
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(dir + "/COM7"), 10000), "the modem stand-in did not start");
+                CService srv = new CService(dir + "/COM7", 115200, "Wavecom", "");
+                srv.Connect(true, false);
+                foreach (string name in new[] { "MainThread", "OtherThread" })
+                {
+                    Thread t = (Thread)typeof(CService).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(srv);
+                    Assert.True(t.Join(30000), name + " still runs");
+                }
+                Assert.False(srv.Connected);
+                Assert.False(srv.serialDriver.port.IsOpen);
+            }
+            finally
+            {
+                modem.Kill();
+                modem.WaitForExit(5000);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        /// <summary>
+        /// A stopped run ends the driver's suspension, under which the keep-alive reads nothing,
+        /// and the service's busy flag. ("/": the port name is a path here, so the pending file
+        /// goes beside the port.)
+        /// </summary>
+        [Fact]
+        public void StoppedRunEndsSuspension()
+        {
+            long start = SentEnd();
+            CService srv = Connect();
+            srv.DirectoryToSavePendingFile = "/";
+            srv.isAborted = true;
+            try
+            {
+                srv.SendMessage(new List<COutgoingMessage> { new COutgoingMessage("+15551230006", "Stopped") });
+            }
+            finally
+            {
+                srv.Disconnect();
+            }
+            Assert.Empty(Sent(start));
+            Assert.False(srv.serialDriver.ToSuspend);
+            Assert.False(srv.IsAtService);
+        }
+
+        /// <summary>
+        /// A run started from a UI event (a timer tick, as a Send click) and paused takes the Resume
+        /// click (another tick) while it waits. The UI thread has an application domain of its
+        /// own; a pause that takes no click is resumed after 30 seconds, and marked late.
+        /// </summary>
+        [Fact]
+        public void RunPausedOnUiThreadTakesResumeClick()
+        {
+            long start = SentEnd();
+            AppDomain d = AppDomain.CreateDomain("pause", null, AppDomain.CurrentDomain.SetupInformation);
+            Thread ui = new Thread(() => d.DoCallBack(SendPausedOnUiThread));
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ui.Join(120000), "the paused run hung");
+            Assert.Null(d.GetData("late"));
+            Assert.Equal(new[] { "Paused", "Resumed" }, Sent(start).Select(l => l[4]));
+        }
+
+        static void SendPausedOnUiThread()
+        {
+            CService srv = Connect();
+            srv.DirectoryToSavePendingFile = "/";
+            Form f = new Form();
+            System.Windows.Forms.Timer send = new System.Windows.Forms.Timer(), click = new System.Windows.Forms.Timer();
+            send.Interval = 100;
+            click.Interval = 1000;
+            click.Tick += delegate { srv.isResumed = true; };
+            System.Threading.Timer late = new System.Threading.Timer(delegate { AppDomain.CurrentDomain.SetData("late", true); srv.isResumed = true; }, null, 30000, Timeout.Infinite);
+            send.Tick += delegate
+            {
+                send.Stop();
+                click.Start();
+                srv.isPaused = true;
+                try
+                {
+                    srv.SendMessage(new List<COutgoingMessage> { new COutgoingMessage("+15551230007", "Paused"), new COutgoingMessage("+15551230007", "Resumed") });
+                }
+                finally
+                {
+                    late.Dispose();
+                    srv.Disconnect();
+                    f.Close();
+                }
+            };
+            f.Shown += delegate { send.Start(); };
+            Application.Run(f);
         }
 
         /// <summary>
@@ -203,9 +320,13 @@ namespace BulkEmail.Tests
             }
         }
 
+        /// <summary>The message is stored although an empty block-phrase file exists.</summary>
         [Fact]
         public void IncomingSmsFiresReceivedAndStorage()
         {
+            string block = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IncomingSMS/MessageToBlock.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(block));
+            File.WriteAllText(block, "");
             CService srv = Connect();
             CIncomingMessage got = null;
             ManualResetEvent received = new ManualResetEvent(false);
@@ -225,7 +346,39 @@ namespace BulkEmail.Tests
             finally
             {
                 srv.Disconnect();
+                File.Delete(block);
             }
+        }
+
+        /// <summary>A caller-id line with a name after the number: the number alone is the caller.</summary>
+        [Fact]
+        public void MissedCallNumberLeavesOutTheName()
+        {
+            CService srv = new CService(ModemDir + "COM7", 115200, "Wavecom", "");
+            CKeepAlive ka = new CKeepAlive();
+            ka.srv = srv;
+            string caller = null;
+            srv.MissedCall += delegate(CService s, MissedCallEventArgs e) { caller = e.Number; };
+            ka.MissedCallAndMessageDetector("\r\n+CLCC: 1,1,4,0,0,\"+15551230008\",145,\"Alice\"\r\n\r\nOK\r\n");
+            Assert.Equal("+15551230008", caller);
+        }
+
+        /// <summary>On a fresh setup (no BlockedNumbers folder) the first blocked number is saved.</summary>
+        [Fact]
+        public void FirstBlockedNumberIsSaved()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory + "BlockedNumbers";
+            if (Directory.Exists(dir))
+            {
+                Directory.Delete(dir, true);
+            }
+            string number = "+1555" + (10000000 + DateTime.Now.Ticks % 90000000);
+            ListBox lst = new ListBox();
+            Assert.True(BlockedListStorage.AddInBlockedList(lst, number));
+            Assert.Contains(number, File.ReadAllLines(dir + "/BlockedNumbers.txt"));
+            lst.SetSelected(0, true);
+            BlockedListStorage.RemoveNumbersFromListBox(lst);
+            Assert.False(BlockedListStorage.CheckIsItThere(number));
         }
     }
 }

@@ -118,11 +118,12 @@ namespace SMS_Library
         }
         static private void SaveBlockedList()
         {
+            // A fresh setup has no BlockedNumbers folder yet.
+            Directory.CreateDirectory(AppDomain.CurrentDomain.BaseDirectory + "BlockedNumbers");
             if (blockedlist.Count > 0)
             {
                 string[] stringlist = new string[blockedlist.Count];
                 blockedlist.CopyTo(stringlist, 0);
-                // Writing fails if the BlockedNumbers folder does not exist.
                 File.WriteAllLines(AppDomain.CurrentDomain.BaseDirectory + "BlockedNumbers\\BlockedNumbers.txt", stringlist);
             }
             else

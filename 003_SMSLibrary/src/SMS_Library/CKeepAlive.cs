@@ -154,9 +154,8 @@ namespace SMS_Library
                 Regex CMT = new Regex(@"\s*\+CMT:\s*([,\s])*\d*[\r\n]*", RegexOptions.IgnoreCase);
                 Regex CMTWithAlphabets = new Regex("\\s*\\+CMT:\\s*\"[A-Z]\"([,\\s])*\\d*[\\r\\n]*", RegexOptions.IgnoreCase);
                 Regex CMTI = new Regex(@"\s*\+CMTI:\s*"".*""[,\s]*", RegexOptions.IgnoreCase);
-                // Greedy match from the first quote to the last. The first quoted field is used as
-                // the caller number only when no other quotes follow it on the line.
-                Regex FindingNumbers = new Regex(@""".*""", RegexOptions.IgnoreCase);
+                // The first quoted field, the caller number; a quoted name after it is left out.
+                Regex FindingNumbers = new Regex(@"""[^""]*""", RegexOptions.IgnoreCase);
 
 
 
@@ -343,7 +342,7 @@ namespace SMS_Library
                                 // On a match the sender is blocked and the whole method returns,
                                 // so any later messages in the same response are dropped without
                                 // being stored.
-                                if (msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
+                                if (MessageToBlock.Length > 0 && msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
                                 {
 
                                     BlockedListStorage.AddInBlockedList(new ListBox(), msg.originator);
@@ -385,7 +384,7 @@ namespace SMS_Library
                             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\IncomingSMS\\MessageToBlock.txt"))
                             {
                                 string MessageToBlock = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\IncomingSMS\\MessageToBlock.txt");
-                                if (msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
+                                if (MessageToBlock.Length > 0 && msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
                                 {
 
                                     BlockedListStorage.AddInBlockedList(new ListBox(), msg.originator);
@@ -460,7 +459,7 @@ namespace SMS_Library
                                 if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "\\IncomingSMS\\MessageToBlock.txt"))
                                 {
                                     string MessageToBlock = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "\\IncomingSMS\\MessageToBlock.txt");
-                                    if (msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
+                                    if (MessageToBlock.Length > 0 && msg.text.ToUpper().Contains(MessageToBlock.ToUpper()))
                                     {
 
                                         BlockedListStorage.AddInBlockedList(new ListBox(), msg.originator);

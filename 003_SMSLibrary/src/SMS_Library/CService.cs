@@ -299,6 +299,12 @@ namespace SMS_Library
             isIndicationsEnabled = (bool)isEnableIndications1;
             while (!connected)
             {
+                // A failed connect ends NewConnect's thread with connected still false: then
+                // there is nothing to set up.
+                if (!MainThread.IsAlive && !connected)
+                {
+                    return;
+                }
                 Thread.Sleep(5000);
             }
             if ((bool)isIndicationsEnabled)
@@ -360,8 +366,8 @@ namespace SMS_Library
                     // flushed before Reset. The PIN is entered before Init. PDU mode is set before
                     // connected becomes true, because reading and sending both work on PDUs.
                     // connected must be true before RefreshDeviceInfo, which throws
-                    // NotConnectedException otherwise. Disconnect acts only when connected is
-                    // already true.
+                    // NotConnectedException otherwise. Disconnect before connected is true only
+                    // closes the serial port.
                     try
                     {
                         // Open serial port
@@ -437,9 +443,10 @@ namespace SMS_Library
                             Disconnect();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         // Error : Close serial port.
+                        log.Log(CLogger.LogLevel.LOG_ERROR, ex.GetType().Name + ": " + ex.Message);
                         Disconnect();
                     }
                 }
@@ -507,6 +514,11 @@ namespace SMS_Library
                         DeviceDisconnected(this);
                     }
                 }
+            }
+            else
+            {
+                // A connect that failed before connected was set leaves the port open.
+                serialDriver.Close();
             }
         }
         /// <summary>
@@ -971,7 +983,8 @@ namespace SMS_Library
             IsAtService = true;
             ListOfMessagesOnProcessingToSavePending = messageList;
             // ToSuspend stays true for the whole run. The early returns below skip SendingFinished
-            // and the resets at the end of the method.
+            // and the resets at the end of the method; TakeActionOnPauseOrStop makes the resets
+            // on a stop.
             serialDriver.ToSuspend = true;
             lock (_SYNC_)
             {
@@ -998,7 +1011,7 @@ namespace SMS_Library
                         // MessageProcessed event. They do not count as failed.
                         if (BlockedListStorage.CheckIsItThere(message.recipient))
                         {
-                            BlockedNumbersCount++;
+                            Interlocked.Increment(ref BlockedNumbersCount);
                             continue;
                         }
                         else
@@ -1139,13 +1152,13 @@ namespace SMS_Library
                                 message.dispatchDate = DateTime.Now;
                                 deviceInfo.Statistics.TotalOut++;
                                 statusResult = true;
-                                CService.TotalSentMessages++;
+                                Interlocked.Increment(ref CService.TotalSentMessages);
                             }
                             else
                             {
                                 message.dispatchDate = DateTime.MinValue;
                                 statusResult = false;
-                                CService.TotalFailedMessages++;
+                                Interlocked.Increment(ref CService.TotalFailedMessages);
                             }
                             // The report is saved after every message. A run that ends early
                             // leaves the report on disk up to the last processed message.
@@ -1172,9 +1185,10 @@ namespace SMS_Library
         }
 
         /// <summary>
-        /// Stop is checked before pause. Stop clears isAborted, saves the pending list and returns
-        /// true so the caller returns. Pause saves the pending list and blocks until isResumed or
-        /// isAborted. It then deletes the pending file, since the run carries on.
+        /// Stop is checked before pause. Stop clears isAborted, ends the run's suspend and busy
+        /// flags, saves the pending list and returns true so the caller returns. Pause saves the
+        /// pending list and blocks until isResumed or isAborted. It then deletes the pending file,
+        /// since the run carries on.
         /// </summary>
         public bool TakeActionOnPauseOrStop()
         {
@@ -1182,6 +1196,8 @@ namespace SMS_Library
             if (isAborted)
             {
                 isAborted = false;
+                serialDriver.ToSuspend = false;
+                IsAtService = false;
                 SavePending(MessageIndexToStopOrPause, ListOfMessagesOnProcessingToSavePending);
                 isAborted2 = true;
             }
@@ -1302,9 +1318,9 @@ namespace SMS_Library
         }
 
         /// <summary>
-        /// Sends MessageListToSend the way SendMessage(list) does, except that ToSuspend is left
-        /// alone. Pause and stop are checked only between messages, not between parts. The pending
-        /// list is the same object as MessageListToSend.
+        /// Sends MessageListToSend the way SendMessage(list) does, except that ToSuspend is not
+        /// set (a stop clears it). Pause and stop are checked only between messages, not between
+        /// parts. The pending list is the same object as MessageListToSend.
         /// </summary>
         public void SendLoadedMessages()
         {
@@ -1330,7 +1346,7 @@ namespace SMS_Library
 
                         if (BlockedListStorage.CheckIsItThere(message.recipient))
                         {
-                            BlockedNumbersCount++;
+                            Interlocked.Increment(ref BlockedNumbersCount);
                             continue;
                         }
                         else
@@ -1439,13 +1455,13 @@ namespace SMS_Library
                                 message.dispatchDate = DateTime.Now;
                                 deviceInfo.Statistics.TotalOut++;
                                 statusResult = true;
-                                CService.TotalSentMessages++;
+                                Interlocked.Increment(ref CService.TotalSentMessages);
                             }
                             else
                             {
                                 message.dispatchDate = DateTime.MinValue;
                                 statusResult = false;
-                                CService.TotalFailedMessages++;
+                                Interlocked.Increment(ref CService.TotalFailedMessages);
                             }
                             AddToReport(serialDriver.portName, message.recipient, statusResult, PersonName, message.text);
                             SmsReportModel.SaveReport();
@@ -1528,6 +1544,11 @@ namespace SMS_Library
             // set.
             while (!isResumed && !isAborted)
             {
+                // A run on the UI thread handles the resume or stop click here.
+                if (System.Windows.Forms.Application.MessageLoop)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                }
                 Thread.Sleep(1000);
             }
             isPaused = false;
@@ -1536,7 +1557,12 @@ namespace SMS_Library
 
         private void AddToReport(string portName, string recipient, bool status, string PersonName, string Message)
         {
-            AllReport.Add(new SmsReportModel(portName, PersonName, recipient, DateTime.Now, status, Message));
+            // Services on other ports add and save under their own _SYNC_, so the shared list
+            // takes the shared WritterLock, as SaveReport does.
+            lock (WritterLock)
+            {
+                AllReport.Add(new SmsReportModel(portName, PersonName, recipient, DateTime.Now, status, Message));
+            }
         }
 
         // Wait for network registration...
@@ -1551,8 +1577,8 @@ namespace SMS_Library
             string[] fields;
 
             bool ret = false;
-            // Polls every 5 seconds with no limit. NewConnect holds _SYNC_ during this wait, so
-            // every other locked call blocks until registration succeeds.
+            // Polls every 5 seconds while the device searches for a network. NewConnect holds
+            // _SYNC_ during this wait, so every other locked call blocks until it ends.
             while (true)
             {
                 temp = atHandler.GetNetworkRegistration();
@@ -1567,9 +1593,10 @@ namespace SMS_Library
                 try
                 {
                     fields = t4.Split(',');
-                    // The OopsException throws for status 0, 3 and 4 land in the catch below. They
-                    // are logged as invalid responses and polling goes on. Only status 1 or 5 ends
-                    // the loop, and only a reply containing ERROR returns false.
+                    // The OopsException throws for status 0, 3 and 4 leave the method, so the
+                    // connect fails. A reply that does not parse is logged as invalid and polling
+                    // goes on. Status 1 or 5 ends the loop, and a reply containing ERROR returns
+                    // false.
                     switch (short.Parse(fields[1]))
                     {
                         case 0:
@@ -1596,6 +1623,10 @@ namespace SMS_Library
                             // Unknown response
                             break;
                     }
+                }
+                catch (OopsException)
+                {
+                    throw;
                 }
                 catch
                 {

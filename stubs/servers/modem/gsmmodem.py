@@ -4,7 +4,9 @@
 Opens a pseudo-terminal and answers AT commands like a GSM modem in PDU mode, so that
 SMS_Library's real serial code runs against it (Mono also needs ptyshim.so in LD_PRELOAD).
 
-  gsmmodem.py [--dir DIR] [--link PATH]... [--make M] [--model M] [--pin PIN]
+  gsmmodem.py [--dir DIR] [--link PATH]... [--make M] [--model M] [--pin PIN] [--creg STATUS]
+
+(--creg: the registration status AT+CREG? reports, 1 by default; 3 is "denied")
 
 DIR (default /tmp/gsm-modem) gets:
   COM7       symlink to the pty (each --link PATH adds another, e.g. ./COM3)
@@ -179,7 +181,7 @@ class Modem:
         c, a = u[2:], self.args
         arg = c.split("=", 1)[1] if "=" in c else ""
         info = {"+CGMI": a.make, "+CGMM": a.model, "+CGSN": "351234567890123", "+CGMR": "1.0",
-                "+CBC": "+CBC: 0,85", "+CSQ": "+CSQ: 20,99", "+CREG?": "+CREG: 0,1",
+                "+CBC": "+CBC: 0,85", "+CSQ": "+CSQ: 20,99", "+CREG?": "+CREG: 0," + a.creg,
                 "+CPMS=?": '+CPMS: ("SM"),("SM"),("SM")'}
         if c in ("", "Z", "E0", "E1") or c.startswith(("+CMEE=", "+CMGF=0", "+CMMS=", "+CLIP=")):
             if c == "Z":
@@ -277,6 +279,7 @@ def main():
     ap.add_argument("--make", default="StandIn")
     ap.add_argument("--model", default="PTY-GSM")
     ap.add_argument("--pin", default="")
+    ap.add_argument("--creg", default="1")
     ap.add_argument("--smsc", default="15550100000")
     args = ap.parse_args()
     os.makedirs(args.dir, exist_ok=True)
