@@ -49,6 +49,20 @@ namespace BulkEmail
 
         }
 
+        /// <summary>
+        /// Reads the modem's reply until it holds one of the endings, for up to 20 seconds. Each
+        /// pass waits for the receive event, or 50 ms where the platform raises none.
+        /// </summary>
+        private string ReadReply(params string[] endings)
+        {
+            string reply = "";
+            for (DateTime end = DateTime.Now.AddSeconds(20); !Array.Exists(endings, reply.Contains) && DateTime.Now < end; readNow.WaitOne(50))
+            {
+                reply += port.ReadExisting();
+            }
+            return reply;
+        }
+
         public void SendMSG(string content, string MobileNo)
         {
 
@@ -58,14 +72,20 @@ namespace BulkEmail
             port.DiscardOutBuffer();
             readNow.Reset();
             port.WriteLine("AT\r");
-
+            ReadReply("OK\r\n", "ERROR");
             port.WriteLine("AT+CMGF=1\r");
+            ReadReply("OK\r\n", "ERROR");
             // Quotes and line breaks are stripped so the number cannot end the quoted argument or
             // start another command.
             string safeMobileNo = (MobileNo ?? "").Replace("\"", "").Replace("\r", "").Replace("\n", "");
             port.WriteLine("AT+CMGS=\"" + safeMobileNo + "\"\r");
-            // Character 26 (Ctrl+Z) ends the message text in text mode.
-            port.WriteLine(content + (char)26);
+            // The text goes after the modem's "> " prompt, and its reply is awaited. Character 26
+            // (Ctrl+Z) ends the message text in text mode.
+            if (ReadReply(">", "ERROR").Contains(">"))
+            {
+                port.WriteLine(content + (char)26);
+                ReadReply("OK\r\n", "ERROR");
+            }
             Thread.Sleep(1000);
             
          }

@@ -7,8 +7,12 @@ namespace BulkEmail
     {
         public string GetCurrentPort()
         {
-            // The name last in the array is chosen; no ports throws IndexOutOfRangeException.
+            // The name last in the array is chosen; "" when there is no port.
             String[] ports = SerialPort.GetPortNames();
+            if (ports.Length == 0)
+            {
+                return "";
+            }
             int ArrSize = ports.Length - 1;
             String SPort = ports[ArrSize].ToString();
             return SPort;

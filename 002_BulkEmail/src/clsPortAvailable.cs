@@ -9,12 +9,15 @@ namespace BulkEmail
         private static readonly Regex All_Numeric_Regex = new Regex(ALL_NUMERIC_PATTERN);
 
         /// <summary>
-        /// Takes the last name GetPortNames returns. With no ports the index is -1 and the access
-        /// throws.
+        /// Takes the last name GetPortNames returns; "" when there is no port.
         /// </summary>
         public string GetAvailablePort()
         {
             string[] PortNames = System.IO.Ports.SerialPort.GetPortNames();
+            if (PortNames.Length == 0)
+            {
+                return "";
+            }
             int index = PortNames.Length - 1;
             string port = PortNames[index].ToString();
             int length = port.Length;
