@@ -99,11 +99,11 @@ namespace BulkEmail
                 dt.Columns.Add("Uid", typeof(string));
                 // This compares the cached count with the live count, which can differ once mail
                 // arrives or is deleted. Example: with 100 in both and getcount 20, lastmessage is
-                // 80 and 1:20 is fetched. With getcount 0, lastmessage is 100, so getcount becomes
-                // 100 and 1:100 is fetched.
+                // 80 and 1:20 is fetched. With getcount 0, or one above the live count, getcount
+                // becomes the live count: 1:100 is fetched.
                 int lastmessage = totalMessages - getcount;
                 IMAP_SequenceSet seqSet = new IMAP_SequenceSet();
-                if (lastmessage < client.MessagesCount)
+                if (lastmessage < client.MessagesCount && getcount <= client.MessagesCount)
                 {
                 }
                 else
@@ -228,7 +228,7 @@ namespace BulkEmail
                     {
                         for (int i = 0; i < attachments.Length; i++)
                         {
-                            list.Add(attachments[i].ContentDisposition_FileName);
+                            list.Add(attachments[i].ContentDisposition_FileName ?? "");
                         }
                     }
                 }
@@ -260,9 +260,8 @@ namespace BulkEmail
                         for (int i = 0; i < attachments.Length; i++)
                         {
                             // Trims the attachment name but not strFileName, and the match is
-                            // case-sensitive. An attachment with no file name throws, which stops
-                            // the search and returns whatever allow holds so far.
-                            if (attachments[i].ContentDisposition_FileName.Trim() == strFileName)
+                            // case-sensitive. An attachment with no file name counts as "".
+                            if ((attachments[i].ContentDisposition_FileName ?? "").Trim() == strFileName)
                             {
                                 string targetPath = strpath + "\\" + strFileName;
                                 // Rejects names with ".." or a rooted path, which would otherwise
@@ -582,9 +581,9 @@ namespace BulkEmail
                     Mime m1 = Mime.Parse(items[0].MessageData);
                     if (items.Length > 0)
                     {
-                        // A body entry is added only when an HTML part exists. The text part is
-                        // still preferred, and tags are stripped from whichever part is used.
-                        if (m1.BodyHtml != null)
+                        // A body entry is added when a text or an HTML part exists. The text part
+                        // is preferred, and tags are stripped from whichever part is used.
+                        if (m1.BodyHtml != null || m1.BodyText != null)
                         {
                             String BodyTxt = m1.BodyText;
                             string BodyTx = m1.BodyHtml;

@@ -20,14 +20,15 @@ namespace BulkEmail
         private Stream strs;
         private int totalMessages;
         /// <summary>
-        /// Shared by FetchMessage(), FetchMessage(int) and FetchMessag; FetchMessage(int, int)
-        /// builds its own table instead.
+        /// Made anew by each call of FetchMessage(), FetchMessage(int) and FetchMessag;
+        /// FetchMessage(int, int) builds its own table instead.
         /// </summary>
         private DataTable dt = new DataTable();
         private ClsPOP3 Pop = new ClsPOP3();
 
         public DataTable FetchMessage()
         {
+            dt = new DataTable();
             dt.Columns.Add("From", typeof(string));
             dt.Columns.Add("Subject", typeof(string));
             dt.Columns.Add("Size", typeof(string));
@@ -77,17 +78,18 @@ namespace BulkEmail
 
         public DataTable FetchMessage(int getcount)
         {
+            dt = new DataTable();
             dt.Columns.Add("From", typeof(string));
             dt.Columns.Add("Subject", typeof(string));
             dt.Columns.Add("Size", typeof(string));
             dt.Columns.Add("Date", typeof(string));
             dt.Columns.Add("Uid", typeof(string));
             // Example with 50 messages: getcount 20 gives count 30, below 50, so the range is
-            // 1:20; getcount 0 gives count 50, so the range becomes 1:50.
+            // 1:20; getcount 0 or 60 makes the range 1:50.
             int count = totalMessages - getcount;
 
             IMAP_SequenceSet uidSet = new IMAP_SequenceSet();
-            if (count < client.MessagesCount)
+            if (count < client.MessagesCount && getcount <= client.MessagesCount)
             {
             }
             else
@@ -350,6 +352,7 @@ namespace BulkEmail
         {
             try
             {
+                dt = new DataTable();
                 dt.Columns.Add("From", typeof(string));
                 dt.Columns.Add("Subject", typeof(string));
                 dt.Columns.Add("Size", typeof(string));

@@ -60,7 +60,7 @@ namespace BulkEmail
     #region Mail Methods
       public bool Connect()
       {
-          LumiSoft.Net.POP3.Client.POP3_Client client=new LumiSoft.Net.POP3.Client.POP3_Client();
+          client=new LumiSoft.Net.POP3.Client.POP3_Client();
           client.Connect("pop.gmail.com", 587, true);
           client.Authenticate("user@mail.example", "<password>", true);
           LumiSoft.Net.POP3.Client.POP3_MessagesInfo msgInfos= client.GetMessagesInfo();
@@ -194,8 +194,8 @@ namespace BulkEmail
                   foreach (Aspose.Network.Mail.Attachment att in msg.Attachments)
                   {
                      
-                      if(att.Name.Trim()!="License.txt")
-                         strbody.Add(att.Name);
+                      if((att.Name ?? "").Trim()!="License.txt")
+                         strbody.Add(att.Name ?? "");
                     
                   
                   }
@@ -415,7 +415,7 @@ namespace BulkEmail
                   foreach (Aspose.Network.Mail.Attachment att in fetchedMsg.Attachments)
                   {
 
-                      if (att.Name.Trim() == strFileName)
+                      if ((att.Name ?? "").Trim() == strFileName)
                       {
                           string baseDir = Path.GetFullPath(strpath + "\\");
                           string target = Path.GetFullPath(strpath + "\\" + strFileName);

@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 using static BulkEmail.Tests.FormDriver;
 
@@ -7,6 +9,7 @@ namespace BulkEmail.Tests
 {
     /// <summary>
     /// Saving an attachment over IMAP and POP (no job's test reaches it: the inbox asks for a folder),
+    /// reading and listing over IMAP (ClsIMAP, ClsIMAPs),
     /// through dovecot of stubs/servers/start-mail.sh (started by .ci/run) as user test / secret.
     /// "localhost" because Mono checks the certificate by host name only.
     /// Its FillInbox empties the mailbox, so it runs apart from InboxTests (in the same collection).
@@ -14,7 +17,7 @@ namespace BulkEmail.Tests
     [Collection("Database")]
     public class MailTests
     {
-        /// <summary>Empties the test user's INBOX and writes three messages, each HTML + text with one attachment.</summary>
+        /// <summary>Empties the test user's INBOX and writes three messages, each text + HTML (the third text only) with one attachment (the second one after an attachment with no name).</summary>
         static void FillInbox()
         {
             string box = MailDir + "/home/test/Maildir/";
@@ -26,7 +29,8 @@ namespace BulkEmail.Tests
                 File.WriteAllText(box + "new/" + (now + i) + "." + Guid.NewGuid().ToString("N"), string.Format(
                     "From: Sender <s{0}@example.com>\r\nTo: test@localhost\r\nSubject: Hello {0}\r\nDate: 0{0} Jan 2024 10:00:00 +0000\r\n" +
                     "MIME-Version: 1.0\r\nContent-Type: multipart/mixed; boundary=M\r\n\r\n--M\r\nContent-Type: multipart/alternative; boundary=A\r\n\r\n" +
-                    "--A\r\nContent-Type: text/plain\r\n\r\nText {0}\r\n--A\r\nContent-Type: text/html\r\n\r\n<p>Body&nbsp;{0}</p>\r\n--A--\r\n" +
+                    "--A\r\nContent-Type: text/plain\r\n\r\nText {0}\r\n" + (i == 3 ? "" : "--A\r\nContent-Type: text/html\r\n\r\n<p>Body&nbsp;{0}</p>\r\n") + "--A--\r\n" +
+                    (i == 2 ? "--M\r\nContent-Disposition: attachment\r\n\r\nno name\r\n" : "") +
                     "--M\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=a{0}.txt\r\n\r\nattached {0}\r\n--M--\r\n", i));
         }
 
@@ -49,6 +53,29 @@ namespace BulkEmail.Tests
             Assert.True(imap.SaveAttachments(uid, "a2.txt", folder));
             Assert.Equal("attached 2", File.ReadAllText(Path.Combine(folder, "a2.txt")));
             imap.DisConnect();
+        }
+
+        [Fact]
+        public void ImapListsWithinTheBoxAndGivesAPlainTextBody()
+        {
+            FillInbox();
+            ClsIMAP imap = new ClsIMAP();
+            Assert.True(imap.ServerConnect("localhost", 10993, "test", "secret", true));
+            Assert.Equal(3, imap.FetchMessages(20).Rows.Count);
+            Assert.Equal("Text 3", imap.Readmail(3).Last());
+            imap.DisConnect();
+        }
+
+        [Fact]
+        public void ImapsListsTheBoxOnEveryCall()
+        {
+            FillInbox();
+            ClsIMAPs imaps = new ClsIMAPs();
+            Assert.True(imaps.ServerConnect("localhost", 10993, "test", "secret"));
+            Assert.Equal(3, imaps.FetchMessage().Rows.Count);
+            Assert.Equal(3, imaps.FetchMessage(20).Rows.Count);
+            Assert.Equal(new[] { "Hello 3", "Hello 2" }, imaps.FetchMessag(3, 2).Rows.Cast<DataRow>().Select(r => r["Subject"].ToString()));
+            imaps.Disconnect();
         }
 
         [Fact]
