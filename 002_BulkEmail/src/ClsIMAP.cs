@@ -307,7 +307,7 @@ namespace BulkEmail
             {
                 IMAP_SequenceSet seqSet = new IMAP_SequenceSet();
                 seqSet.Parse(string.Format("{0}:{1}", Uid, Uid));
-                IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
+                IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, true);
                 foreach (IMAP_FetchItem item in items)
                 {
                     IMAP_FetchItem_Flags flags = item.FetchFlags;
@@ -327,7 +327,7 @@ namespace BulkEmail
                         list.Add("  <None>   ");
                     }
                     list.Add(envelope.Date.ToString());
-                    // Makes a second server fetch for the same number.
+                    // Makes a second server fetch for the same Uid.
                     list.Add(ReadTEXTBody(Uid));
                     // This date comes from the message whose number equals the cached count, so it
                     // does not depend on Uid. When nothing is fetched, MessageDate returns the
@@ -370,7 +370,7 @@ namespace BulkEmail
             {
                 IMAP_SequenceSet seqSet = new IMAP_SequenceSet();
                 seqSet.Parse(Uid.ToString());
-                IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Message, true, false);
+                IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Message, true, true);
                 if (items.Length > 0)
                 {
                     Mime m1 = Mime.Parse(items[0].MessageData);

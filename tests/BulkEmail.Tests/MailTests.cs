@@ -56,13 +56,19 @@ namespace BulkEmail.Tests
         }
 
         [Fact]
-        public void ImapListsWithinTheBoxAndGivesAPlainTextBody()
+        public void ImapReadsByUidListsWithinTheBoxAndGivesAPlainTextBody()
         {
             FillInbox();
             ClsIMAP imap = new ClsIMAP();
             Assert.True(imap.ServerConnect("localhost", 10993, "test", "secret", true));
-            Assert.Equal(3, imap.FetchMessages(20).Rows.Count);
-            Assert.Equal("Text 3", imap.Readmail(3).Last());
+            DataTable all = imap.ReadAllMaills();
+            // With the first message gone, sequence numbers and UIDs differ.
+            imap.DeleteMsg(int.Parse((string)all.Rows[0]["Uid"]));
+            int uid = int.Parse((string)all.Rows[1]["Uid"]);
+            Assert.Equal("Text 2", imap.ReadTEXTBody(uid).Trim());
+            Assert.Equal(new[] { "s2@example.com", "Hello 2" }, imap.ReadHTMLBodys(uid).Take(2));
+            Assert.Equal(2, imap.FetchMessages(20).Rows.Count);
+            Assert.Equal("Text 3", imap.Readmail(2).Last());
             imap.DisConnect();
         }
 
