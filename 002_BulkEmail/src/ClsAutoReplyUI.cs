@@ -311,9 +311,10 @@ namespace BulkEmail
                             {
                                 MailDate = Date;
                             }
-                            // Rows come in sequence order, so the message number is the row's place.
+                            // Rows come in sequence order, so the POP message number is the row's
+                            // place; IMAP reads the body by the row's UID.
                             string From = dtMails.Rows[i]["From"].ToString(), Subject = dtMails.Rows[i]["Subject"].ToString();
-                            string Body = IsImap ? ObjImap.ReadTEXTBody(i + 1) : ObjPop.ReadTEXTBody(i + 1);
+                            string Body = IsImap ? ObjImap.ReadTEXTBody(Convert.ToInt32(dtMails.Rows[i]["Uid"])) : ObjPop.ReadTEXTBody(i + 1);
                             if (!((strChoice != "2" && Subject.ToLower().Contains(strReceived)) || (strChoice != "1" && Body.ToLower().Contains(strReceived))))
                             {
                                 continue;
