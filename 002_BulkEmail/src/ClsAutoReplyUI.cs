@@ -107,8 +107,8 @@ namespace BulkEmail
             EndDate = DtpEnd.Value;            
             // Empty string when none of the three buttons is checked.
             strChoice = Option(rtbsubject, rtbContent, rtbBoth);
-            // With cboxArrived checked the rule is stored without a date range, and insert errors
-            // are ignored. Otherwise the picker dates are stored, and errors reach the caller.
+            // With cboxArrived checked the rule is stored without a date range; otherwise the
+            // picker dates are stored. InsertAutoReply logs its own errors in both cases.
             if (cboxArrived.Checked)
             {
                 try
