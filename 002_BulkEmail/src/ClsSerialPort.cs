@@ -56,8 +56,10 @@ namespace BulkEmail
         private string ReadReply(params string[] endings)
         {
             string reply = "";
-            for (DateTime end = DateTime.Now.AddSeconds(20); !Array.Exists(endings, reply.Contains) && DateTime.Now < end; readNow.WaitOne(50))
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Array.Exists(endings, reply.Contains) && DateTime.Now < end)
             {
+                readNow.WaitOne(50);
                 reply += port.ReadExisting();
             }
             return reply;
