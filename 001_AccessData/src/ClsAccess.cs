@@ -73,7 +73,6 @@ namespace AccessData
                 string cmdCreateTable = "";
 
 
-                int len = dgv.Columns.Count;
                 for (int j = 0; j < dgv.Columns.Count; j++)
                 {
 
@@ -96,7 +95,6 @@ namespace AccessData
 
 
                 string colname = "";
-                int h = dgv.Columns.Count;
                 for (int k = 0; k < dgv.Columns.Count; k++)
                 {
                     if (k == dgv.Columns.Count - 1)
@@ -112,33 +110,32 @@ namespace AccessData
                 }
 
 
-                object cmdInsert = ("");
+                string cmdInsert = "";
                 // The loop stops before the last row, which is taken to be the grid's new-entry
                 // row; if that row is disabled, the final data row is dropped.
                 for (int i = 0; i <= dgv.Rows.Count - 2; i++)
                 {
                     System.Data.OleDb.OleDbCommand cmd1 = new System.Data.OleDb.OleDbCommand();
 
-                    int b = dgv.Columns.Count;
                     for (int j = 0; j < dgv.Columns.Count; j++)
                     {
                        
                         if (j == dgv.Columns.Count - 1)
                         {
-                            cmdInsert = (cmdInsert + "?");
+                            cmdInsert = cmdInsert + "?";
                         }
                         else
                         {
-                            cmdInsert = (cmdInsert + "?,");
+                            cmdInsert = cmdInsert + "?,";
                         }
                         // OLE DB parameters bind by position, so the order here must follow the
                         // placeholder order; names are ignored.
                         cmd1.Parameters.AddWithValue("@p" + j, Convert.ToString(dgv[j, i].Value));
                     }
 
-                    string str2 = "insert into " + tablename + "(" + colname + ") values(" + cmdInsert.ToString() + ")";
+                    string str2 = "insert into " + tablename + "(" + colname + ") values(" + cmdInsert + ")";
                     // The placeholder list is reset so the next row does not append to it.
-                    cmdInsert = ("");
+                    cmdInsert = "";
                     cmd1.CommandText = str2;
                     cmd1.Connection = con;
                     cmd1.ExecuteNonQuery();
@@ -188,7 +185,6 @@ namespace AccessData
 
                 System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(str1, con);
                 cmd.ExecuteNonQuery();
-                object cmdInsert = ("");
                 for (int i = 0; i <lst.Items.Count; i++)
                 {
                     // Only PhoneNo is filled, so Name stays null in every inserted row.

@@ -17,7 +17,6 @@ namespace AccessData
         public DataTable Data(string constr, string tablename, string[] columnlist)
         {
             string str = "";
-            int b = columnlist.GetUpperBound(0);
             // Builds a comma-separated column list; for {"Name","PhoneNo"} this gives
             // "Name,PhoneNo". An empty array gives "select  from", which the provider rejects.
             for (int i = 0; i <= columnlist.GetUpperBound(0); i++)

@@ -22,7 +22,6 @@ namespace AccessData
         /// </summary>
         private System.IO.FileStream fs;
         private System.IO.StreamWriter sw;
-        private System.IO.StreamReader sr;
 
         /// <summary>
         /// export to excel
@@ -95,7 +94,6 @@ namespace AccessData
                
                     wksheet.get_Range("A1", "A1").Value2 = "Name";
                     wksheet.get_Range("B1", "B1").Value2 = "PhoneNo";
-                    string[] s = new string [lst.Items.Count];
                     for (int i = 0; i < lst.Items.Count; i++)
                     {
                         try
