@@ -481,7 +481,6 @@ namespace BulkEmailService
         {
             // The result is true only when SmtpClient.Send returns without throwing. A bad To or
             // From address is logged, but the method still goes on and tries to send.
-            bool attachment = false;
             bool success = false;
             try
             {
@@ -532,7 +531,6 @@ namespace BulkEmailService
                 {
                     Attachment attachmail = new Attachment(attach);
                     mail.Attachments.Add(attachmail);
-                    attachment = true;
                     GC.Collect();
                 }
                 // Only an empty string skips this. A null address reaches the MailAddress
@@ -548,7 +546,6 @@ namespace BulkEmailService
                     smtp.Port = Port;
                     smtp.Host = servername;
                     smtp.EnableSsl = ssl;
-                    object sent = mail;
                     smtp.Send(mail);
                     success = true;
                     // A report row is written only once sending has been tried. Sent or Failed is
@@ -597,7 +594,7 @@ namespace BulkEmailService
         /// </summary>
         public DataTable ReadEmbededImg(string TaskName)
         {
-            DataTable dt = new DataTable("table1"); ;
+            DataTable dt = new DataTable("table1");
             try
             {
                 Connect();
@@ -702,13 +699,12 @@ namespace BulkEmailService
         public List<string> ReadToolTips()
         {
             List<String> Address = new List<string>();
-            string Query = "";
-            string tablename = "select Address from Baloon";
+            string Query = "select Address from Baloon";
             try
             {
 
                 Connect();
-                oledbcmd = new OleDbCommand(tablename, conn);
+                oledbcmd = new OleDbCommand(Query, conn);
                 reader = oledbcmd.ExecuteReader();
                 // Every Baloon row is read. Null addresses show up as empty strings because
                 // DBNull.ToString returns "".
