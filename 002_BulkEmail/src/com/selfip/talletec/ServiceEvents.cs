@@ -1,18 +1,18 @@
 namespace BulkEmail.com.selfip.talletec {
     // The completion delegates and event arguments the proxy names, in the generated proxies' shape.
     public partial class Service {
-        // Service.3.cs raises its completions through these short event names.
-        public event getSalesLineDetails_datewiseCompletedEventHandler el;
-        public event getcallingname_EmpIdWiseCompletedEventHandler em;
-        public event getBillReferenceDetailsCompletedEventHandler en;
-        public event insertBillRefereceDetailsCompletedEventHandler eo;
-        public event getchecquedetails_BillNoWiseCompletedEventHandler ep;
-        public event getKeyDetails_customerNameWiseCompletedEventHandler eq;
-        public event GetBillReferenceDetails_BillNoWiseCompletedEventHandler er;
-        public event getchequeNosCompletedEventHandler es;
-        public event UpdateChequeDetailsCompletedEventHandler et;
-        public event ShowKeysCompletedEventHandler eu;
-        public event InsertBillDetailsCompletedEventHandler ev;
+        // Service.WebMethods.cs raises its completions through these events.
+        public event getSalesLineDetails_datewiseCompletedEventHandler getSalesLineDetails_datewiseCompleted;
+        public event getcallingname_EmpIdWiseCompletedEventHandler getcallingname_EmpIdWiseCompleted;
+        public event getBillReferenceDetailsCompletedEventHandler getBillReferenceDetailsCompleted;
+        public event insertBillRefereceDetailsCompletedEventHandler insertBillRefereceDetailsCompleted;
+        public event getchecquedetails_BillNoWiseCompletedEventHandler getchecquedetails_BillNoWiseCompleted;
+        public event getKeyDetails_customerNameWiseCompletedEventHandler getKeyDetails_customerNameWiseCompleted;
+        public event GetBillReferenceDetails_BillNoWiseCompletedEventHandler GetBillReferenceDetails_BillNoWiseCompleted;
+        public event getchequeNosCompletedEventHandler getchequeNosCompleted;
+        public event UpdateChequeDetailsCompletedEventHandler UpdateChequeDetailsCompleted;
+        public event ShowKeysCompletedEventHandler ShowKeysCompleted;
+        public event InsertBillDetailsCompletedEventHandler InsertBillDetailsCompleted;
         public event addcustomerresourcesCompletedEventHandler addcustomerresourcesCompleted;
 
         private void OnaddcustomerresourcesOperationCompleted(object arg) {

@@ -10,14 +10,14 @@ namespace BulkEmail.com.selfip.talletec {
 
         /// <summary>
         /// Completion for getSalesLineDetails_datewise. The result and any error reach a handler
-        /// only when el is non-null; otherwise both are dropped.
+        /// only when getSalesLineDetails_datewiseCompleted is non-null; otherwise both are dropped.
         /// </summary>
         private void OngetSalesLineDetails_datewiseOperationCompleted(object arg) {
-            if ((this.el != null)) {
+            if ((this.getSalesLineDetails_datewiseCompleted != null)) {
                 // Same cast as in every completion method here: the posted argument is the
                 // InvokeCompletedEventArgs built by InvokeAsync.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.el(this, new getSalesLineDetails_datewiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getSalesLineDetails_datewiseCompleted(this, new getSalesLineDetails_datewiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
 
@@ -72,15 +72,15 @@ namespace BulkEmail.com.selfip.talletec {
         /// arrives in invokeArgs.Error instead of being thrown as it is by the synchronous method.
         /// </summary>
         private void Ongetcallingname_EmpIdWiseOperationCompleted(object arg) {
-            // When em is null nothing is raised, and the result is discarded together with any
-            // error.
-            if ((this.em != null)) {
+            // When getcallingname_EmpIdWiseCompleted is null nothing is raised, and the result is
+            // discarded together with any error.
+            if ((this.getcallingname_EmpIdWiseCompleted != null)) {
                 // InvokeAsync posts an InvokeCompletedEventArgs to this callback, so the cast
                 // matches what arrives.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
                 // Results, Error, Cancelled and UserState are passed through in the constructor's
                 // order. UserState is the same object given to the asynchronous call.
-                this.em(this, new getcallingname_EmpIdWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getcallingname_EmpIdWiseCompleted(this, new getcallingname_EmpIdWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -110,9 +110,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OngetBillReferenceDetailsOperationCompleted(object arg) {
-            if ((this.en != null)) {
+            if ((this.getBillReferenceDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.en(this, new getBillReferenceDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getBillReferenceDetailsCompleted(this, new getBillReferenceDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -144,9 +144,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OninsertBillRefereceDetailsOperationCompleted(object arg) {
-            if ((this.eo != null)) {
+            if ((this.insertBillRefereceDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eo(this, new insertBillRefereceDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.insertBillRefereceDetailsCompleted(this, new insertBillRefereceDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -175,9 +175,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void Ongetchecquedetails_BillNoWiseOperationCompleted(object arg) {
-            if ((this.ep != null)) {
+            if ((this.getchecquedetails_BillNoWiseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ep(this, new getchecquedetails_BillNoWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getchecquedetails_BillNoWiseCompleted(this, new getchecquedetails_BillNoWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -206,9 +206,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OngetKeyDetails_customerNameWiseOperationCompleted(object arg) {
-            if ((this.eq != null)) {
+            if ((this.getKeyDetails_customerNameWiseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eq(this, new getKeyDetails_customerNameWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getKeyDetails_customerNameWiseCompleted(this, new getKeyDetails_customerNameWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -237,9 +237,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OnGetBillReferenceDetails_BillNoWiseOperationCompleted(object arg) {
-            if ((this.er != null)) {
+            if ((this.GetBillReferenceDetails_BillNoWiseCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.er(this, new GetBillReferenceDetails_BillNoWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetBillReferenceDetails_BillNoWiseCompleted(this, new GetBillReferenceDetails_BillNoWiseCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -267,9 +267,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OngetchequeNosOperationCompleted(object arg) {
-            if ((this.es != null)) {
+            if ((this.getchequeNosCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.es(this, new getchequeNosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.getchequeNosCompleted(this, new getchequeNosCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -308,9 +308,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OnUpdateChequeDetailsOperationCompleted(object arg) {
-            if ((this.et != null)) {
+            if ((this.UpdateChequeDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.et(this, new UpdateChequeDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.UpdateChequeDetailsCompleted(this, new UpdateChequeDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -350,9 +350,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OnShowKeysOperationCompleted(object arg) {
-            if ((this.eu != null)) {
+            if ((this.ShowKeysCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.eu(this, new ShowKeysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.ShowKeysCompleted(this, new ShowKeysCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -399,9 +399,9 @@ namespace BulkEmail.com.selfip.talletec {
         }
         
         private void OnInsertBillDetailsOperationCompleted(object arg) {
-            if ((this.ev != null)) {
+            if ((this.InsertBillDetailsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.ev(this, new InsertBillDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.InsertBillDetailsCompleted(this, new InsertBillDetailsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
