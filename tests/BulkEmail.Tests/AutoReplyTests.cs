@@ -10,7 +10,7 @@ using static BulkEmail.Tests.FormDriver;
 namespace BulkEmail.Tests
 {
     /// <summary>
-    /// Issue 17: the auto-reply rules through frmAutoReply, and one cycle of the processing against
+    /// The auto-reply rules through frmAutoReply, and one cycle of the processing against
     /// the shared local mail servers (dovecot as test@localhost.com, the SMTP sink). Others use the
     /// same mailbox: each run's mail, keywords and subjects carry a fresh tag.
     /// </summary>

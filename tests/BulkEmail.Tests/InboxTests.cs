@@ -13,7 +13,7 @@ using static BulkEmail.Tests.FormDriver;
 namespace BulkEmail.Tests
 {
     /// <summary>
-    /// The inbox (issue 15) against the shared local servers (stubs/servers/start-mail.sh): each test
+    /// The inbox against the shared local servers (stubs/servers/start-mail.sh): each test
     /// puts its own three messages, named by a unique tag, into the test user's Maildir, finds them
     /// by subject and deletes only those. Dovecot logs in "test" for any "test@..." user name; the
     /// SMTP sink takes only test@localhost.com, the IMAP account that replies.
