@@ -62,8 +62,7 @@ namespace BulkEmail
                     MessageBox.Show("Choose a task.", clssoftwarename.softwarename);
                     return;
                 }
-                DataGridViewRow row = dgvTasks.CurrentRow;
-                string taskname = row.Cells["Taskname"].Value.ToString();
+                string taskname = dgvTasks.CurrentRow.Cells["Taskname"].Value.ToString();
                 // By name: the scheduler may have moved a repeating task's time since the list was read.
                 ObjDbStroages.Deletetasks("Task", "Taskname", taskname);
                 ObjAccounts.DropTable(taskname);
