@@ -307,7 +307,7 @@ namespace SMS_Library
                 }
                 Thread.Sleep(5000);
             }
-            if ((bool)isIndicationsEnabled)
+            if (isIndicationsEnabled)
             {
                 lock (_SYNC_)
                 {
@@ -671,7 +671,7 @@ namespace SMS_Library
             List<CIncomingMessage> messageList = new List<CIncomingMessage>();
             int i;
             CIncomingMessage message;
-            int a, b;
+            int a;
             int k;
             List<CIncomingMessage> mpMsgs;
             CIncomingMessage mpMsg;
@@ -774,13 +774,13 @@ namespace SMS_Library
                                                     for (a = 0; a < mpMsgList.Count; a++)
                                                     {
                                                         mpMsgs = (List<CIncomingMessage>)mpMsgList[a];
-                                                        mpMsg = (CIncomingMessage)mpMsgs[0];
+                                                        mpMsg = mpMsgs[0];
                                                         if (mpMsg.mpRefNo == message.mpRefNo)
                                                         {
                                                             bool isSeqExist = false;
                                                             for (k = 0; k < mpMsgs.Count; k++)
                                                             {
-                                                                mpMsg = (CIncomingMessage)mpMsgs[k];
+                                                                mpMsg = mpMsgs[k];
                                                                 if (mpMsg.mpSeqNo == message.mpSeqNo)
                                                                 {
                                                                     isSeqExist = true;
@@ -858,7 +858,7 @@ namespace SMS_Library
             for (i = 0; i < mpMsgList.Count; i++)
             {
                 mpMsgs = (List<CIncomingMessage>)mpMsgList[i];
-                mpMsg = (CIncomingMessage)mpMsgs[0];
+                mpMsg = mpMsgs[0];
                 bool flag = false;
                 // A group is joined only once it holds as many parts as its first part's mpMaxNo.
                 // Shorter groups stay in mpMsgList for a later read.
@@ -873,7 +873,7 @@ namespace SMS_Library
                     {
                         for (k = 0; k < mpMsgs.Count; k++)
                         {
-                            mpMsg = (CIncomingMessage)mpMsgs[k];
+                            mpMsg = mpMsgs[k];
                             if (mpMsg.mpSeqNo == (x + 1))
                             {
                                 if (mpMsg.mpSeqNo == 1)
