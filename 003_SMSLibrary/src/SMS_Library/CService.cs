@@ -292,11 +292,11 @@ namespace SMS_Library
         {
             atHandler.DisableIndications();
         }
-        public void EnableIndications(object isEnableIndications1)
+        public void EnableIndications(object isEnableIndications)
         {
             // isIndicationsEnabled is static and shared by every CService. A non-bool argument
             // throws InvalidCastException here.
-            isIndicationsEnabled = (bool)isEnableIndications1;
+            isIndicationsEnabled = (bool)isEnableIndications;
             while (!connected)
             {
                 // A failed connect ends NewConnect's thread with connected still false: then
@@ -1192,14 +1192,14 @@ namespace SMS_Library
         /// </summary>
         public bool TakeActionOnPauseOrStop()
         {
-            bool isAborted2 = false;
+            bool isStopped = false;
             if (isAborted)
             {
                 isAborted = false;
                 serialDriver.ToSuspend = false;
                 IsAtService = false;
                 SavePending(MessageIndexToStopOrPause, ListOfMessagesOnProcessingToSavePending);
-                isAborted2 = true;
+                isStopped = true;
             }
             if (isPaused)
             {
@@ -1214,7 +1214,7 @@ namespace SMS_Library
                 }
                 LatestPendingFileNameToDeleteWhenResume = "";
             }
-            return isAborted2;
+            return isStopped;
         }
 
         /// <summary>
@@ -1573,7 +1573,7 @@ namespace SMS_Library
             r2 = new Regex("\\s+", RegexOptions.IgnoreCase);
             r3 = new Regex("\\+CREG:", RegexOptions.IgnoreCase);
 
-            string temp, t4;
+            string temp, creg;
             string[] fields;
 
             bool ret = false;
@@ -1589,10 +1589,10 @@ namespace SMS_Library
                 // Order matters here. OK is removed first, then all whitespace, then the "+CREG:"
                 // prefix, so "+CREG: 0,1" followed by OK becomes "0,1" and fields[1] is the
                 // registration status.
-                t4 = r3.Replace(r2.Replace(r1.Replace(temp, ""), ""), "");
+                creg = r3.Replace(r2.Replace(r1.Replace(temp, ""), ""), "");
                 try
                 {
-                    fields = t4.Split(',');
+                    fields = creg.Split(',');
                     // The OopsException throws for status 0, 3 and 4 leave the method, so the
                     // connect fails. A reply that does not parse is logged as invalid and polling
                     // goes on. Status 1 or 5 ends the loop, and a reply containing ERROR returns
