@@ -258,7 +258,7 @@ namespace SMS_Library
                         {
                             // Enables caller ID twice, then reads up to 5 further responses
                             // looking for a quoted number.
-                            int b = 5;
+                            int readsLeft = 5;
                             srv.serialDriver.Send("AT+CLIP=1\r");
                             Thread.Sleep(400);
                             srv.serialDriver.Send("AT+CLIP=1\r");
@@ -301,9 +301,9 @@ namespace SMS_Library
                                     break;
                                 }
                                 CurrentResponse = srv.serialDriver.GetSpecialResponse();
-                                b--;
+                                readsLeft--;
                             }
-                            while (b > 0);
+                            while (readsLeft > 0);
                         }
                     }
                     catch
@@ -415,13 +415,13 @@ namespace SMS_Library
                     {
                         // The storage index is the first number after the +CMTI header, and that
                         // message is then read with AT+CMGR.
-                        String s1 = CMTI.Replace(CurrentResponse, "");
-                        s1 = s1.Replace("\r\n", "");
+                        String strPosition = CMTI.Replace(CurrentResponse, "");
+                        strPosition = strPosition.Replace("\r\n", "");
                         Regex findnumbers = new Regex(@"\d+");
-                        s1 = findnumbers.Match(s1).Value;
+                        strPosition = findnumbers.Match(strPosition).Value;
                         int Position = 0,errcnt=0;
 
-                        if (int.TryParse(s1, out Position))
+                        if (int.TryParse(strPosition, out Position))
                         {
                             do
                             {
