@@ -65,7 +65,7 @@ namespace BulkEmail
         {
             // Writes the edited source back into the control held by GlobalClass.TargetControl.
             // The cast throws unless that control is an onlyconnect.HtmlEditor.
-            assign((onlyconnect.HtmlEditor)(object)ImporterAndExporter.GlobalClass.TargetControl);
+            assign((onlyconnect.HtmlEditor)ImporterAndExporter.GlobalClass.TargetControl);
         }
 
         private void assign(onlyconnect.HtmlEditor editor)

@@ -123,7 +123,7 @@ namespace BulkEmail
 
         private void frmAutoGenerateNo_Paint(object sender, PaintEventArgs e)
         {
-            Form TempFrm = (Form)this;
+            Form TempFrm = this;
             Graphics g = e.Graphics;
 
             System.Drawing.Drawing2D.LinearGradientBrush br = new System.Drawing.Drawing2D.LinearGradientBrush(new Point(0, 0), new Point(TempFrm.Width, TempFrm.Height), Color.White, Color.FromArgb(72, 159, 255));

@@ -184,7 +184,7 @@ namespace BulkEmail
                 eleplaintext = doc.GetBody();
 
                 // innerText can be null for an empty body and is treated as "".
-                strText = ((object)eleplaintext.innerText != null) ? eleplaintext.innerText : "";
+                strText = (eleplaintext.innerText != null) ? eleplaintext.innerText : "";
                 TempMessage = strText;
 
                 // The image table and the cid HTML are built from the same document source, so

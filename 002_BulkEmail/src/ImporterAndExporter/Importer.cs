@@ -208,7 +208,7 @@ namespace ImporterAndExporter
                                     // The count includes rows whose name, address and number were
                                     // all rejected, since every source row with a non-empty first
                                     // cell is added.
-                                    if (Convert.ToInt64(Dtemp.Rows.Count) > point)
+                                    if (Dtemp.Rows.Count > point)
                                     {
                                         MessageBox.Show("SMS Credit limit insufficient");
                                         flag = false;

@@ -45,14 +45,14 @@ namespace BulkEmail.SiteIntegration
                 // constraint.
                 Query = "insert into Smster(SmsterUserName,SmsterPassword,Authendication,IsUnsubscripe,IsAutoReply,IsReadRecipt,IsWithName,SenderId) values(?,?,?,?,?,?,?,?)";
                 ExecuteQuery(Query,
-                    new OleDbParameter("SmsterUserName", (object)strUserName ?? ""),
-                    new OleDbParameter("SmsterPassword", (object)strPwd ?? ""),
+                    new OleDbParameter("SmsterUserName", strUserName ?? ""),
+                    new OleDbParameter("SmsterPassword", strPwd ?? ""),
                     new OleDbParameter("Authendication", IsActivate),
                     new OleDbParameter("IsUnsubscripe", IsUnsubscripe),
                     new OleDbParameter("IsAutoReply", IsAutoReply),
                     new OleDbParameter("IsReadRecipt", IsReadReceipt),
                     new OleDbParameter("IsWithName", Iswithname),
-                    new OleDbParameter("SenderId", (object)strSenderId ?? ""));
+                    new OleDbParameter("SenderId", strSenderId ?? ""));
                 blnFlag = true;
             }
             catch (Exception ex)
@@ -74,7 +74,7 @@ namespace BulkEmail.SiteIntegration
                 // Removes every row with this user name. A failure is only logged, and the caller
                 // gets no signal.
                 Query = "Delete * from Smster where SmsterUserName=?";
-                ExecuteQuery(Query, new OleDbParameter("SmsterUserName", (object)strUserName ?? ""));
+                ExecuteQuery(Query, new OleDbParameter("SmsterUserName", strUserName ?? ""));
             }
             catch (Exception ex)
             {
@@ -114,7 +114,7 @@ namespace BulkEmail.SiteIntegration
             try
             {
                 Query = "select * from Smster where SmsterUserName=?";
-                dtbl = ReturnQuery(Query, new OleDbParameter("SmsterUserName", (object)strUserName ?? ""));
+                dtbl = ReturnQuery(Query, new OleDbParameter("SmsterUserName", strUserName ?? ""));
             }
             catch (Exception ex)
             {
