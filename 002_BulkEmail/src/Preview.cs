@@ -136,7 +136,7 @@ namespace BulkEmail
             if (FileOpen.ShowDialog() == DialogResult.OK)
             {
                 string extn = System.IO.Path.GetExtension(FileOpen.FileName);
-                extn = extn.ToLower().Trim().Trim();
+                extn = extn.ToLower().Trim();
                 // A name typed into the dialog can bypass the filter, so the extension is checked
                 // again. ".jpeg" passes here although the filter lists only JPG and GIF.
                 if (extn == ".gif" || extn == ".jpg" || extn == ".jpeg")

@@ -744,7 +744,7 @@ namespace BulkEmail
                 {
                     // The match is on the exception's message text. Only that wording gets a
                     // single retry; any other failure is logged and reported as Failed.
-                    if (ex.Message.ToString().StartsWith("The operation has timed out"))
+                    if (ex.Message.StartsWith("The operation has timed out"))
                     {
                         try
                         {
@@ -818,7 +818,7 @@ namespace BulkEmail
                         }
                         catch (Exception ex)
                         {
-                            if (ex.Message.ToString().StartsWith("The operation has timed out"))
+                            if (ex.Message.StartsWith("The operation has timed out"))
                             {
                                 try
                                 {
@@ -893,7 +893,7 @@ namespace BulkEmail
                     }
                     catch (Exception ex)
                     {
-                        if (ex.Message.ToString().StartsWith("The operation has timed out"))
+                        if (ex.Message.StartsWith("The operation has timed out"))
                         {
                             try
                             {
