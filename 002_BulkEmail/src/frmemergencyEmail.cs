@@ -701,7 +701,6 @@ namespace BulkEmail
                 smtpMail.Port = portnumber;
                 smtpMail.Host = servername;
                 smtpMail.EnableSsl = sslstatus;
-                object o = msg;
             }
             catch (Exception ex)
             {
@@ -966,7 +965,7 @@ namespace BulkEmail
             {
                 // The connection counts as online once a public host name resolves. This tests DNS
                 // only, not the mail server.
-                System.Net.IPHostEntry ent = System.Net.Dns.GetHostEntry("www.google.com");
+                System.Net.Dns.GetHostEntry("www.google.com");
                 networkconnection = true;
             }
             catch (Exception ex)
