@@ -343,8 +343,7 @@ namespace ImporterAndExporter
 
         private int AddressSplite(string Str)
         {
-            string[] str1 = Str.Split('@');
-            return str1.Length;
+            return Str.Split('@').Length;
         }
 
         /// <summary>
@@ -398,10 +397,9 @@ namespace ImporterAndExporter
                         }
 
                         string fileContent = strmreader.ReadToEnd();
-                        string fileContentTemp = fileContent;
                         // RemoveEmptyEntries drops blank lines. Empty fields produced by
                         // consecutive separators are dropped the same way in the column split.
-                        string[] RowArray = fileContentTemp.Split(new string[] { RowSeperator }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] RowArray = fileContent.Split(new string[] { RowSeperator }, StringSplitOptions.RemoveEmptyEntries);
                         for (int j = 0; j <= RowArray.GetUpperBound(0); j++)
                         {
                             if ((ColumnSeperator) != null)
@@ -677,8 +675,7 @@ namespace ImporterAndExporter
 
                     ClearDataSourceAndRows(lstbox);
                     string fileContent = strmreader.ReadToEnd();
-                    string fileContentTemp = fileContent;
-                    string[] RowArray = fileContentTemp.Split(new string[] { RowSeperator }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] RowArray = fileContent.Split(new string[] { RowSeperator }, StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 0; i <= RowArray.GetUpperBound(0); i++)
                     {
                         if ((ColumnSeperator) != null)

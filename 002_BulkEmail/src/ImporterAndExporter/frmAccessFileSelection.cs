@@ -456,8 +456,7 @@ namespace ImporterAndExporter
                         DataGridView gv = (DataGridView)GlobalClass.TargetControl;
                         // There are three fixed slots (name, email, mobile) plus one per extra
                         // column box. Slots that are never assigned stay null.
-                        int e1 = lstcbo.Count + 3;
-                        string[] ss = new string[e1];
+                        string[] ss = new string[lstcbo.Count + 3];
                         int p = 1;
                         if (cmbEmailId.Text.Trim() != "")
                         {
