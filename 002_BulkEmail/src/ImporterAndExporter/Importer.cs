@@ -410,17 +410,17 @@ namespace ImporterAndExporter
                                 string[] ColumnData = RowArray[j].Split(new string[] { ColumnSeperator.ToString() }, StringSplitOptions.RemoveEmptyEntries);
                                 // One slot per grid column so that Rows.Add gets a value for each;
                                 // unused slots stay null.
-                                string[] str3 = new string[dgview.Columns.Count];
+                                string[] rowValues = new string[dgview.Columns.Count];
                                 if (NoOfColumns == 1)
                                 {
 
                                     if (valid.isEmail(ColumnData[0].ToLower()))
                                     {
-                                        str3[1] = ColumnData[0].ToLower();
+                                        rowValues[1] = ColumnData[0].ToLower();
                                     }
                                     else
                                     {
-                                        MobileNo(lstInvalit, ColumnData[0].ToString(), ColumnData[0].ToString(), str3);
+                                        MobileNo(lstInvalit, ColumnData[0].ToString(), ColumnData[0].ToString(), rowValues);
                                     }
                                 }
                                 if (NoOfColumns == 2)
@@ -432,42 +432,42 @@ namespace ImporterAndExporter
                                     string[] array = ColumnData[0].ToString().Split('@');
                                     if (array.Length == 2)
                                     {
-                                        str3[0] = "";
+                                        rowValues[0] = "";
                                         if (valid.isEmail(ColumnData[0].ToLower()))
                                         {
-                                            str3[1] = ColumnData[0].ToLower();
+                                            rowValues[1] = ColumnData[0].ToLower();
                                         }
                                         else
                                         {
-                                            MobileNo(lstInvalit, ColumnData[0].ToString(), ColumnData[0].ToString(), str3);
+                                            MobileNo(lstInvalit, ColumnData[0].ToString(), ColumnData[0].ToString(), rowValues);
                                         }
 
                                         if (ColumnData.GetLength(0) == 2)
                                         {
-                                            MobileNo(lstInvalit, ColumnData[1].ToString(), ColumnData[1].ToString(), str3);
+                                            MobileNo(lstInvalit, ColumnData[1].ToString(), ColumnData[1].ToString(), rowValues);
                                         }
                                     }
                                     else
                                     {
                                         // Reading ColumnData[1] throws when the row has only one
                                         // field, which ends the import at that row.
-                                        str3[0] = ColumnData[0].ToLower();
+                                        rowValues[0] = ColumnData[0].ToLower();
                                         if (valid.isEmail(ColumnData[1].ToLower()))
                                         {
-                                            str3[1] = ColumnData[1].ToLower();
+                                            rowValues[1] = ColumnData[1].ToLower();
                                         }
                                         else
                                         {
-                                            MobileNo(lstInvalit, ColumnData[1].ToString(), ColumnData[1].ToString(), str3);
+                                            MobileNo(lstInvalit, ColumnData[1].ToString(), ColumnData[1].ToString(), rowValues);
                                         }
                                     }
                                 }
                                 if (NoOfColumns > 2)
                                 {
-                                    str3[0] = ColumnData[0].ToLower();
+                                    rowValues[0] = ColumnData[0].ToLower();
                                     if (valid.isEmail(ColumnData[1].ToLower()))
                                     {
-                                        str3[1] = ColumnData[1].ToLower();
+                                        rowValues[1] = ColumnData[1].ToLower();
                                     }
                                     else
                                     {
@@ -478,10 +478,10 @@ namespace ImporterAndExporter
                                     }
                                     if (ColumnData.GetLength(0) == 3)
                                     {
-                                        MobileNo(lstInvalit, ColumnData[2].ToString(), ColumnData[2].ToString(), str3);
+                                        MobileNo(lstInvalit, ColumnData[2].ToString(), ColumnData[2].ToString(), rowValues);
                                     }
                                 }
-                                dgview.Rows.Add(str3);
+                                dgview.Rows.Add(rowValues);
                             }
                             else
                             {

@@ -436,10 +436,10 @@ namespace ImporterAndExporter
 		{
 			Form form = (Form)sender;
 			Graphics graphics = e.Graphics; 
-			System.Drawing.Drawing2D.LinearGradientBrush b = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Point(0, 0), new   System.Drawing.Point(form.Width, form.Height),Color.White   ,   Color.FromArgb(72,159,255));
+			System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(new System.Drawing.Point(0, 0), new   System.Drawing.Point(form.Width, form.Height),Color.White   ,   Color.FromArgb(72,159,255));
 
-			graphics.FillRectangle(b, 0, 0, form.Width, form.Height); 
-			b.Dispose();
+			graphics.FillRectangle(brush, 0, 0, form.Width, form.Height); 
+			brush.Dispose();
 		}
 
 		private void TextFileImporter_Load(object sender, System.EventArgs e)

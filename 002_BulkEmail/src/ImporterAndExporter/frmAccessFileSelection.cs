@@ -456,18 +456,18 @@ namespace ImporterAndExporter
                         DataGridView gv = (DataGridView)GlobalClass.TargetControl;
                         // There are three fixed slots (name, email, mobile) plus one per extra
                         // column box. Slots that are never assigned stay null.
-                        string[] ss = new string[lstcbo.Count + 3];
+                        string[] columnNames = new string[lstcbo.Count + 3];
                         int p = 1;
                         if (cmbEmailId.Text.Trim() != "")
                         {
-                            ss[0] = "[" + cboNameColumn.Text.Trim() + "]";
-                            ss[1] = "[" + cmbEmailId.Text.Trim() + "]";
+                            columnNames[0] = "[" + cboNameColumn.Text.Trim() + "]";
+                            columnNames[1] = "[" + cmbEmailId.Text.Trim() + "]";
                         }
                         else
                         {
-                            ss[0] = "[" + cboNameColumn.Text.Trim() + "]";
+                            columnNames[0] = "[" + cboNameColumn.Text.Trim() + "]";
                             // "[----]" fills the email slot when no email column is picked.
-                            ss[1] = "[----]";
+                            columnNames[1] = "[----]";
                         }
 
                         GlobalClass.TempPendingEmail = cmbEmailId.Text.Trim();
@@ -478,7 +478,7 @@ namespace ImporterAndExporter
                         {
                             if (cmbMobileNo.Text != "" && cmbMobileNo.Text != null)
                             {
-                                ss[2] = "[" + cmbMobileNo.Text.Trim() + "]";
+                                columnNames[2] = "[" + cmbMobileNo.Text.Trim() + "]";
                                 GlobalClass.TempPendingMobile = cmbMobileNo.Text.Trim();
                             }
                         }
@@ -488,10 +488,10 @@ namespace ImporterAndExporter
                             if (c.Text.Trim().Length > 0)
                             {
                                 p = p + 1;
-                                ss[p] = "[" + c.Text.Trim() + "]";
+                                columnNames[p] = "[" + c.Text.Trim() + "]";
                             }
                         }
-                        if (!Ctlr_ImporterExport.ImportMe(gv, lstUpLoadInvalid, GlobalClass.FilePath, "[" + cboTableName.Text + "]", ss)) return;
+                        if (!Ctlr_ImporterExport.ImportMe(gv, lstUpLoadInvalid, GlobalClass.FilePath, "[" + cboTableName.Text + "]", columnNames)) return;
                         dt = Ctlr_ImporterExport.ReadContextMenu(GlobalClass.FilePath, "[" + cboTableName.Text + "]");
                         GlobalClass.dt = ObjDb.RemoveWhiteSpace(dt);
                         GlobalClass.SheetName = cboTableName.Text;
