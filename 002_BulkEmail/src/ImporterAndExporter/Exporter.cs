@@ -16,9 +16,6 @@ namespace ImporterAndExporter
 {
     class Exporter
     {
-        Microsoft.Office.Interop.Excel.Application wapp;
-        Microsoft.Office.Interop.Excel.Worksheet wsheet;
-        Microsoft.Office.Interop.Excel.Workbook wbook;
         BulkEmail.clsLog ObjLog = new BulkEmail.clsLog(Application.StartupPath + @"\Log.txt", 0);
         public void Export(string filepath,string tablename)
         {

@@ -11,7 +11,6 @@ namespace ImporterAndExporter
         /// ReadContextMenu returns it directly.
         /// </summary>
         private DataTable dt = new DataTable();
-        private DataSet ds = new DataSet();
         BulkEmail.ExportImport.ClsValidation valid = new BulkEmail.ExportImport.ClsValidation();
         /// <summary>
         /// Log.txt sits in the application start-up folder.
