@@ -948,10 +948,9 @@ namespace ImporterAndExporter
         }
         public DataTable RemoveWhitespace(DataTable dt)
         {
-            DataTable dtTemp = new DataTable();
             // dtTemp is the same table as dt, not a copy, so rows are removed from the caller's
             // table and that same table is returned.
-            dtTemp = dt;
+            DataTable dtTemp = dt;
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 if (dt.Rows[i][0].ToString().Trim() == "" || dt.Rows[i][0].ToString().Trim() == null)
