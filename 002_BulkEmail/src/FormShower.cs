@@ -13,7 +13,7 @@ namespace BulkEmail
 
         public static void ShowForm(Form frm)
         {
-            frm.MdiParent = (Form)FormStack.MdiForm;
+            frm.MdiParent = FormStack.MdiForm;
             frm.Paint += new PaintEventHandler(getForm_Paint);
             frm.Activated += new EventHandler(getForm_Activated);
             // Mono raises a child's Activated only when the child itself is activated, not when it
