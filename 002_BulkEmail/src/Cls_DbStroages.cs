@@ -844,7 +844,6 @@ namespace BulkEmail
                 }
                 foreach (DataRow drow in dt.Rows)
                 {
-                    string cellvalue = drow[0].ToString();
                     if (drow[0].ToString() != "")
                     {
                         DataRow Nrow = Newdt.NewRow();

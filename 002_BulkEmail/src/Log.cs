@@ -67,7 +67,6 @@ namespace BulkEmail
         {
             try
             {
-                DataTable dt = new DataTable("table");
                 oledbcon = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;" +
                      "Data Source=" + AppDomain.CurrentDomain.BaseDirectory + "\\WindowsService\\DataBase\\BulkEmail.mdb" +
                      ";persist security Info=false");
