@@ -457,7 +457,7 @@ namespace BulkEmail
         /// </summary>
         public bool sendingmail(string from_email_address, string password, string ReplToaddress, string to_email_address, string servername, int Port, string subject, string htmlmessage, string message, bool ssl, string attach)
         {
-            bool success = false, error = false;
+            bool success = false;
             try
             {
                 MailMessage objemail = new MailMessage();
@@ -472,7 +472,7 @@ namespace BulkEmail
                 }
                 catch (Exception ex)
                 {
-                    error = false;
+                    success = false;
                     ObjLog.Write(ex);
                 }
                 try
@@ -481,7 +481,7 @@ namespace BulkEmail
                 }
                 catch (Exception ex)
                 {
-                    error = false;
+                    success = false;
                     ObjLog.Write(ex);
                 }
                 // The HTML text is added as a text/html alternate view. Body carries the plain
@@ -504,7 +504,6 @@ namespace BulkEmail
                     Attachment attachment = new Attachment(attach);
 
                     objemail.Attachments.Add(attachment);
-                    success = true;
                     GC.Collect();
 
                 }
@@ -528,23 +527,23 @@ namespace BulkEmail
                     objSmtp.EnableSsl = ssl;
                     objSmtp.Send(objemail);
 
-                    error = true;
+                    success = true;
                     objAccount.insertReport(from_email_address, to_email_address, subject, message, "Sent");
 
                 }
                 catch (Exception ex)
                 {
-                    error = false;
+                    success = false;
                     objAccount.insertReport(from_email_address, to_email_address, subject, message, "Failed");
                     ObjLog.Write(ex);
                 }
             }
             catch (Exception ex)
             {
-                error = false;
+                success = false;
                 ObjLog.Write(ex);
             }
-            return error;
+            return success;
         }
         /// <summary>
         /// Appends one entry to the Context table; existing entries are kept.
