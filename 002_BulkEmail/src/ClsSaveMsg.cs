@@ -32,19 +32,19 @@ namespace BulkEmail
                 DataGrids(dgvToMail);
                 Addresses.ForEach(delegate(Address p)
                 {
-                    query = getSelectQry(IDName, "ToName", "ToAddress", "ToMobileNo", p.Name, p.Addresss, p.Mobile);
+                    query = getInsertQry(IDName, "ToName", "ToAddress", "ToMobileNo", p.Name, p.Addresss, p.Mobile);
                     ExecuteQuery(query);
                 });
                 i = 0;
                 for (i = 0; i < lstattach.Items.Count; i++)
                 {
-                    query = getSelectQry(IDName, "Attachments", lstattach.Items[i].ToString());
+                    query = getInsertQry(IDName, "Attachments", lstattach.Items[i].ToString());
                     ExecuteQuery(query);
                 }
                 i = 0;
                 for (i = 0; i < lstblocked.Items.Count; i++)
                 {
-                    query = getSelectQry(IDName, "BlockedMails", lstblocked.Items[i].ToString());
+                    query = getInsertQry(IDName, "BlockedMails", lstblocked.Items[i].ToString());
                     ExecuteQuery(query);
                 }
                 DataGrids(dgvPending);
@@ -52,7 +52,7 @@ namespace BulkEmail
                 // to PendingMailId and column 1 to PendingMobileNo.
                 Addresses.ForEach(delegate(Address p)
                 {
-                    query = getSelectQry(IDName, "PendingMailId", "PendingMobileNo", p.Name, p.Addresss);
+                    query = getInsertQry(IDName, "PendingMailId", "PendingMobileNo", p.Name, p.Addresss);
                     ExecuteQuery(query);
                 });
 
@@ -70,7 +70,7 @@ namespace BulkEmail
         {
             return value == null ? "" : value.Replace("'", "''");
         }
-        private string getSelectQry(string ID, string ColumnName, string CNValue)
+        private string getInsertQry(string ID, string ColumnName, string CNValue)
         {
             string str = "";
             try
@@ -86,7 +86,7 @@ namespace BulkEmail
             }
             return str;
         }
-        private string getSelectQry(string ID, string ColumnName, string ColumnName1, string CNvalue, string CN1Value)
+        private string getInsertQry(string ID, string ColumnName, string ColumnName1, string CNvalue, string CN1Value)
         {
             string str = "";
             try
@@ -100,7 +100,7 @@ namespace BulkEmail
             }
             return str;
         }
-        private string getSelectQry(string ID, string ColumnName, string ColumnName1, string ColumnName2, string CNvalue, string CN1value, string CN2value)
+        private string getInsertQry(string ID, string ColumnName, string ColumnName1, string ColumnName2, string CNvalue, string CN1value, string CN2value)
         {
             string str = "";
             try
