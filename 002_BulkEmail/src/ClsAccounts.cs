@@ -571,8 +571,8 @@ namespace BulkEmail
             {
                 oledbcon = new OleDbConnection(ConnString);
                 oledbcon.Open();
-                string ss = "create table " + QuoteName(TableName) + " (UserName varchar(255),Passward varchar(255),FromName varchar(255),ReplyToAddress varchar(50),ToName varchar(255),ToAddress varchar(50),ServerName varchar(255),PortNo int,SSL varchar(50),Subject Memo,Body Memo,Html Memo,Attach Memo)";
-                oledbcmd = new OleDbCommand(ss, oledbcon);
+                string createQuery = "create table " + QuoteName(TableName) + " (UserName varchar(255),Passward varchar(255),FromName varchar(255),ReplyToAddress varchar(50),ToName varchar(255),ToAddress varchar(50),ServerName varchar(255),PortNo int,SSL varchar(50),Subject Memo,Body Memo,Html Memo,Attach Memo)";
+                oledbcmd = new OleDbCommand(createQuery, oledbcon);
                 oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
                 flag = true;
@@ -765,8 +765,8 @@ namespace BulkEmail
             Boolean flag1 = false;
             // An autonumber ID column always comes first, ahead of the columns taken from the
             // captions.
-            String Status = "ID int IDENTITY(1,1) NOT NULL,";
-            string Status1 = "";
+            String columnDefs = "ID int IDENTITY(1,1) NOT NULL,";
+            string columnNames = "";
             try
             {
 
@@ -782,25 +782,25 @@ namespace BulkEmail
                     {
                         if (flag1 == false)
                         {
-                            string S = table.Columns[i].Caption.Replace(" ", "");
-                            Status += QuoteName(S) + " varchar(255),";
-                            Status1 += S + ",";
+                            string columnName = table.Columns[i].Caption.Replace(" ", "");
+                            columnDefs += QuoteName(columnName) + " varchar(255),";
+                            columnNames += columnName + ",";
                         }
                     }
                 }
                 // The unbracketed, space-free column list is kept globally so
                 // insertTempPendingTable can name the same columns in the same order.
                 // createTempTable must therefore run before rows are inserted.
-                ImporterAndExporter.GlobalClass.Query = Status1.Substring(0, Status1.Length - 1);
+                ImporterAndExporter.GlobalClass.Query = columnNames.Substring(0, columnNames.Length - 1);
                 // Removes the varchar definition made for a caption named ID, so the ID autonumber
                 // column is not declared twice; this runs before the trailing comma is cut, so a
                 // last caption named ID is matched too.
-                Status = Status.Replace("[ID] varchar(255),", "");
-                Status = Status.Substring(0, Status.Length - 1);
+                columnDefs = columnDefs.Replace("[ID] varchar(255),", "");
+                columnDefs = columnDefs.Substring(0, columnDefs.Length - 1);
                 oledbcon = new OleDbConnection(ConnString);
                 oledbcon.Open();
-                String ss = "create table " + QuoteName(TableName) + " (" + Status + ")";
-                oledbcmd = new OleDbCommand(ss, oledbcon);
+                String createQuery = "create table " + QuoteName(TableName) + " (" + columnDefs + ")";
+                oledbcmd = new OleDbCommand(createQuery, oledbcon);
                 oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
                 flag = true;
@@ -852,10 +852,10 @@ namespace BulkEmail
                     // Rebuilt for every row from the global list, with each name bracketed through
                     // QuoteName.
                     String columns = string.Join(",", Array.ConvertAll(ImporterAndExporter.GlobalClass.Query.Split(','), QuoteName));
-                    String ss = "Insert into " + QuoteName(FileName) + "(" + columns + ") values (" + string.Join(",", values.ConvertAll(v => "?")) + ")";
+                    String insertQuery = "Insert into " + QuoteName(FileName) + "(" + columns + ") values (" + string.Join(",", values.ConvertAll(v => "?")) + ")";
                     oledbcon = new OleDbConnection(ConnString);
                     oledbcon.Open();
-                    oledbcmd = new OleDbCommand(ss, oledbcon);
+                    oledbcmd = new OleDbCommand(insertQuery, oledbcon);
                     foreach (string value in values)
                     {
                         AddParameter(oledbcmd, value);
