@@ -972,8 +972,7 @@ namespace BulkEmail
         /// </summary>
         public DataSet SetReport(int substring, DataTable dt)
         {
-            DataTable dt1 = new DataTable();
-            dt1 = dt.Copy();
+            DataTable dt1 = dt.Copy();
             // Copy keeps the schema, and clearing the rows leaves an empty table with the same
             // columns to fill.
             dt1.Rows.Clear();

@@ -131,8 +131,7 @@ namespace BulkEmail
         }
         public void PerformTaskAction(String taskname, int sno)
         {
-            DataTable dt = new DataTable();
-            dt = objService.GetTheAssemblyInformation(taskname);
+            DataTable dt = objService.GetTheAssemblyInformation(taskname);
             // Reads only the first row, with columns in the order namespace, assembly, class,
             // function. With no row for taskname this throws. The values go into fields, so they
             // stay until the next call overwrites them.
