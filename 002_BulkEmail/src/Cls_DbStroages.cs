@@ -623,7 +623,7 @@ namespace BulkEmail
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    string cname = dt.Columns[i].ColumnName.ToString();
+                    string cname = dt.Columns[i].ColumnName;
 
                     cname = cname.Replace(" ", "");
                     string value = "[" + cname.Trim() + "]".Trim();
@@ -805,7 +805,7 @@ namespace BulkEmail
 
             for (int i = 0; i < dt.Columns.Count; i++)
             {
-                string cname = dt.Columns[i].ColumnName.ToString();
+                string cname = dt.Columns[i].ColumnName;
 
                 cname = cname.Replace(" ", "");
                 Newdt.Columns.Add(cname);
@@ -835,7 +835,7 @@ namespace BulkEmail
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    string cname = dt.Columns[i].ColumnName.ToString();
+                    string cname = dt.Columns[i].ColumnName;
 
                     cname = cname.Replace(" ", "");
                     Newdt.Columns.Add(cname);
@@ -1069,7 +1069,7 @@ namespace BulkEmail
                 {
                     for (int i = 0; i < dt.Columns.Count; i++)
                     {
-                        string colname = dt.Columns[i].Caption.ToString();
+                        string colname = dt.Columns[i].Caption;
                         if (colname != "")
                         {
                             InsertContextMenu(colname);
