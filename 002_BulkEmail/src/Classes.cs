@@ -125,7 +125,7 @@ namespace BulkEmail
 
                             dtGenNumber.Rows.Add(dr);
                             // Equal to adding AddBy; a negative AddBy reverses the direction.
-                            i += decimal.Parse(AddBy.ToString());
+                            i += AddBy;
                         }
                         break;
 
@@ -136,7 +136,7 @@ namespace BulkEmail
                             dr["Number"] = "+"+i.ToString();
 
                             dtGenNumber.Rows.Add(dr);
-                            i -= decimal.Parse(AddBy.ToString());
+                            i -= AddBy;
                         }
                         break;
 
@@ -177,7 +177,7 @@ namespace BulkEmail
                             dr["Number"] = i.ToString();
 
                             dtGenNumber.Rows.Add(dr);
-                            i += decimal.Parse(AddBy.ToString());
+                            i += AddBy;
                         }
                         break;
 
@@ -188,7 +188,7 @@ namespace BulkEmail
                             dr["Number"] = i.ToString();
 
                             dtGenNumber.Rows.Add(dr);
-                            i -= decimal.Parse(AddBy.ToString());
+                            i -= AddBy;
                         }
                         break;
 
