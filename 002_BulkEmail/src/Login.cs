@@ -35,7 +35,7 @@ namespace BulkEmail
         }
         public bool checklogin()
         {
-            bool method = false;
+            bool usersExist = false;
            
             try
             {
@@ -55,10 +55,10 @@ namespace BulkEmail
                
             }
             if (dt.Rows.Count > 0)
-                method = true;
+                usersExist = true;
             else
-                method = false;
-            return method;
+                usersExist = false;
+            return usersExist;
         }
 
         public DataTable checkingLoginDetails()
