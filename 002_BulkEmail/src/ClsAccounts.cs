@@ -191,13 +191,13 @@ namespace BulkEmail
             if (NOMails != "" && Delay != "")
             {
                 clsGlobalFields.Delay = Convert.ToInt16(Delay) * 1000;
-                clsGlobalFields.NoOfFields = Convert.ToInt16(NOMails);
+                clsGlobalFields.NoOfMails = Convert.ToInt16(NOMails);
 
             }
             else
             {
                 clsGlobalFields.Delay = 0;
-                clsGlobalFields.NoOfFields = 0;
+                clsGlobalFields.NoOfMails = 0;
             }
             int flag = -1;
             try
@@ -212,7 +212,7 @@ namespace BulkEmail
                 AddParameter(oledbcmd, System.DateTime.Now);
                 AddParameter(oledbcmd, fromname);
                 AddParameter(oledbcmd, replytoaddress);
-                AddParameter(oledbcmd, clsGlobalFields.NoOfFields);
+                AddParameter(oledbcmd, clsGlobalFields.NoOfMails);
                 AddParameter(oledbcmd, clsGlobalFields.Delay);
                 flag = oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
@@ -233,13 +233,13 @@ namespace BulkEmail
             if (NOMails != "" && Delay != "")
             {
                 clsGlobalFields.Delay = Convert.ToInt16(Delay) * 1000;
-                clsGlobalFields.NoOfFields = Convert.ToInt16(NOMails);
+                clsGlobalFields.NoOfMails = Convert.ToInt16(NOMails);
 
             }
             else
             {
                 clsGlobalFields.Delay = 0;
-                clsGlobalFields.NoOfFields = 0;
+                clsGlobalFields.NoOfMails = 0;
             }
 
             int flag = -1;
@@ -255,7 +255,7 @@ namespace BulkEmail
                 AddParameter(oledbcmd, password);
                 AddParameter(oledbcmd, fromname);
                 AddParameter(oledbcmd, replytoaddress);
-                AddParameter(oledbcmd, clsGlobalFields.NoOfFields);
+                AddParameter(oledbcmd, clsGlobalFields.NoOfMails);
                 AddParameter(oledbcmd, clsGlobalFields.Delay);
                 flag = oledbcmd.ExecuteNonQuery();
                 oledbcon.Close();
@@ -905,12 +905,12 @@ namespace BulkEmail
             if (NOMails != "" && Delay != "")
             {
                 clsGlobalFields.Delay = Convert.ToInt16(Delay) * 1000;
-                clsGlobalFields.NoOfFields = Convert.ToInt16(NOMails);
+                clsGlobalFields.NoOfMails = Convert.ToInt16(NOMails);
             }
             else
             {
                 clsGlobalFields.Delay = 0;
-                clsGlobalFields.NoOfFields = 0;
+                clsGlobalFields.NoOfMails = 0;
             }
             DataTable dt = getAccountDetails();
             if (dt.Rows.Count > 0)
@@ -922,7 +922,7 @@ namespace BulkEmail
                     // Reopens the connection that getAccountDetails assigned and then closed.
                     oledbcon.Open();
                     oledbcmd = new OleDbCommand(query, oledbcon);
-                    AddParameter(oledbcmd, clsGlobalFields.NoOfFields);
+                    AddParameter(oledbcmd, clsGlobalFields.NoOfMails);
                     AddParameter(oledbcmd, clsGlobalFields.Delay);
                     AddParameter(oledbcmd, UserName);
                     oledbcmd.ExecuteNonQuery();

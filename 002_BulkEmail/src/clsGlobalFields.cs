@@ -15,7 +15,7 @@ namespace BulkEmail
         /// Created once, when the class is first used.
         /// </summary>
         public static frmemail frmmail = new frmemail();
-        public static int NoOfFields;
+        public static int NoOfMails;
         public static string LoopSentOption = "";
         public static int LoopSentID = 8;
 

@@ -219,8 +219,8 @@ namespace BulkEmail
                     return;
                 }
                 account = dtaccount.Rows[0];
-                // The pause after each NoOfFields mails, as the account keeps them (NOFMails, Delay in ms).
-                clsGlobalFields.NoOfFields = Convert.ToInt32(account[6]);
+                // The pause after each NoOfMails mails, as the account keeps them (NOFMails, Delay in ms).
+                clsGlobalFields.NoOfMails = Convert.ToInt32(account[6]);
                 clsGlobalFields.Delay = Convert.ToInt32(account[7]);
                 server = dtserver.Rows[0];
                 blocked.Clear();
@@ -272,7 +272,7 @@ namespace BulkEmail
                         ObjDb.sendingmail(account[0].ToString(), account[1].ToString(), account[5].ToString(), email, server[0].ToString(), Convert.ToInt32(server[1]),
                             ObjDb.RemoveStrings(dtTo, subject, i), ObjSiteUI.FixQueryString(ObjDb.RemoveStrings(dtTo, htmlMessage, i), ObjAccount.GetLastUID() + 1, account[0].ToString(), email), ObjDb.RemoveStrings(dtTo, textMessage, i), bool.Parse(server[2].ToString()), attach);
                         mails++;
-                        pause = clsGlobalFields.NoOfFields > 0 && mails % clsGlobalFields.NoOfFields == 0;
+                        pause = clsGlobalFields.NoOfMails > 0 && mails % clsGlobalFields.NoOfMails == 0;
                     }
                     if (mobile != "" && mobileMessage != "" && srv != null && srv.Connected)
                     {
