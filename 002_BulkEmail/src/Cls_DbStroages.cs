@@ -773,14 +773,14 @@ namespace BulkEmail
         /// Table and field names are placed into the SQL text as given; only Value is bound. The
         /// delete runs through the adapter's Fill, so the returned table is always empty.
         /// </summary>
-        public DataTable Deletetasks(string TableName, string FileName, string Value)
+        public DataTable Deletetasks(string TableName, string FieldName, string Value)
         {
             DataTable dt = new DataTable("table1");
             try
             {
                 using (OleDbConnection connection = new OleDbConnection(connectionstring))
                 {
-                    string query = "Delete * from " + TableName + " where " + FileName + "=?";
+                    string query = "Delete * from " + TableName + " where " + FieldName + "=?";
                     OleDbDataAdapter da = new OleDbDataAdapter(query, connection);
                     AddText(da.SelectCommand, Value);
                     connection.Open();

@@ -240,11 +240,11 @@ namespace BulkEmailService
         /// <summary>
         /// delete the rows of the given table whose field matches the value
         /// </summary>
-        public void Deletetasks(string TableName, string FileName, string Value)
+        public void Deletetasks(string TableName, string FieldName, string Value)
         {
-            // TableName and FileName are put straight into the SQL text. Only Value is bound as a
+            // TableName and FieldName are put straight into the SQL text. Only Value is bound as a
             // parameter.
-            string Query = "Delete * from " + TableName + " where " + FileName + "=?";
+            string Query = "Delete * from " + TableName + " where " + FieldName + "=?";
             try
             {
                 Connect();
