@@ -50,8 +50,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSets, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
-
                     DataRow row = dt.NewRow();
                     IMAP_Envelope envelope = item.Envelope;
                     MailboxAddress[] fromAddress = envelope.From;
@@ -116,8 +114,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
-
                     DataRow row = dt.NewRow();
                     IMAP_Envelope envelope = item.Envelope;
                     MailboxAddress[] fromAddress = envelope.From;
@@ -189,7 +185,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.MessageFlags | IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Message | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, false, true);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
                     IMAP_Envelope envelope = item.Envelope;
 
                     MailboxAddress[] fromAddress = envelope.From;
@@ -197,7 +192,6 @@ namespace BulkEmail
                     {
                         list.Add(m.EmailAddress);
                     }
-                    MailboxAddress[] to = envelope.To;
                     if (envelope.Subject != null)
                     {
                         list.Add(envelope.Subject.ToString());
@@ -310,7 +304,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, true);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
                     IMAP_Envelope envelope = item.Envelope;
 
                     MailboxAddress[] fromAddress = envelope.From;
@@ -332,7 +325,7 @@ namespace BulkEmail
                     // This date comes from the message whose number equals the cached count, so it
                     // does not depend on Uid. When nothing is fetched, MessageDate returns the
                     // current time.
-                    list.Add(Convert.ToDateTime(MessageDate(MessageCount())).ToString());
+                    list.Add(MessageDate(MessageCount()).ToString());
                 }
             }
             catch (Exception ex)
@@ -420,8 +413,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
-
                     DataRow row = dt.NewRow();
                     IMAP_Envelope envelope = item.Envelope;
                     MailboxAddress[] fromAddress = envelope.From;
@@ -501,8 +492,6 @@ namespace BulkEmail
                         IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                         foreach (IMAP_FetchItem item in items)
                         {
-                            IMAP_FetchItem_Flags flags = item.FetchFlags;
-
                             DataRow row = dt.NewRow();
                             IMAP_Envelope envelope = item.Envelope;
                             MailboxAddress[] fromAddress = envelope.From;
@@ -562,7 +551,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] items = client.FetchMessages(seqSet, IMAP_FetchItem_Flags.MessageFlags | IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Message | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                 foreach (IMAP_FetchItem item in items)
                 {
-                    IMAP_FetchItem_Flags flags = item.FetchFlags;
                     IMAP_Envelope envelope = item.Envelope;
 
                     MailboxAddress[] fromAddress = envelope.From;
@@ -570,7 +558,6 @@ namespace BulkEmail
                     {
                         list.Add(m.EmailAddress);
                     }
-                    MailboxAddress[] to = envelope.To;
                     string subject = "<none>";
                     if (envelope.Subject != null)
                     {
