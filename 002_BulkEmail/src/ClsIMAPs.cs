@@ -16,7 +16,7 @@ namespace BulkEmail
     public class ClsIMAPs
     {
         private IMAP_Client client = new IMAP_Client();
-        private clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", 0x0);
+        private clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", 0);
         private Stream strs;
         private int totalMessages;
         /// <summary>
@@ -39,7 +39,6 @@ namespace BulkEmail
 
             // Row rule for every listing below: From keeps only the last sender address, and an
             // empty From list leaves it DBNull.
-            int Count = (client.MessagesCount - client.RecentMessagesCount ) + 1;
             uidSet.Parse("1:*");
 
 
@@ -47,9 +46,6 @@ namespace BulkEmail
             IMAP_FetchItem[] messagesInfo = client.FetchMessages(uidSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
             foreach (IMAP_FetchItem i in messagesInfo)
             {
-                IMAP_FetchItem_Flags flags = i.FetchFlags;
-
-
                 DataRow row = dt.NewRow();
 
                 IMAP_Envelope imp = i.Envelope;
@@ -103,9 +99,6 @@ namespace BulkEmail
             IMAP_FetchItem[] messagesInfo = client.FetchMessages(uidSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
             foreach (IMAP_FetchItem i in messagesInfo)
             {
-                IMAP_FetchItem_Flags flags = i.FetchFlags;
-
-
                 DataRow row = dt.NewRow();
 
                 IMAP_Envelope imp = i.Envelope;
@@ -180,7 +173,6 @@ namespace BulkEmail
 
                 foreach (IMAP_FetchItem i in messagesInfo)
                 {
-                    IMAP_FetchItem_Flags flags = i.FetchFlags;
                     IMAP_Envelope imp = i.Envelope;
 
                     MailboxAddress[] fromlist = imp.From;
@@ -193,7 +185,6 @@ namespace BulkEmail
                     {
                         To = t.EmailAddress;
                     }
-                    string subject = "<none>";
                     if (imp.Subject != null)
                     {
                         Subject = imp.Subject.ToString();
@@ -311,9 +302,6 @@ namespace BulkEmail
                 IMAP_FetchItem[] messagesInfo = client.FetchMessages(uidSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                 foreach (IMAP_FetchItem i in messagesInfo)
                 {
-                    IMAP_FetchItem_Flags flags = i.FetchFlags;
-
-
                     DataRow row = dt.NewRow();
 
                     IMAP_Envelope imp = i.Envelope;
@@ -380,9 +368,6 @@ namespace BulkEmail
                         IMAP_FetchItem[] messagesInfo = client.FetchMessages(uidSet, IMAP_FetchItem_Flags.Envelope | IMAP_FetchItem_Flags.Size | IMAP_FetchItem_Flags.UID, true, false);
                         foreach (IMAP_FetchItem j in messagesInfo)
                         {
-                            IMAP_FetchItem_Flags flags = j.FetchFlags;
-
-
                             DataRow row = dt.NewRow();
 
                             IMAP_Envelope imp = j.Envelope;
@@ -427,7 +412,6 @@ namespace BulkEmail
         /// </summary>
         public void Readmail(int MessageId, ref DateTime LastMailtime, ref DateTime datetime, ref string subject, ref string fromAdd, ref string Bodymsg, ref string[] attach)
         {
-            string Body = "";
             attach = new string[1];
             attach[0] = "";
 
@@ -444,7 +428,6 @@ namespace BulkEmail
 
                 foreach (IMAP_FetchItem i in messagesInfo)
                 {
-                    IMAP_FetchItem_Flags flags = i.FetchFlags;
                     IMAP_Envelope imp = i.Envelope;
 
                     MailboxAddress[] fromlist = imp.From;
@@ -452,7 +435,6 @@ namespace BulkEmail
                     {
                         fromAdd = f.EmailAddress;
                     }
-                    MailboxAddress[] tolist = imp.To;
                     subject = "<none>";
                     if (imp.Subject != null)
                     {
@@ -498,7 +480,6 @@ namespace BulkEmail
         /// </summary>
         public DateTime MessageDate(int Uid)
         {
-            string Body = "";
             DateTime messagetime = DateTime.Now;
             try
             {
@@ -540,7 +521,6 @@ namespace BulkEmail
         /// </summary>
         public List<string> ReadEnvelop(int Id)
         {
-            string Body = "";
             List<string> Detail = new List<string>();
             try
             {
@@ -551,7 +531,6 @@ namespace BulkEmail
 
                 foreach (IMAP_FetchItem i in messagesInfo)
                 {
-                    IMAP_FetchItem_Flags flags = i.FetchFlags;
                     IMAP_Envelope imp = i.Envelope;
 
                     MailboxAddress[] fromlist = imp.From;
