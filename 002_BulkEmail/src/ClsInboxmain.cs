@@ -250,7 +250,6 @@ namespace BulkEmail
 
             int value = temphtmlmessage.IndexOf("src=\"file:///");
             string completesource = "";
-            string sourcepath = "";
             imagetable = new System.Data.DataTable();
             imagetable.Columns.Add("id");
             imagetable.Columns.Add("imagepath");
@@ -296,7 +295,6 @@ namespace BulkEmail
             string tempmessage = temphtmlmessage;
             int value = temphtmlmessage.IndexOf("src=\"file:///");
             string completesource = "";
-            string sourcepath = "";
 
             // count is static, so it is reset here to restart numbering at pic0.
             count = 0;

@@ -55,7 +55,7 @@ namespace BulkEmail
             BackgroundWorker bw = (BackgroundWorker)sender;
             try
             {
-                int i = 0, counter = 0;
+                int i = 0;
                 List<string> names = Xmls.FillUserName();
                 foreach (string name in names)
                 {

@@ -73,11 +73,9 @@ namespace BulkEmail
         {
             bool status = true;
             int lop;
-            int i;
             System.Collections.Generic.List<string> strEnvelope;
             DateTime bsd_time;
             int j;
-            int llll;
             try
             {
                 if (initializetime == 0)

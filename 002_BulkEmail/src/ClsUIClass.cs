@@ -438,11 +438,9 @@ namespace BulkEmail
                 // throws here, and the exception is logged.
                 if (UserDetails.Count > 10)
                 {
-                    int i = 0;
                     for (int j = 9; j < UserDetails.Count; j++)
                     {
                         MobileNo.Add(UserDetails[j].ToString());
-                        i += 1;
                     }
                 }
                 else

@@ -43,8 +43,6 @@ namespace BulkEmail
             if (MyPrintDialog.ShowDialog() != DialogResult.OK)
                 return false;
 
-            bool rtn = false;
-
             if (MessageBox.Show("Do you want the report to be centered on the page", "SMSEMAILER", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 MyDataGridViewPrinter = new DataGridViewPrinter(dgvLogDetails, printDocument1, true, true, caption.ToString(), new Font("Times New Roman", 18, FontStyle.Bold, GraphicsUnit.Point), Color.Black,
                     true);

@@ -134,7 +134,6 @@ namespace BulkEmail.EmailInbox
                     /// <-------Sending Email --------------------------
                     /// 
                     SendMail.EnableSsl = ssl;
-                    object userState = messageProp;
                     SendMail.Send(messageProp);
                     status = true;
                 }
