@@ -79,7 +79,7 @@ namespace BulkEmail
                     }
                     if (msginfo.MessageBody.Count == 0)
                     {
-                        Body = (string)msginfo.RawMessageBody;
+                        Body = msginfo.RawMessageBody;
                     }
                     Bodymsg = RemoveAllHtmlTag(Body);                 
                 }
@@ -139,7 +139,7 @@ namespace BulkEmail
                 }
                 if (msginfo.MessageBody.Count == 0)
                 {
-                    Body = (string)msginfo.RawMessageBody;
+                    Body = msginfo.RawMessageBody;
                 }
                 strBody = RemoveAllHtmlTag(Body);
                 

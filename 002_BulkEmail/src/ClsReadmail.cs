@@ -35,7 +35,7 @@ namespace BulkEmail
         string AttachFilename = "";
         string[] endtime = new string[100];
         int initializetime = 0;
-        private clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", (long)0);
+        private clsLog ObjLog = new clsLog(Application.StartupPath + "\\Log.txt", 0);
         BaloonTips.clsBaloonTool baloon = new BaloonTips.clsBaloonTool();
 
 
