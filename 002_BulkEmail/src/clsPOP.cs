@@ -275,7 +275,7 @@ namespace BulkEmail
        /// </summary>
        public DataTable FetchMessag( int lastmessage,int getcount)
        {
-           int messageCount = 0;
+           int count = 0;
            DataTable dtMaiils = new DataTable();
            try
            {
@@ -302,15 +302,15 @@ namespace BulkEmail
               {
                   for (int i = lastmessage; i > currentmessage; i--)
                   {
-                      if (messageCount == 5)
+                      if (count == 5)
                       {
                           BulkEmail.EmailInbox.ClsInboxGlobal.dtTemp = dtMaiils.Copy();
-                           messageCount = 0;
+                           count = 0;
                         
                       }
                         else
                       {
-                          messageCount++;
+                          count++;
 
                       }
 
