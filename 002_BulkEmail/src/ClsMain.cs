@@ -273,23 +273,23 @@ namespace BulkEmail
         {
             try
             {
-                List<string> MobileNos = Xmls.GetAttributesByUsername(UserName);
-                TxtUserName.Text = MobileNos[0].ToString();
-                TxtPassword.Text = MobileNos[1].ToString();
-                TxtserverName.Text = MobileNos[2].ToString();
-                TxtPortNo.Text = MobileNos[3].ToString();
-                choice = Convert.ToInt16(MobileNos[4].ToString());
-                TxtFilterfrom.Text = MobileNos[6].ToString();
-                if (MobileNos.Count > 10)
+                List<string> UserDetails = Xmls.GetAttributesByUsername(UserName);
+                TxtUserName.Text = UserDetails[0].ToString();
+                TxtPassword.Text = UserDetails[1].ToString();
+                TxtserverName.Text = UserDetails[2].ToString();
+                TxtPortNo.Text = UserDetails[3].ToString();
+                choice = Convert.ToInt16(UserDetails[4].ToString());
+                TxtFilterfrom.Text = UserDetails[6].ToString();
+                if (UserDetails.Count > 10)
                 {
-                    for (int i = 9; i < MobileNos.Count; i++)
+                    for (int i = 9; i < UserDetails.Count; i++)
                     {
-                        LstMobileNo.Items.Add(MobileNos[i].ToString());
+                        LstMobileNo.Items.Add(UserDetails[i].ToString());
                     }
                 }
                 else
                 {
-                    LstMobileNo.Items.Add(MobileNos[9].ToString());
+                    LstMobileNo.Items.Add(UserDetails[9].ToString());
                 }
             }
             catch (Exception ex)
@@ -302,18 +302,18 @@ namespace BulkEmail
         {
             try
             {
-                List<string> MobileNos = Xmls.GetAttributesByUsername(UserName);
+                List<string> UserDetails = Xmls.GetAttributesByUsername(UserName);
 
-                if (MobileNos.Count > 7)
+                if (UserDetails.Count > 7)
                 {
-                    for (int i = 6; i < MobileNos.Count; i++)
+                    for (int i = 6; i < UserDetails.Count; i++)
                     {
-                        LstMobileNo.Items.Add(MobileNos[i].ToString());
+                        LstMobileNo.Items.Add(UserDetails[i].ToString());
                     }
                 }
                 else
                 {
-                    LstMobileNo.Items.Add(MobileNos[6].ToString());
+                    LstMobileNo.Items.Add(UserDetails[6].ToString());
                 }
             }
             catch (Exception ex)
@@ -404,28 +404,28 @@ namespace BulkEmail
                 {
                     UserName = txtUserName.Text;
                 }
-                List<string> MobileNos = new List<string>();
-                MobileNos.Add(UserName);
+                List<string> UserDetails = new List<string>();
+                UserDetails.Add(UserName);
                 if (Xmls.CheckUserName(UserName) == true)
                 {
                     List<string> GetAllAttributes = new List<string>();
                     GetAllAttributes = Xmls.GetAttributesByUsername(UserName);
-                    MobileNos.Add(GetAllAttributes[1].ToString());
-                    MobileNos.Add(dgvEmail.Rows[0].Cells["ServerName"].Value.ToString());
-                    MobileNos.Add(dgvEmail.Rows[0].Cells["PortNumber"].Value.ToString());
-                    MobileNos.Add(intChoice(dgvEmail.Rows[0].Cells["Options"].Value.ToString()).ToString());
-                    MobileNos.Add(dgvEmail.Rows[0].Cells["FilterId"].Value.ToString());
-                    MobileNos.Add(dgvEmail.Rows[0].Cells["IsImap"].Value.ToString());
-                    MobileNos.Add(dgvEmail.Rows[0].Cells["IsPop"].Value.ToString());
-                    try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile1"].Value.ToString()); }
+                    UserDetails.Add(GetAllAttributes[1].ToString());
+                    UserDetails.Add(dgvEmail.Rows[0].Cells["ServerName"].Value.ToString());
+                    UserDetails.Add(dgvEmail.Rows[0].Cells["PortNumber"].Value.ToString());
+                    UserDetails.Add(intChoice(dgvEmail.Rows[0].Cells["Options"].Value.ToString()).ToString());
+                    UserDetails.Add(dgvEmail.Rows[0].Cells["FilterId"].Value.ToString());
+                    UserDetails.Add(dgvEmail.Rows[0].Cells["IsImap"].Value.ToString());
+                    UserDetails.Add(dgvEmail.Rows[0].Cells["IsPop"].Value.ToString());
+                    try { UserDetails.Add(dgvEmail.Rows[0].Cells["Mobile1"].Value.ToString()); }
                     catch { }
-                    try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile2"].Value.ToString()); }
+                    try { UserDetails.Add(dgvEmail.Rows[0].Cells["Mobile2"].Value.ToString()); }
                     catch { }
-                    try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile3"].Value.ToString()); }
+                    try { UserDetails.Add(dgvEmail.Rows[0].Cells["Mobile3"].Value.ToString()); }
                     catch { }
-                    try { MobileNos.Add(dgvEmail.Rows[0].Cells["Mobile4"].Value.ToString()); }
+                    try { UserDetails.Add(dgvEmail.Rows[0].Cells["Mobile4"].Value.ToString()); }
                     catch { }
-                    Xmls.ChangeNodeByUserName(UserName, MobileNos);
+                    Xmls.ChangeNodeByUserName(UserName, UserDetails);
                 }
             }
             catch (Exception ex)
