@@ -333,16 +333,16 @@ namespace BulkEmail
                 if (dgvEmail.Rows.Count > 0)
                 {
                     int columns = dgvEmail.Columns.Count;
-                    for (int row = dgvEmail.Rows.Count, Count = 0; row > Count; Count++)
+                    for (int rowCount = dgvEmail.Rows.Count, row = 0; rowCount > row; row++)
                     {
-                            if (dgvEmail.Rows[Count].Cells["ServerName"].Value != null)
+                            if (dgvEmail.Rows[row].Cells["ServerName"].Value != null)
                             {
                                 List<string> MobileNos = new List<string>();
-                                ServerName = dgvEmail.Rows[Count].Cells["ServerName"].Value.ToString();
-                                portno = dgvEmail.Rows[Count].Cells["PortNumber"].Value.ToString();
-                                string UserName = dgvEmail.Rows[Count].Cells["UserName"].Value.ToString();
-                                IsImap = dgvEmail.Rows[Count].Cells["IsImap"].Value.ToString();
-                                IsPop = dgvEmail.Rows[Count].Cells["IsPop"].Value.ToString();
+                                ServerName = dgvEmail.Rows[row].Cells["ServerName"].Value.ToString();
+                                portno = dgvEmail.Rows[row].Cells["PortNumber"].Value.ToString();
+                                string UserName = dgvEmail.Rows[row].Cells["UserName"].Value.ToString();
+                                IsImap = dgvEmail.Rows[row].Cells["IsImap"].Value.ToString();
+                                IsPop = dgvEmail.Rows[row].Cells["IsPop"].Value.ToString();
                                 pwd = "";
                                 if (Xmls.CheckUserName(UserName) == true)
                                 {
@@ -350,11 +350,11 @@ namespace BulkEmail
                                     GetAllAttributes = Xmls.GetAttributesByUsername(UserName);
                                     pwd = GetAllAttributes[1].ToString();
                                 }
-                                string choice = intChoice(dgvEmail.Rows[Count].Cells["Options"].Value.ToString()).ToString();
+                                string choice = intChoice(dgvEmail.Rows[row].Cells["Options"].Value.ToString()).ToString();
                                 string values = "";
                                 try
                                 {
-                                    values = dgvEmail.Rows[Count].Cells["Values"].Value.ToString();
+                                    values = dgvEmail.Rows[row].Cells["Values"].Value.ToString();
                                 }
                                 catch
                                 {
@@ -362,7 +362,7 @@ namespace BulkEmail
                                 }
                                 try
                                 {
-                                    Filterfrom = dgvEmail.Rows[Count].Cells["FilterId"].Value.ToString();
+                                    Filterfrom = dgvEmail.Rows[row].Cells["FilterId"].Value.ToString();
                                 }
                                 catch
                                 {
@@ -372,9 +372,9 @@ namespace BulkEmail
                                 for (int i = 8; i < columns; i++)
                                 {
                                     string mobile = "Mobile" + j.ToString();
-                                    if (dgvEmail.Rows[Count].Cells[mobile].Value != null)
+                                    if (dgvEmail.Rows[row].Cells[mobile].Value != null)
                                     {
-                                        MobileNos.Add(dgvEmail.Rows[Count].Cells[mobile].Value.ToString());
+                                        MobileNos.Add(dgvEmail.Rows[row].Cells[mobile].Value.ToString());
                                     }
                                     j++;
                                 }
