@@ -14,8 +14,7 @@ namespace BulkEmail
                 return "";
             }
             int ArrSize = ports.Length - 1;
-            String SPort = ports[ArrSize].ToString();
-            return SPort;
+            return ports[ArrSize];
         }
     }
 }
