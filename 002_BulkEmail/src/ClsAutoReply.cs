@@ -200,25 +200,25 @@ namespace BulkEmail
         }
         public DataTable ReadAll()
         {
-            DataTable dtAllCustomers = new DataTable();
+            DataTable dtAllRules = new DataTable();
             try
             {
                 // Passward is left out of this column list, while the filtered ReadAll overloads
                 // select every column.
                 ExecQuery = "select Keywords,Subject,ReplyMessage,UserName,ServerName,IPortNo,SSLI,SmtpServer,SPortNo,SSLS,StartDate,EndDate,ArriveTime,ToAddress,Options,MainOptions,Working from AutoReply";
-                dtAllCustomers = ReturnQuery(ExecQuery);
+                dtAllRules = ReturnQuery(ExecQuery);
             }
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
             }
-            return dtAllCustomers;
+            return dtAllRules;
            
 
         }
         public DataTable ReadAll(string strFieldName, string Values)
         {
-            DataTable dtGetCustomerDetails=new DataTable ();
+            DataTable dtRules=new DataTable ();
            
 
             try
@@ -228,17 +228,17 @@ namespace BulkEmail
                 // returned.
                 ExecQuery = "select * from AutoReply where " + strFieldName + "=?";
 
-               dtGetCustomerDetails = ReturnQuery(ExecQuery, Values);
+               dtRules = ReturnQuery(ExecQuery, Values);
             }
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
             }
-            return dtGetCustomerDetails;
+            return dtRules;
         }
         public DataTable ReadAll(string strFieldName, bool Values)
         {
-            DataTable dtGetCustomerDetails = new DataTable();    
+            DataTable dtRules = new DataTable();    
 
 
             try
@@ -246,13 +246,13 @@ namespace BulkEmail
                 // As in the string overload, strFieldName must be an AutoReply column name.
                 ExecQuery = "select * from AutoReply where " + strFieldName + "=?";
 
-                dtGetCustomerDetails = ReturnQuery(ExecQuery, Values);
+                dtRules = ReturnQuery(ExecQuery, Values);
             }
             catch (Exception ex)
             {
                 ObjLog.Write(ex);
             }
-            return dtGetCustomerDetails;
+            return dtRules;
         }
 
         public List<string> GetAccountName(string strFieldName, bool Values)
