@@ -27,7 +27,7 @@ namespace BulkEmail
                 port.ReadTimeout = 300;
                 port.WriteTimeout = 300;
                 port.Encoding = Encoding.GetEncoding("iso-8859-1");
-                port.DataReceived += new SerialDataReceivedEventHandler(this.OnCom4Receive);
+                port.DataReceived += new SerialDataReceivedEventHandler(this.OnPortReceive);
                 port.Open();
                 port.DtrEnable = true;
                 port.RtsEnable = true;
@@ -41,7 +41,7 @@ namespace BulkEmail
 
         }
 
-        public void OnCom4Receive(object sender, SerialDataReceivedEventArgs e)
+        public void OnPortReceive(object sender, SerialDataReceivedEventArgs e)
         {
 
             if (e.EventType == SerialData.Chars)
@@ -101,7 +101,7 @@ namespace BulkEmail
             {
                 Thread.Sleep(1000);
                 port.Close();
-                port.DataReceived -= new SerialDataReceivedEventHandler(OnCom4Receive);
+                port.DataReceived -= new SerialDataReceivedEventHandler(OnPortReceive);
                 // After this, OpenSerialPort must run again before SendMSG.
                 port = null;
                 return true;
